@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+
+namespace RaldeVik.MYSQL
+{
+    class Dictionary
+    {
+        public Dictionary()
+        { 
+        
+        }
+    }
+}

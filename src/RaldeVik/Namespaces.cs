@@ -1,0 +1,4 @@
+// Namespaces that the source names only in its using lines.
+namespace RaldeVik.FollowUp { }
+namespace RaldeVik.Helper { }
+namespace RaldeVik.Shared { }

@@ -1,0 +1,25 @@
+using System;
+using System.Reflection;
+using RaldeVik.Cache;
+
+namespace RaldeVik.Tests
+{
+    // The README's test command loads db/schema.sql anew before the run; each test adds the rows it needs.
+    static class Database
+    {
+        public static void connect()
+        {
+            Program.connect();
+        }
+
+        public static object call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
+        }
+
+        public static T field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+        }
+    }
+}

@@ -116,8 +116,8 @@ namespace SELTEZA.Grid
 					descriptor = descriptorCollection.Find(TableStyles[0].GridColumnStyles[columnIndex].MappingName, false);
 				}
 
-				System.Reflection.MethodInfo mi = typeof(DataGrid).GetMethod("ColumnHeaderClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
-				mi.Invoke(this, new object[]{descriptor});
+				string sort = "[" + descriptor.Name + "]";
+				((DataView)DataSource).Sort = ((DataView)DataSource).Sort == sort ? sort + " DESC" : sort;
 			}
 		}
 
@@ -897,10 +897,10 @@ namespace SELTEZA.Grid
                                 }
                                 else if (cs.HeaderText == "ST")
                                 {
-                                    Excel.Range range = oSheet.get_Range(oSheet.Cells[row, col], oSheet.Cells[row, col]);
+                                    Excel.Range cell = oSheet.get_Range(oSheet.Cells[row, col], oSheet.Cells[row, col]);
 
                                     Pen p = new Pen(b);
-                                    if(p!=null)range.Interior.Color =p.Color;
+                                    if(p!=null)cell.Interior.Color =p.Color;
                                 }
 
 

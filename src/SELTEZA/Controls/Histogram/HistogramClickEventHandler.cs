@@ -1,0 +1,4 @@
+namespace SELTEZA.Histogram
+{
+    public delegate void HistogramClickEventHandler(int index);
+}

@@ -8,6 +8,7 @@ namespace RaldeVik
     {
         public MainWindow()
         {
+            RaldeVikCache.getCache().RaldeVikWrapper.dispatchOrders(); // the orders the Orders tab shows
             InitializeComponent();
             lblUser.Text = "Logged in as " + RaldeVikCache.getCache().employee.employee_name;
         }
@@ -18,6 +19,8 @@ namespace RaldeVik
             this.reportsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.lblUser = new System.Windows.Forms.Label();
             this.tabControl = new System.Windows.Forms.TabControl();
+            this.tabOrders = new System.Windows.Forms.TabPage();
+            this.ordersMain = new RaldeVik.Orders.OrdersMain();
             this.menuStrip.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -40,6 +43,16 @@ namespace RaldeVik
             // tabControl
             // 
             this.tabControl.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tabControl.Controls.Add(this.tabOrders);
+            // 
+            // tabOrders
+            // 
+            this.tabOrders.Controls.Add(this.ordersMain);
+            this.tabOrders.Text = "Orders";
+            // 
+            // ordersMain
+            // 
+            this.ordersMain.Dock = System.Windows.Forms.DockStyle.Fill;
             // 
             // MainWindow
             // 
@@ -60,5 +73,7 @@ namespace RaldeVik
         private System.Windows.Forms.ToolStripMenuItem reportsToolStripMenuItem;
         private System.Windows.Forms.Label lblUser;
         private System.Windows.Forms.TabControl tabControl;
+        private System.Windows.Forms.TabPage tabOrders;
+        private RaldeVik.Orders.OrdersMain ordersMain;
     }
 }

@@ -53,6 +53,13 @@ namespace RaldeVik.Orders {
         private System.Windows.Forms.SplitContainer splitContainer1;
         private System.Windows.Forms.Button btnQc;
         private Button btnCurrent;
+        private System.Windows.Forms.ToolStripDropDownButton tsddPayments;
+        private System.Windows.Forms.ToolStripMenuItem payPetrolToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem paySalesRepToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem grossProfitToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem payOverrideToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem payBuilderToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem outstandingPetrolToolStripMenuItem;
         /// <summary> 
         /// Required designer variable.
         /// </summary>
@@ -181,6 +188,13 @@ namespace RaldeVik.Orders {
             this.sHOWALLToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.sORTBYDATEToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripButton6 = new System.Windows.Forms.ToolStripButton();
+            this.tsddPayments = new System.Windows.Forms.ToolStripDropDownButton();
+            this.payPetrolToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.paySalesRepToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.grossProfitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.payOverrideToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.payBuilderToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.outstandingPetrolToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.tabPage2 = new System.Windows.Forms.TabPage();
             this.panel3 = new System.Windows.Forms.Panel();
             this.panel2 = new System.Windows.Forms.Panel();
@@ -268,7 +282,8 @@ namespace RaldeVik.Orders {
             this.toolStripSeparator1,
             this.tsbExcel,
             this.tsddOrderBy,
-            this.toolStripButton6});
+            this.toolStripButton6,
+            this.tsddPayments});
             this.toolStrip1.Location = new System.Drawing.Point(0, 0);
             this.toolStrip1.Name = "toolStrip1";
             this.toolStrip1.Size = new System.Drawing.Size(736, 25);
@@ -373,6 +388,62 @@ namespace RaldeVik.Orders {
             this.toolStripButton6.Size = new System.Drawing.Size(101, 22);
             this.toolStripButton6.Text = "Advanced search";
             this.toolStripButton6.Click += new System.EventHandler(this.toolStripButton6_Click);
+            // 
+            // tsddPayments
+            // 
+            this.tsddPayments.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.tsddPayments.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.payPetrolToolStripMenuItem,
+            this.paySalesRepToolStripMenuItem,
+            this.grossProfitToolStripMenuItem,
+            this.payOverrideToolStripMenuItem,
+            this.payBuilderToolStripMenuItem,
+            this.outstandingPetrolToolStripMenuItem});
+            this.tsddPayments.Name = "tsddPayments";
+            this.tsddPayments.Size = new System.Drawing.Size(70, 22);
+            this.tsddPayments.Text = "Payments";
+            // 
+            // payPetrolToolStripMenuItem
+            // 
+            this.payPetrolToolStripMenuItem.Name = "payPetrolToolStripMenuItem";
+            this.payPetrolToolStripMenuItem.Size = new System.Drawing.Size(190, 22);
+            this.payPetrolToolStripMenuItem.Text = "Pay petrol";
+            this.payPetrolToolStripMenuItem.Click += new System.EventHandler(this.payPetrolToolStripMenuItem_Click);
+            // 
+            // paySalesRepToolStripMenuItem
+            // 
+            this.paySalesRepToolStripMenuItem.Name = "paySalesRepToolStripMenuItem";
+            this.paySalesRepToolStripMenuItem.Size = new System.Drawing.Size(190, 22);
+            this.paySalesRepToolStripMenuItem.Text = "Invoice / pay sales rep";
+            this.paySalesRepToolStripMenuItem.Click += new System.EventHandler(this.paySalesRepToolStripMenuItem_Click);
+            // 
+            // grossProfitToolStripMenuItem
+            // 
+            this.grossProfitToolStripMenuItem.Name = "grossProfitToolStripMenuItem";
+            this.grossProfitToolStripMenuItem.Size = new System.Drawing.Size(190, 22);
+            this.grossProfitToolStripMenuItem.Text = "Gross profit";
+            this.grossProfitToolStripMenuItem.Click += new System.EventHandler(this.grossProfitToolStripMenuItem_Click);
+            // 
+            // payOverrideToolStripMenuItem
+            // 
+            this.payOverrideToolStripMenuItem.Name = "payOverrideToolStripMenuItem";
+            this.payOverrideToolStripMenuItem.Size = new System.Drawing.Size(190, 22);
+            this.payOverrideToolStripMenuItem.Text = "Pay override";
+            this.payOverrideToolStripMenuItem.Click += new System.EventHandler(this.payOverrideToolStripMenuItem_Click);
+            // 
+            // payBuilderToolStripMenuItem
+            // 
+            this.payBuilderToolStripMenuItem.Name = "payBuilderToolStripMenuItem";
+            this.payBuilderToolStripMenuItem.Size = new System.Drawing.Size(190, 22);
+            this.payBuilderToolStripMenuItem.Text = "Pay builder";
+            this.payBuilderToolStripMenuItem.Click += new System.EventHandler(this.payBuilderToolStripMenuItem_Click);
+            // 
+            // outstandingPetrolToolStripMenuItem
+            // 
+            this.outstandingPetrolToolStripMenuItem.Name = "outstandingPetrolToolStripMenuItem";
+            this.outstandingPetrolToolStripMenuItem.Size = new System.Drawing.Size(190, 22);
+            this.outstandingPetrolToolStripMenuItem.Text = "Outstanding petrol";
+            this.outstandingPetrolToolStripMenuItem.Click += new System.EventHandler(this.outstandingPetrolToolStripMenuItem_Click);
             // 
             // tabPage2
             // 

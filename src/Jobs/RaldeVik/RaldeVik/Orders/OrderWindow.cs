@@ -12,37 +12,21 @@ using _Excel = Microsoft.Office.Interop.Excel;
 
 namespace RaldeVik.Orders
 {
-    public class OrderWindow : Form
+    public partial class OrderWindow : Form
     {
         private SELTEZAGrid stockInOrderGrid;
         private SELTEZAGrid ExtraStockInOrder_grid;
         private TextBox tbContractDate;
         private TextBox tbDueDate;
         private TextBox tbPendingUntil;
-        private TextBox tbCompletionDate;
         private TextBox tbStartingDate;
         private TextBox tbBricksOnSite;
         private TextBox tbApprovalDate;
         private Label lblDepositPaid;
         private Label lblTotalPaid;
-        private Label lblContractPrice;
         private Label lblVAT;
-        private Label lblDSalePrice;
-        private Label lblExtraTotal;
-        private Label lblPavingTotal;
-        private Label lblTotalComm;
-        private Label lblOverQuote;
-        private Label lblExtraComm;
-        private Label lblPavingComm;
-        private Label lblDiscountGiven;
-        private Label lblActualMetres;
-        private Label lblExtraPercent;
-        private CheckBox cbApproveExtraPercent;
-        private Label lblTotalOverride;
         private Label lblTotalOPutstanding;
         private ComboBox cbAllocatedToSalesRep;
-        private Label LblTotalConstruction;
-        private Label lblFu;
         private Label lblRepSMetres;
         // BODY PRINT
         private int printBodyPRINT(Excel._Worksheet oSheet, int row)

@@ -88,6 +88,7 @@ namespace RaldeVik.Orders
             this.cb_builders = new System.Windows.Forms.ComboBox();
             this.btn_addBuilder = new System.Windows.Forms.Button();
             this.btn_RemoveBuilder = new System.Windows.Forms.Button();
+            this.btnBuilderSchedule = new System.Windows.Forms.Button();
             this.listView1 = new System.Windows.Forms.ListView();
             this.btnsaveOvConComm = new System.Windows.Forms.Button();
             this.treeView1 = new System.Windows.Forms.TreeView();
@@ -843,6 +844,15 @@ namespace RaldeVik.Orders
             this.btn_RemoveBuilder.Size = new System.Drawing.Size(170, 23);
             this.btn_RemoveBuilder.Text = "Remove builder";
             this.tabClient.Controls.Add(this.btn_RemoveBuilder);
+            // 
+            // btnBuilderSchedule
+            // 
+            this.btnBuilderSchedule.Location = new System.Drawing.Point(906, 112);
+            this.btnBuilderSchedule.Name = "btnBuilderSchedule";
+            this.btnBuilderSchedule.Size = new System.Drawing.Size(110, 23);
+            this.btnBuilderSchedule.Text = "Builder schedule";
+            this.btnBuilderSchedule.Click += new System.EventHandler(this.btnBuilderSchedule_Click);
+            this.tabClient.Controls.Add(this.btnBuilderSchedule);
             // 
             // listView1
             // 
@@ -2160,6 +2170,7 @@ namespace RaldeVik.Orders
         private System.Windows.Forms.ComboBox cb_builders;
         private System.Windows.Forms.Button btn_addBuilder;
         private System.Windows.Forms.Button btn_RemoveBuilder;
+        private System.Windows.Forms.Button btnBuilderSchedule;
         private System.Windows.Forms.ListView listView1;
         private System.Windows.Forms.Button btnsaveOvConComm;
         private System.Windows.Forms.TreeView treeView1;

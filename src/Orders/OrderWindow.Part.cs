@@ -283,12 +283,12 @@ namespace RaldeVik.Orders
             cb_area_to_pave.Text = lead.area_to_pave;
             tb_number.Text = lead.street_number;
             tb_street.Text = lead.street_name;
-            cb_residential_or_commercial.Text = lead.street_type;
+            cb_residential_or_commercial.Text = lead.residential_or_commercial;
             tb_complex_name.Text = lead.complex_name;
             cb_suburb.Text = lead.suburb;
             cb_town.Text = lead.town;
             tb_address.Text = lead.address;
-            cb_street_type.Text = lead.residential_or_commercial;
+            cb_street_type.Text = lead.street_type;
             cbIsCompany.Checked = lead.is_company == 1;
             tbCompanyname.Text = lead.company_name;
             cbAllocatedToSalesRep.Text = lead.allocated_to;

@@ -139,6 +139,36 @@ namespace RaldeVik.Tests
         }
 
         [Fact]
+        public void CreateOrderFromALeadGivesAJobCardThatViewOrderFinds()
+        {
+            login();
+            Leads lead = saveLead("Ordersurname");
+            lead.email_address = "order@example.com";
+            lead.street_type = "Residential";
+            lead.residential_or_commercial = "ROAD";
+            lead.allocated_to = "Sam Sales";
+            RaldeVikCache.getCache().connect.save(lead);
+            LeadsForm view = new LeadsForm(lead, false);
+            Assert.True(Database.field<Button>(view, "btn_createOrder").Enabled);
+
+            // what btn_createOrder_Click does after saving the lead, up to the job card's dialog
+            RaldeVik.Orders.OrderWindow orderWindow = new RaldeVik.Orders.OrderWindow(null, null, 0, null, false, 0);
+            orderWindow.populateFromlead(lead);
+            orderWindow.setOrderForm(null);
+            orderWindow.GetType().GetField("autobalance", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(orderWindow, true);
+            Database.call(orderWindow, "btn_save_Click", null, EventArgs.Empty);
+            Assert.Equal(DialogResult.OK, orderWindow.DialogResult);
+
+            // what View Order (button1_Click) opens
+            ArrayList found = RaldeVikCache.getCache().connect.retrieveAll(new Jobcard(), "WHERE lead = " + lead.id);
+            Jobcard card = (Jobcard)Assert.Single(found.ToArray());
+            Assert.Equal("Ordersurname", card.surname);
+            Assert.Equal("Residential", card.street_type);
+            Assert.Equal("ROAD", card.residential_or_commercial);
+            Assert.Equal("Sam Sales", card.allocated_to);
+        }
+
+        [Fact]
         public void WithoutCanCreateLeadsNothingCanBeSaved()
         {
             login();

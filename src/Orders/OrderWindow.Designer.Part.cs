@@ -908,14 +908,14 @@ namespace RaldeVik.Orders
             // 
             this.stockInOrderGrid.Location = new System.Drawing.Point(306, 8);
             this.stockInOrderGrid.Name = "stockInOrderGrid";
-            this.stockInOrderGrid.Size = new System.Drawing.Size(860, 190);
+            this.stockInOrderGrid.Size = new System.Drawing.Size(660, 190);
             this.tabStock.Controls.Add(this.stockInOrderGrid);
             // 
             // ExtraStockInOrder_grid
             // 
             this.ExtraStockInOrder_grid.Location = new System.Drawing.Point(306, 204);
             this.ExtraStockInOrder_grid.Name = "ExtraStockInOrder_grid";
-            this.ExtraStockInOrder_grid.Size = new System.Drawing.Size(860, 150);
+            this.ExtraStockInOrder_grid.Size = new System.Drawing.Size(660, 150);
             this.tabStock.Controls.Add(this.ExtraStockInOrder_grid);
             // 
             // btnRemove
@@ -944,7 +944,7 @@ namespace RaldeVik.Orders
             // 
             // label134
             // 
-            this.label134.Location = new System.Drawing.Point(1176, 11);
+            this.label134.Location = new System.Drawing.Point(976, 11);
             this.label134.Name = "label134";
             this.label134.Size = new System.Drawing.Size(110, 20);
             this.label134.Text = "M2 to pave";
@@ -952,14 +952,14 @@ namespace RaldeVik.Orders
             // 
             // tb_ovM2toPave
             // 
-            this.tb_ovM2toPave.Location = new System.Drawing.Point(1291, 8);
+            this.tb_ovM2toPave.Location = new System.Drawing.Point(1091, 8);
             this.tb_ovM2toPave.Name = "tb_ovM2toPave";
             this.tb_ovM2toPave.Size = new System.Drawing.Size(170, 20);
             this.tabStock.Controls.Add(this.tb_ovM2toPave);
             // 
             // label135
             // 
-            this.label135.Location = new System.Drawing.Point(1176, 37);
+            this.label135.Location = new System.Drawing.Point(976, 37);
             this.label135.Name = "label135";
             this.label135.Size = new System.Drawing.Size(110, 20);
             this.label135.Text = "Paving R";
@@ -967,14 +967,14 @@ namespace RaldeVik.Orders
             // 
             // tb_ovM2SoldAt
             // 
-            this.tb_ovM2SoldAt.Location = new System.Drawing.Point(1291, 34);
+            this.tb_ovM2SoldAt.Location = new System.Drawing.Point(1091, 34);
             this.tb_ovM2SoldAt.Name = "tb_ovM2SoldAt";
             this.tb_ovM2SoldAt.Size = new System.Drawing.Size(170, 20);
             this.tabStock.Controls.Add(this.tb_ovM2SoldAt);
             // 
             // label136
             // 
-            this.label136.Location = new System.Drawing.Point(1176, 63);
+            this.label136.Location = new System.Drawing.Point(976, 63);
             this.label136.Name = "label136";
             this.label136.Size = new System.Drawing.Size(110, 20);
             this.label136.Text = "Extra quantity";
@@ -982,14 +982,14 @@ namespace RaldeVik.Orders
             // 
             // tb_ovQuantityExtra
             // 
-            this.tb_ovQuantityExtra.Location = new System.Drawing.Point(1291, 60);
+            this.tb_ovQuantityExtra.Location = new System.Drawing.Point(1091, 60);
             this.tb_ovQuantityExtra.Name = "tb_ovQuantityExtra";
             this.tb_ovQuantityExtra.Size = new System.Drawing.Size(170, 20);
             this.tabStock.Controls.Add(this.tb_ovQuantityExtra);
             // 
             // label137
             // 
-            this.label137.Location = new System.Drawing.Point(1176, 89);
+            this.label137.Location = new System.Drawing.Point(976, 89);
             this.label137.Name = "label137";
             this.label137.Size = new System.Drawing.Size(110, 20);
             this.label137.Text = "Extras R";
@@ -997,14 +997,14 @@ namespace RaldeVik.Orders
             // 
             // tb_ovExtraR
             // 
-            this.tb_ovExtraR.Location = new System.Drawing.Point(1291, 86);
+            this.tb_ovExtraR.Location = new System.Drawing.Point(1091, 86);
             this.tb_ovExtraR.Name = "tb_ovExtraR";
             this.tb_ovExtraR.Size = new System.Drawing.Size(170, 20);
             this.tabStock.Controls.Add(this.tb_ovExtraR);
             // 
             // label138
             // 
-            this.label138.Location = new System.Drawing.Point(1176, 115);
+            this.label138.Location = new System.Drawing.Point(976, 115);
             this.label138.Name = "label138";
             this.label138.Size = new System.Drawing.Size(110, 20);
             this.label138.Text = "Total excl.";
@@ -1012,14 +1012,14 @@ namespace RaldeVik.Orders
             // 
             // tb_ovTotalExcl
             // 
-            this.tb_ovTotalExcl.Location = new System.Drawing.Point(1291, 112);
+            this.tb_ovTotalExcl.Location = new System.Drawing.Point(1091, 112);
             this.tb_ovTotalExcl.Name = "tb_ovTotalExcl";
             this.tb_ovTotalExcl.Size = new System.Drawing.Size(170, 20);
             this.tabStock.Controls.Add(this.tb_ovTotalExcl);
             // 
             // label139
             // 
-            this.label139.Location = new System.Drawing.Point(1176, 141);
+            this.label139.Location = new System.Drawing.Point(976, 141);
             this.label139.Name = "label139";
             this.label139.Size = new System.Drawing.Size(110, 20);
             this.label139.Text = "Total incl.";
@@ -1027,7 +1027,7 @@ namespace RaldeVik.Orders
             // 
             // tb_ovTotalIncl
             // 
-            this.tb_ovTotalIncl.Location = new System.Drawing.Point(1291, 138);
+            this.tb_ovTotalIncl.Location = new System.Drawing.Point(1091, 138);
             this.tb_ovTotalIncl.Name = "tb_ovTotalIncl";
             this.tb_ovTotalIncl.Size = new System.Drawing.Size(170, 20);
             this.tabStock.Controls.Add(this.tb_ovTotalIncl);

@@ -446,7 +446,7 @@ namespace RaldeVik
       protected override void OnPaint(PaintEventArgs e)
       {
           Graphics g = e.Graphics;
-          RectangleF clipRect = g.VisibleClipBounds;
+          RectangleF clipRect = this.ClientRectangle;
           Rectangle rect = new Rectangle((int)Math.Floor(clipRect.X), (int)Math.Floor(clipRect.Y), (int)Math.Floor(clipRect.Width), (int)Math.Floor(clipRect.Height));
           calculateLayout(rect);
           recMonSund = rect;

@@ -79,6 +79,26 @@ namespace RaldeVik.Tests
         }
 
         [Fact]
+        public void RepaintingPartOfTheGridKeepsTheWeeksLayout()
+        {
+            login();
+            BuilderScheduleGrid grid;
+            ScheduleForm form = open((Jobcard)RaldeVikCache.getCache().connect.save(new Jobcard { surname = "Repaint" }), out grid);
+            Rectangle whole = Database.field<Rectangle>(grid, "gridBounds");
+
+            // what the grid gets when a closing context menu uncovers part of it
+            using (Bitmap bitmap = new Bitmap(grid.Width, grid.Height))
+            using (Graphics g = Graphics.FromImage(bitmap))
+            {
+                g.SetClip(new Rectangle(300, 200, 70, 20));
+                grid.GetType().GetMethod("OnPaint", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(grid, new object[] { new PaintEventArgs(g, new Rectangle(300, 200, 70, 20)) });
+            }
+            Assert.Equal(whole, Database.field<Rectangle>(grid, "gridBounds"));
+            form.Close();
+        }
+
+        [Fact]
         public void NextAndPreviousWeekShowThatWeeksSchedule()
         {
             login();

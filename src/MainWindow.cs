@@ -12,10 +12,54 @@ namespace RaldeVik
             lblUser.Text = "Logged in as " + RaldeVikCache.getCache().employee.employee_name;
         }
 
+        private void completedJobsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            new RaldeVik.Reports.CompletedJobReport().ShowDialog(this);
+        }
+
+        private void historyToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            new RaldeVik.Reports.HistoryReport().ShowDialog(this);
+        }
+
+        private void dailyApprovalsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            new RaldeVik.Reports.DailyApprovalsReport().ShowDialog(this);
+        }
+
+        private void stockSaleToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            new RaldeVik.Reports.StockSaleReport().ShowDialog(this);
+        }
+
+        private void builderScheduleToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            new RaldeVik.Reports.BuilderSCheduleReport().ShowDialog(this);
+        }
+
+        private void invoicingToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            DateRangePrompt prompt = new DateRangePrompt();
+            if (prompt.ShowDialog(this) == DialogResult.OK)
+                new RaldeVik.Reports.invoicingReport().createReport(null, prompt.From, prompt.To, true);
+        }
+
+        private void payConstructionToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            new RaldeVik.Financials.PayConstruction().ShowDialog(this);
+        }
+
         private void InitializeComponent()
         {
             this.menuStrip = new System.Windows.Forms.MenuStrip();
             this.reportsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.completedJobsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.historyToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.dailyApprovalsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.stockSaleToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.builderScheduleToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.invoicingToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.payConstructionToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.lblUser = new System.Windows.Forms.Label();
             this.tabControl = new System.Windows.Forms.TabControl();
             this.menuStrip.SuspendLayout();
@@ -30,7 +74,50 @@ namespace RaldeVik
             // 
             // reportsToolStripMenuItem
             // 
+            this.reportsToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.completedJobsToolStripMenuItem,
+            this.historyToolStripMenuItem,
+            this.dailyApprovalsToolStripMenuItem,
+            this.stockSaleToolStripMenuItem,
+            this.builderScheduleToolStripMenuItem,
+            this.invoicingToolStripMenuItem,
+            this.payConstructionToolStripMenuItem});
             this.reportsToolStripMenuItem.Text = "Reports";
+            // 
+            // completedJobsToolStripMenuItem
+            // 
+            this.completedJobsToolStripMenuItem.Text = "Completed jobs";
+            this.completedJobsToolStripMenuItem.Click += new System.EventHandler(this.completedJobsToolStripMenuItem_Click);
+            // 
+            // historyToolStripMenuItem
+            // 
+            this.historyToolStripMenuItem.Text = "History";
+            this.historyToolStripMenuItem.Click += new System.EventHandler(this.historyToolStripMenuItem_Click);
+            // 
+            // dailyApprovalsToolStripMenuItem
+            // 
+            this.dailyApprovalsToolStripMenuItem.Text = "Daily approvals";
+            this.dailyApprovalsToolStripMenuItem.Click += new System.EventHandler(this.dailyApprovalsToolStripMenuItem_Click);
+            // 
+            // stockSaleToolStripMenuItem
+            // 
+            this.stockSaleToolStripMenuItem.Text = "Stock sale";
+            this.stockSaleToolStripMenuItem.Click += new System.EventHandler(this.stockSaleToolStripMenuItem_Click);
+            // 
+            // builderScheduleToolStripMenuItem
+            // 
+            this.builderScheduleToolStripMenuItem.Text = "Builder schedule";
+            this.builderScheduleToolStripMenuItem.Click += new System.EventHandler(this.builderScheduleToolStripMenuItem_Click);
+            // 
+            // invoicingToolStripMenuItem
+            // 
+            this.invoicingToolStripMenuItem.Text = "Invoicing";
+            this.invoicingToolStripMenuItem.Click += new System.EventHandler(this.invoicingToolStripMenuItem_Click);
+            // 
+            // payConstructionToolStripMenuItem
+            // 
+            this.payConstructionToolStripMenuItem.Text = "Pay construction";
+            this.payConstructionToolStripMenuItem.Click += new System.EventHandler(this.payConstructionToolStripMenuItem_Click);
             // 
             // lblUser
             // 
@@ -58,6 +145,13 @@ namespace RaldeVik
 
         private System.Windows.Forms.MenuStrip menuStrip;
         private System.Windows.Forms.ToolStripMenuItem reportsToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem completedJobsToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem historyToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem dailyApprovalsToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem stockSaleToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem builderScheduleToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem invoicingToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem payConstructionToolStripMenuItem;
         private System.Windows.Forms.Label lblUser;
         private System.Windows.Forms.TabControl tabControl;
     }

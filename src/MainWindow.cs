@@ -12,6 +12,18 @@ namespace RaldeVik
             lblUser.Text = "Logged in as " + RaldeVikCache.getCache().employee.employee_name;
         }
 
+        private void outstandingConstructionToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            new RaldeVik.Reports.OutstandingConstruction().createReport();
+        }
+
+        private void emailAddressesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            RaldeVik.Reports.DateRange dates = new RaldeVik.Reports.DateRange();
+            if (dates.ShowDialog() == DialogResult.OK)
+                new RaldeVik.Reports.EmailAdresses().createReport(dates.From.ToString("yyyyMMdd") + "000000000", dates.To.ToString("yyyyMMdd") + "235959999");
+        }
+
         private void completedJobsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             new RaldeVik.Reports.CompletedJobReport().ShowDialog(this);
@@ -39,9 +51,9 @@ namespace RaldeVik
 
         private void invoicingToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            DateRangePrompt prompt = new DateRangePrompt();
-            if (prompt.ShowDialog(this) == DialogResult.OK)
-                new RaldeVik.Reports.invoicingReport().createReport(null, prompt.From, prompt.To, true);
+            RaldeVik.Reports.DateRange dates = new RaldeVik.Reports.DateRange();
+            if (dates.ShowDialog(this) == DialogResult.OK)
+                new RaldeVik.Reports.invoicingReport().createReport(null, dates.From, dates.To, true);
         }
 
         private void payConstructionToolStripMenuItem_Click(object sender, EventArgs e)
@@ -53,6 +65,8 @@ namespace RaldeVik
         {
             this.menuStrip = new System.Windows.Forms.MenuStrip();
             this.reportsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.outstandingConstructionToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.emailAddressesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.completedJobsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.historyToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.dailyApprovalsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -75,6 +89,8 @@ namespace RaldeVik
             // reportsToolStripMenuItem
             // 
             this.reportsToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.outstandingConstructionToolStripMenuItem,
+            this.emailAddressesToolStripMenuItem,
             this.completedJobsToolStripMenuItem,
             this.historyToolStripMenuItem,
             this.dailyApprovalsToolStripMenuItem,
@@ -83,6 +99,16 @@ namespace RaldeVik
             this.invoicingToolStripMenuItem,
             this.payConstructionToolStripMenuItem});
             this.reportsToolStripMenuItem.Text = "Reports";
+            // 
+            // outstandingConstructionToolStripMenuItem
+            // 
+            this.outstandingConstructionToolStripMenuItem.Text = "Outstanding construction";
+            this.outstandingConstructionToolStripMenuItem.Click += new System.EventHandler(this.outstandingConstructionToolStripMenuItem_Click);
+            // 
+            // emailAddressesToolStripMenuItem
+            // 
+            this.emailAddressesToolStripMenuItem.Text = "Email addresses";
+            this.emailAddressesToolStripMenuItem.Click += new System.EventHandler(this.emailAddressesToolStripMenuItem_Click);
             // 
             // completedJobsToolStripMenuItem
             // 
@@ -145,6 +171,8 @@ namespace RaldeVik
 
         private System.Windows.Forms.MenuStrip menuStrip;
         private System.Windows.Forms.ToolStripMenuItem reportsToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem outstandingConstructionToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem emailAddressesToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem completedJobsToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem historyToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem dailyApprovalsToolStripMenuItem;

@@ -168,6 +168,23 @@ namespace RaldeVik.Tests
         }
 
         [Fact]
+        public void GrossProfitWorkInProgressGivesTheBalanceOfACardNotCompletedAtTheDate()
+        {
+            Jobcard card = jobcard("InProgress", c => { c.contract_date = "2044-01-10"; c.sale_price = 8700; c.contract_price = 10000; });
+            job(card, j => { j.rands_brick = 3000; j.rands_cartage = 200; });
+            save(new Payments { deleted = "no", jobcard = card.id, date = "2044-01-15 10:00:00", amount = 4000 });
+            save(new Payments { deleted = "no", jobcard = card.id, date = "2044-03-01 10:00:00", amount = 6000 });
+            login();
+            GrossProfit form = new GrossProfit();
+            Database.field<DateTimePicker>(form, "dateTimePicker4").Value = new DateTime(2044, 2, 1);
+
+            List<string[]> rows = snapshot(() => Database.call(form, "button3_Click", null, EventArgs.Empty));
+
+            string[] row = rows[find(rows, r => r[0] == card.id.ToString())];
+            Assert.Equal(new double[] { 8700, 10000, 4000, 6000, 3000, 200 }, new[] { 4, 6, 7, 8, 9, 10 }.Select(c => number(row, c)));
+        }
+
+        [Fact]
         public void HistoryByYearCountsAndSumsEachYear()
         {
             Jobcard a = jobcard("History1", c => { c.approval_date = "2033-02-10"; c.completion_date = "2033-03-01"; c.salvage_metres = 4; c.actual_metres = 20; c.contract_price = 5000; });

@@ -774,15 +774,19 @@ namespace Microsoft.Office.Interop.Excel
                         total += Number(arg);
                         continue;
                     }
-                    // Only numbers count in a referenced range; text and empty cells are skipped.
+                    // Only numbers count in a referenced range (text that reads as a number is one, as
+                    // Excel stores it so); other text and empty cells are skipped.
                     foreach (long key in new List<long>(sheet.cells.Keys))
                     {
                         int row = _Worksheet.KeyRow(key), col = _Worksheet.KeyColumn(key);
                         if (row < block.row1 || row > block.row2 || col < block.col1 || col > block.col2)
                             continue;
                         object value = sheet.GetValue(row, col, busy);
+                        double number;
                         if (value is double)
                             total += (double)value;
+                        else if (value is string && double.TryParse((string)value, NumberStyles.Float, CultureInfo.InvariantCulture, out number))
+                            total += number;
                     }
                 }
                 return total;

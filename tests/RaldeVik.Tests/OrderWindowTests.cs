@@ -69,7 +69,8 @@ namespace RaldeVik.Tests
         private static OrderWindow open(Jobcard card)
         {
             RaldeVikCache.getCache().RaldeVikWrapper.refresh();
-            OrderWindow window = new OrderWindow(card, null, 0, null, false, 0);
+            // opened over the row as the Orders tab has it
+            OrderWindow window = new OrderWindow(reload(card.id), null, 0, null, false, 0);
             set(window, "autobalance", true);
             return window;
         }
@@ -373,6 +374,83 @@ namespace RaldeVik.Tests
             Vo_Job savedLine = (Vo_Job)db.retrieveAll(new Vo_Job(), "WHERE vo = " + saved.id)[0];
             Assert.Equal(12, savedLine.quantity);
             Assert.Equal(1150, reload(card.id).vo_price);
+        }
+
+        [Theory]
+        [InlineData("btnPrint_Click", "JobCards\\Order Number ")]
+        [InlineData("btnInvoiceBuilder_Click", "BuilderInvoices\\Order Number ")]
+        [InlineData("btnInvoiceSalesRep_Click", "salesRepInvoices\\Order Number ")]
+        [InlineData("btnPayOverride_Click", "OverRidePaid\\Override Order Number ")]
+        [InlineData("btnPrintConstruction_Click", "Construction\\Order Number ")]
+        [InlineData("btnPrintFunds_Click", "Funds\\Order Number ")]
+        public void AJobCardReportIsWrittenAsAPdf(string handler, string file)
+        {
+            start();
+            Jobcard card = jobcard("Report", 2);
+            job(card, paving("PAV-" + handler), 10);
+            db.save(new Order_Stock { order_id = card.id, deleted = "no" });
+            OrderWindow window = open(card);
+
+            Database.call(window, handler, null, EventArgs.Empty);
+
+            string pdf = RaldeVikCache.getCache().RaldeVikWrapper.FileLocations + file + card.id + ".pdf";
+            Assert.True(File.Exists(pdf));
+            Assert.NotEqual("", File.ReadAllText(pdf));
+        }
+
+        [Fact]
+        public void LockTogglesTheOrdersLock()
+        {
+            start();
+            Jobcard card = jobcard("Locked", 2);
+            OrderWindow window = open(card);
+
+            Database.call(window, "btnLock_Click", null, EventArgs.Empty);
+            Assert.Equal(1, reload(card.id).locked);
+            Database.call(window, "btnLock_Click", null, EventArgs.Empty);
+            Assert.Equal(0, reload(card.id).locked);
+        }
+
+        [Fact]
+        public void PetrolPaidTickedOnAPaidOrderIsSavedWithItsDate()
+        {
+            start();
+            Jobcard card = jobcard("Petrol", 2);
+            card.payment_made = 500;
+            db.save(card);
+            OrderWindow window = open(card);
+
+            Database.field<CheckBox>(window, "cbPetrolPaid").Checked = true;
+            Database.call(window, "btn_save_Click", null, EventArgs.Empty);
+
+            Jobcard saved = reload(card.id);
+            Assert.Equal(1, saved.petrol_paid);
+            Assert.Equal(DateTime.Now.ToString("yyyy-MM-dd"), saved.petrol_paid_date);
+        }
+
+        [Fact]
+        public void ABuilderIsAddedToTheOrderAndRemovedAgain()
+        {
+            Database.connect();
+            Employee builder = (Employee)db.save(new Employee { employee_name = "Bob Builder", employee_role = "Builder", deleted = "no" });
+            start();
+            Jobcard card = jobcard("Built", 2);
+            OrderWindow window = open(card);
+            ComboBox builders = Database.field<ComboBox>(window, "cb_builders");
+            foreach (ComboBoxItem item in builders.Items)
+                if (item.id == builder.id)
+                    builders.SelectedItem = item;
+
+            Database.call(window, "btn_addBuilder_Click_2", null, EventArgs.Empty);
+            Database.call(window, "btn_save_Click", null, EventArgs.Empty);
+            Assert.Equal(builder.id + ";", reload(card.id).builders);
+
+            ListView list = Database.field<ListView>(window, "listView1");
+            IntPtr handle = list.Handle;
+            list.Items[0].Selected = true;
+            Database.call(window, "btn_RemoveBuilder_Click_2", null, EventArgs.Empty);
+            Database.call(window, "btn_save_Click", null, EventArgs.Empty);
+            Assert.Equal("", reload(card.id).builders);
         }
     }
 }

@@ -1970,6 +1970,7 @@ namespace RaldeVik.Orders
             this.btnViewVO.Text = "View VO";
             this.panel28.Controls.Add(this.btnViewVO);
             this.lblOrderStock.ForeColor = System.Drawing.Color.Red;
+            this.cbJobCompleted.Visible = false;
             this.timer1.Interval = 500;
             this.treeView1.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.treeView1_AfterSelect);
             this.treeView2.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.treeView2_AfterSelect);

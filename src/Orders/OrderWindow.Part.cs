@@ -260,6 +260,8 @@ namespace RaldeVik.Orders
 
             if (repairJobcard != null)
                 setRepaiGridObjects();
+            if (isRepair == 1)
+                tabControl1.SelectedTab = tabRepairs;
 
             if (card.id == 0)
                 btn_save.Enabled = true;

@@ -452,5 +452,27 @@ namespace RaldeVik.Tests
             Database.call(window, "btn_save_Click", null, EventArgs.Empty);
             Assert.Equal("", reload(card.id).builders);
         }
+
+        [Fact]
+        public void RepairStockIsAddedToARepairJobCard()
+        {
+            start();
+            Jobcard card = jobcard("Repaired", 2);
+            Stock cobble = paving("PAV-REP");
+            Repair_Jobcard repair = (Repair_Jobcard)db.save(new Repair_Jobcard { jobcard_id = card.id, surname = "Repaired", deleted = "no" });
+            RaldeVikCache.getCache().RaldeVikWrapper.refresh();
+            OrderWindow window = new OrderWindow(reload(card.id), null, 1, repair, false, 0);
+
+            Database.field<TextBox>(window, "tbRepairStockCode").Text = "PAV-REP";
+            Database.call(window, "tbRepairStockCode_KeyDown", null, new KeyEventArgs(Keys.Return));
+            Database.field<NumericUpDown>(window, "ndRepairQuantity").Value = 4;
+            Database.call(window, "button1_Click", null, EventArgs.Empty);
+
+            Repair_Jobs line = (Repair_Jobs)db.retrieveAll(new Repair_Jobs(), "WHERE `order` = " + repair.id)[0];
+            Assert.Equal(4, line.quantity);
+            Assert.Equal(cobble.id, line.stock);
+            Assert.Equal(40, line.rands_labour);
+            Assert.Equal("40", Database.field<Label>(window, "label78").Text);
+        }
     }
 }

@@ -264,7 +264,7 @@ namespace RaldeVik.Orders {
             // 
             this.label1.AutoSize = true;
             this.label1.BackColor = System.Drawing.SystemColors.GradientActiveCaption;
-            this.label1.Location = new System.Drawing.Point(620, 6);
+            this.label1.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.label1.Name = "label1";
             this.label1.Size = new System.Drawing.Size(583, 13);
             this.label1.TabIndex = 3;

@@ -114,6 +114,7 @@ namespace RaldeVik.Orders
                         break;
 
                     case 3:
+                        selectedOrderStock = os;
 
                         StockWrapper sw = (StockWrapper)RaldeVikCache.getCache().RaldeVikWrapper.Stock[os.stock_id];
                         RaldeVik.Qservice.stock_as_is sai = (RaldeVik.Qservice.stock_as_is)RaldeVikCache.getCache().RaldeVikWrapper.returnstockasis(sw.stock);

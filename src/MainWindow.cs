@@ -18,6 +18,8 @@ namespace RaldeVik
             this.reportsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.lblUser = new System.Windows.Forms.Label();
             this.tabControl = new System.Windows.Forms.TabControl();
+            this.tabStock = new System.Windows.Forms.TabPage();
+            this.construction = new RaldeVik.Construction.Construction();
             this.menuStrip.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -40,6 +42,16 @@ namespace RaldeVik
             // tabControl
             // 
             this.tabControl.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tabControl.Controls.Add(this.tabStock);
+            // 
+            // tabStock
+            // 
+            this.tabStock.Controls.Add(this.construction);
+            this.tabStock.Text = "Stock";
+            // 
+            // construction
+            // 
+            this.construction.Dock = System.Windows.Forms.DockStyle.Fill;
             // 
             // MainWindow
             // 
@@ -60,5 +72,7 @@ namespace RaldeVik
         private System.Windows.Forms.ToolStripMenuItem reportsToolStripMenuItem;
         private System.Windows.Forms.Label lblUser;
         private System.Windows.Forms.TabControl tabControl;
+        private System.Windows.Forms.TabPage tabStock;
+        private RaldeVik.Construction.Construction construction;
     }
 }

@@ -89,7 +89,7 @@ namespace RaldeVik.Qservice
                         continue;
                     object value = p.GetValue(obj);
                     if (value == null && p.PropertyType == typeof(string))
-                        value = "";
+                        p.SetValue(obj, value = "");    // the bean comes back as its row is stored
                     command.Parameters.AddWithValue("@" + p.Name, value);
                     columns += (columns == "" ? "" : ", ") + "`" + p.Name + "`";
                     values += (values == "" ? "" : ", ") + "@" + p.Name;

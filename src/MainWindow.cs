@@ -79,6 +79,8 @@ namespace RaldeVik
             this.tabControl = new System.Windows.Forms.TabControl();
             this.tabOrders = new System.Windows.Forms.TabPage();
             this.ordersMain = new RaldeVik.Orders.OrdersMain();
+            this.tabStock = new System.Windows.Forms.TabPage();
+            this.construction = new RaldeVik.Construction.Construction();
             this.tabPageLeads = new System.Windows.Forms.TabPage();
             this.leadsTab = new RaldeVik.LeadsFolder.LeadsTab();
             this.menuStrip.SuspendLayout();
@@ -168,6 +170,16 @@ namespace RaldeVik
             // ordersMain
             // 
             this.ordersMain.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tabControl.Controls.Add(this.tabStock);
+            // 
+            // tabStock
+            // 
+            this.tabStock.Controls.Add(this.construction);
+            this.tabStock.Text = "Stock";
+            // 
+            // construction
+            // 
+            this.construction.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tabControl.Controls.Add(this.tabPageLeads);
             // 
             // tabPageLeads
@@ -209,6 +221,8 @@ namespace RaldeVik
         private System.Windows.Forms.TabControl tabControl;
         private System.Windows.Forms.TabPage tabOrders;
         private RaldeVik.Orders.OrdersMain ordersMain;
+        private System.Windows.Forms.TabPage tabStock;
+        private RaldeVik.Construction.Construction construction;
         private System.Windows.Forms.TabPage tabPageLeads;
         private RaldeVik.LeadsFolder.LeadsTab leadsTab;
     }

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using RaldeVik.Qservice;
+using RaldeVik.Qclient;
 using RaldeVik.Cache;
 
 namespace RaldeVik.Orders

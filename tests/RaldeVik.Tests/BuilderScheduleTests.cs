@@ -21,10 +21,7 @@ namespace RaldeVik.Tests
             Database.connect();
             builder = new Employee { employee_name = "Builder " + DateTime.Now.Ticks, employee_role = "Builder", deleted = "no" };
             RaldeVikCache.getCache().connect.save(builder);
-            Login form = new Login();
-            Database.field<TextBox>(form, "tbUsername").Text = "admin";
-            Database.field<TextBox>(form, "tbPassword").Text = "admin";
-            Database.call(form, "btnOK_Click", null, EventArgs.Empty);
+            Database.login();
         }
 
         private static ScheduleForm open(Jobcard card, out BuilderScheduleGrid grid)

@@ -12,6 +12,17 @@ namespace RaldeVik.Tests
             Program.connect();
         }
 
+        // Logs in through the login form, as the program starts.
+        public static Login login(string username = "admin", string password = "admin")
+        {
+            connect();
+            Login form = new Login();
+            field<System.Windows.Forms.TextBox>(form, "tbUsername").Text = username;
+            field<System.Windows.Forms.TextBox>(form, "tbPassword").Text = password;
+            call(form, "btnOK_Click", null, EventArgs.Empty);
+            return form;
+        }
+
         public static object call(object target, string method, params object[] args)
         {
             return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);

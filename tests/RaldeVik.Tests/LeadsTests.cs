@@ -13,15 +13,6 @@ namespace RaldeVik.Tests
     [Collection("database")]
     public class LeadsTests
     {
-        private static void login()
-        {
-            Database.connect();
-            Login form = new Login();
-            Database.field<TextBox>(form, "tbUsername").Text = "admin";
-            Database.field<TextBox>(form, "tbPassword").Text = "admin";
-            Database.call(form, "btnOK_Click", null, EventArgs.Empty);
-        }
-
         private static Leads saveLead(string surname)
         {
             Leads lead = new Leads();
@@ -54,7 +45,7 @@ namespace RaldeVik.Tests
         [Fact]
         public void LeadsTabListsTheMonthsLeadsAndASavedLeadAfterRefresh()
         {
-            login();
+            Database.login();
             Leads first = saveLead("Tabfirst");
             LeadsTab tab = new LeadsTab();
             SELTEZA.Grid.SELTEZAGrid grid = Database.field<SELTEZA.Grid.SELTEZAGrid>(tab, "leadsGrid");
@@ -75,7 +66,7 @@ namespace RaldeVik.Tests
         [Fact]
         public void CheckFieldsNamesWhatIsMissingOrWrong()
         {
-            login();
+            Database.login();
             LeadsForm view = new LeadsForm(null, true);
             string required = (string)Database.call(view, "checkFields");
             Assert.Contains("Surname", required);
@@ -97,7 +88,7 @@ namespace RaldeVik.Tests
         [Fact]
         public void ClientPickerFillsTheLeadFromTheChosenClient()
         {
-            login();
+            Database.login();
             string surname = "Picker" + DateTime.Now.Ticks;
             Qservice.Client first = new Qservice.Client { title = "Mr", name = "Koos", surname = surname, number = "1", street = "First" };
             Qservice.Client second = new Qservice.Client { title = "Mrs", name = "Anna", surname = surname, number = "2", street = "Second", telc = "0831112222" };
@@ -123,7 +114,7 @@ namespace RaldeVik.Tests
         [Fact]
         public void PrintWritesTheLeadPdf()
         {
-            login();
+            Database.login();
             Leads lead = saveLead("Printsurname");
             LeadsForm view = new LeadsForm(lead, false);
             Database.field<TextBox>(view, "tb_comment").Text = "call after five";
@@ -141,7 +132,7 @@ namespace RaldeVik.Tests
         [Fact]
         public void CreateOrderFromALeadGivesAJobCardThatViewOrderFinds()
         {
-            login();
+            Database.login();
             Leads lead = saveLead("Ordersurname");
             lead.email_address = "order@example.com";
             lead.street_type = "Residential";
@@ -171,7 +162,7 @@ namespace RaldeVik.Tests
         [Fact]
         public void WithoutCanCreateLeadsNothingCanBeSaved()
         {
-            login();
+            Database.login();
             Employee employee = RaldeVikCache.getCache().employee;
             Employee reader = (Employee)RaldeVikCache.getCache().connect.retrieveAll(new Employee(), "WHERE id = " + employee.id)[0];
             reader.can_create_leads = 0;
@@ -192,7 +183,7 @@ namespace RaldeVik.Tests
         [Fact]
         public void ACompleteLeadIsReadOnlyAndANewLeadCannotMakeAnOrder()
         {
-            login();
+            Database.login();
             Leads lead = saveLead("Completesurname");
             lead.complete = 1;
             LeadsForm view = new LeadsForm(lead, false);
@@ -208,7 +199,7 @@ namespace RaldeVik.Tests
         [Fact]
         public void InTheHistoryViewOnlyAnOpenLeadCanBeEdited()
         {
-            login();
+            Database.login();
             RaldeVikWrapper wrapper = RaldeVikCache.getCache().RaldeVikWrapper;
             wrapper.LeadTypeToCache = 1;
             try

@@ -32,7 +32,7 @@ namespace RaldeVik.Tests
                 Jobs job = (Jobs)RaldeVikCache.getCache().connect.save(new Jobs { order = card.id, stock = s.id, stock_code = s.stock_code, quantity = 20, stock_type = 2, sold_at = 150, rands_cartage = 300, deleted = "no" });
                 RaldeVikCache.getCache().connect.save(new stock_as_is { job_id = job.id, rands_brick = 100, brick_price_type = s.brick_price_type, deleted = "no" });
             }
-            OrdersTabTests.login();
+            Database.login();
             RaldeVikCache.getCache().RaldeVikWrapper.dispatchOrders();
             jobs = RaldeVikCache.getCache().connect.retrieveAll(new Jobs(), "WHERE `order` = " + card.id);
             form = new OrderStock(null, jobs, card);
@@ -170,7 +170,7 @@ namespace RaldeVik.Tests
         [Fact]
         public void RemovePasswordIsTheAdminPassword()
         {
-            OrdersTabTests.login();
+            Database.login();
             RemovePassword wrong = new RemovePassword();
             Database.field<TextBox>(wrong, "tbPassword").Text = "guess";
             Database.call(wrong, "btnOK_Click", null, EventArgs.Empty);
@@ -186,7 +186,7 @@ namespace RaldeVik.Tests
         [Fact]
         public void AUserWhoCannotOrderStockIsTurnedAway()
         {
-            OrdersTabTests.login();
+            Database.login();
             Jobcard card = OrdersTabTests.jobcard("NoOrder");
             RaldeVikCache.getCache().employee.can_order_stock = 0;
 

@@ -23,15 +23,6 @@ namespace RaldeVik.Tests
             target.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).SetValue(target, value);
         }
 
-        private static void start()
-        {
-            Database.connect();
-            Login login = new Login();
-            Database.field<TextBox>(login, "tbUsername").Text = "admin";
-            Database.field<TextBox>(login, "tbPassword").Text = "admin";
-            Database.call(login, "btnOK_Click", null, EventArgs.Empty);
-        }
-
         private static Leads lead(string surname)
         {
             return (Leads)db.save(new Leads { first_names = "Jane", surname = surname, email_address = "jane@example.com", residential_or_commercial = "Residential", deleted = "no" });
@@ -83,7 +74,7 @@ namespace RaldeVik.Tests
         [Fact]
         public void SavingAJobCardWritesTheClientAndTheDates()
         {
-            start();
+            Database.login();
             Jobcard card = jobcard("Saver", 2);
             OrderWindow window = open(card);
 
@@ -104,7 +95,7 @@ namespace RaldeVik.Tests
         [Fact]
         public void TheEmailCheckOnSaveRefusesAnAddressWithoutAnAt()
         {
-            start();
+            Database.login();
             Assert.True(RaldeVikCache.getCache().RaldeVikWrapper.IsValidEmail("jane@example.com"));
             Assert.False(RaldeVikCache.getCache().RaldeVikWrapper.IsValidEmail("jane.example.com"));
         }
@@ -112,7 +103,7 @@ namespace RaldeVik.Tests
         [Fact]
         public void AddStockAddsAPavingLineAndAnExtraThatAreSavedWithTheOrder()
         {
-            start();
+            Database.login();
             Jobcard card = jobcard("Adder", 2);
             Stock cobble = paving("PAV-ADD");
             Stock edging = extra("EXT-ADD");
@@ -158,7 +149,7 @@ namespace RaldeVik.Tests
         [InlineData(3, 15)]
         public void APavingLineTakesTheDiscountTierItsPriceFallsIn(int tier, int discount)
         {
-            start();
+            Database.login();
             Jobcard card = jobcard("Tier" + tier, 2);
             Stock cobble = paving("PAV-T" + tier);
             OrderWindow window = open(card);
@@ -181,7 +172,7 @@ namespace RaldeVik.Tests
         [Fact]
         public void RemovingALineOfAnOrderNotYetPaidDeletesItOnSave()
         {
-            start();
+            Database.login();
             Jobcard card = jobcard("Remover", 2);
             Stock cobble = paving("PAV-REM");
             Jobs line = job(card, cobble, 10);
@@ -201,7 +192,7 @@ namespace RaldeVik.Tests
         [Fact]
         public void TheAdminPasswordIsRefusedUnlessItIsTheGlobalOne()
         {
-            start();
+            Database.login();
             AdminPassword wrong = new AdminPassword();
             Database.field<TextBox>(wrong, "tbPassword").Text = "guess";
             Database.call(wrong, "btnOK_Click", null, EventArgs.Empty);
@@ -216,7 +207,7 @@ namespace RaldeVik.Tests
         [Fact]
         public void BalanceUsesTheNewestBalancingForANewOrderAndSetsUpItsStockToOrder()
         {
-            start();
+            Database.login();
             Jobcard card = jobcard("Balancer", 2);
             job(card, paving("PAV-BAL"), 10);
             OrderWindow window = open(card);
@@ -234,7 +225,7 @@ namespace RaldeVik.Tests
         [Fact]
         public void BalanceUsesTheOldBalancingForAnOrderMarkedNewOrderOne()
         {
-            start();
+            Database.login();
             Jobcard card = jobcard("OldBalancer", 1);
             job(card, paving("PAV-OLD"), 10);
             OrderWindow window = open(card);
@@ -252,7 +243,7 @@ namespace RaldeVik.Tests
         [Fact]
         public void BalanceLeavesOldOrdersOutsideJhbToTheOldestBalancing()
         {
-            start();
+            Database.login();
             Jobcard card = jobcard("Oldest", 0);
             job(card, paving("PAV-OLDEST"), 10);
             OrderWindow window = open(card);
@@ -275,7 +266,7 @@ namespace RaldeVik.Tests
         [Fact]
         public void APaymentIsSavedAndItsReceiptWritten()
         {
-            start();
+            Database.login();
             Jobcard card = jobcard("Payer", 2);
             job(card, paving("PAV-PAY"), 10);
             OrderWindow window = open(card);
@@ -295,7 +286,7 @@ namespace RaldeVik.Tests
         [Fact]
         public void TheCreditNoteFormSavesTheNoteForTheOrder()
         {
-            start();
+            Database.login();
             Jobcard card = jobcard("Credited", 2);
             RaldeVik.Orders.CreditNote form = new RaldeVik.Orders.CreditNote(0, "", 0, card.id);
             Database.field<NumericUpDown>(form, "nudAmount").Value = 100;
@@ -313,7 +304,7 @@ namespace RaldeVik.Tests
         [Fact]
         public void ANewOrderFromALeadTakesTheContractPriceTypedAndIsSaved()
         {
-            start();
+            Database.login();
             Leads l = lead("Newcomer");
             OrderWindow window = new OrderWindow(null, null, 0, null, false, 0);
             window.populateFromlead(l);
@@ -335,7 +326,7 @@ namespace RaldeVik.Tests
         [Fact]
         public void AVoJobCardIsCreatedForItsOrder()
         {
-            start();
+            Database.login();
             Jobcard parent = jobcard("VoParent", 2);
             OrderWindow window = new OrderWindow(null, null, 0, null, true, parent.id);
             window.populateFromlead((Leads)db.retrieveAll(new Leads(), "WHERE id = " + parent.lead)[0]);
@@ -350,7 +341,7 @@ namespace RaldeVik.Tests
         [Fact]
         public void AVoLineIsBalancedUpdatedAndSaved()
         {
-            start();
+            Database.login();
             Jobcard card = jobcard("VoLines", 2);
             Stock cobble = paving("PAV-VO");
             OrderWindow window = open(card);
@@ -385,7 +376,7 @@ namespace RaldeVik.Tests
         [InlineData("btnPrintFunds_Click", "Funds\\Order Number ")]
         public void AJobCardReportIsWrittenAsAPdf(string handler, string file)
         {
-            start();
+            Database.login();
             Jobcard card = jobcard("Report", 2);
             job(card, paving("PAV-" + handler), 10);
             db.save(new Order_Stock { order_id = card.id, deleted = "no" });
@@ -401,7 +392,7 @@ namespace RaldeVik.Tests
         [Fact]
         public void LockTogglesTheOrdersLock()
         {
-            start();
+            Database.login();
             Jobcard card = jobcard("Locked", 2);
             OrderWindow window = open(card);
 
@@ -414,7 +405,7 @@ namespace RaldeVik.Tests
         [Fact]
         public void PetrolPaidTickedOnAPaidOrderIsSavedWithItsDate()
         {
-            start();
+            Database.login();
             Jobcard card = jobcard("Petrol", 2);
             card.payment_made = 500;
             db.save(card);
@@ -433,7 +424,7 @@ namespace RaldeVik.Tests
         {
             Database.connect();
             Employee builder = (Employee)db.save(new Employee { employee_name = "Bob Builder", employee_role = "Builder", deleted = "no" });
-            start();
+            Database.login();
             Jobcard card = jobcard("Built", 2);
             OrderWindow window = open(card);
             ComboBox builders = Database.field<ComboBox>(window, "cb_builders");
@@ -456,7 +447,7 @@ namespace RaldeVik.Tests
         [Fact]
         public void RepairStockIsAddedToARepairJobCard()
         {
-            start();
+            Database.login();
             Jobcard card = jobcard("Repaired", 2);
             Stock cobble = paving("PAV-REP");
             Repair_Jobcard repair = (Repair_Jobcard)db.save(new Repair_Jobcard { jobcard_id = card.id, surname = "Repaired", deleted = "no" });

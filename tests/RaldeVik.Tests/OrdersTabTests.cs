@@ -17,15 +17,6 @@ namespace RaldeVik.Tests
     [Collection("database")]
     public class OrdersTabTests
     {
-        internal static void login()
-        {
-            Database.connect();
-            Login form = new Login();
-            Database.field<TextBox>(form, "tbUsername").Text = "admin";
-            Database.field<TextBox>(form, "tbPassword").Text = "admin";
-            Database.call(form, "btnOK_Click", null, EventArgs.Empty);
-        }
-
         internal static Jobcard jobcard(string surname, bool allPaid = false)
         {
             Jobcard card = new Jobcard { surname = surname, first_names = "Ann", title = "Mrs", suburb = "S" + surname, street_type = "Residential", deleted = "no", builders = "", contract_price = 1000, payment_due = 1000 };
@@ -62,7 +53,7 @@ namespace RaldeVik.Tests
         public void CurrentAndQcListsSplitOnThePaidFlags()
         {
             Jobcard current = jobcard(unique("Current")), qc = jobcard(unique("Qc"), true);
-            login();
+            Database.login();
             OrdersMain main = ordersTab();
 
             Assert.Contains(current.id, shown(main));
@@ -79,7 +70,7 @@ namespace RaldeVik.Tests
         {
             string surname = unique("Searchme");
             Jobcard card = jobcard(surname), other = jobcard(unique("Other"));
-            login();
+            Database.login();
             OrdersMain main = ordersTab();
             ToolStripTextBox search = Database.field<ToolStripTextBox>(main, "txSearch");
 
@@ -104,7 +95,7 @@ namespace RaldeVik.Tests
         public void AdvancedSearchLooksInTheChosenColumn()
         {
             Jobcard card = jobcard(unique("Adv"));
-            login();
+            Database.login();
             OrdersMain main = ordersTab();
             AdvancedSearch search = new AdvancedSearch(main);
             Database.field<ComboBox>(search, "cbColumn").SelectedItem = "suburb";
@@ -126,7 +117,7 @@ namespace RaldeVik.Tests
             old.created = 20190101000000000;
             RaldeVikCache.getCache().connect.save(old);
             Jobcard today = jobcard(unique("Today"));
-            login();
+            Database.login();
             OrdersMain main = ordersTab();
 
             selectCompletedorders completed = new selectCompletedorders(main);
@@ -148,7 +139,7 @@ namespace RaldeVik.Tests
         public void ExcelExportWritesTheGrid()
         {
             Jobcard card = jobcard(unique("Excel"));
-            login();
+            Database.login();
             OrdersMain main = ordersTab();
             int before = Directory.Exists("office-output") ? Directory.GetFiles("office-output").Length : 0;
 
@@ -163,7 +154,7 @@ namespace RaldeVik.Tests
         public void NewRepairIsMadeFromItsOrderAndFoundBySearch()
         {
             Jobcard card = jobcard(unique("Repair"));
-            login();
+            Database.login();
             OrdersMain main = ordersTab();
             CreateNewRepair create = new CreateNewRepair();
             Database.field<TextBox>(create, "tbOrder").Text = card.id.ToString();
@@ -186,7 +177,7 @@ namespace RaldeVik.Tests
         [Fact]
         public void NewRepairForAnUnknownOrderIsRefused()
         {
-            login();
+            Database.login();
             CreateNewRepair create = new CreateNewRepair();
             Database.field<TextBox>(create, "tbOrder").Text = "999999";
 
@@ -206,7 +197,7 @@ namespace RaldeVik.Tests
             RaldeVikCache.getCache().connect.save(card);
             RaldeVikCache.getCache().connect.save(new Jobs { order = card.id, petrol_amount = 150, deleted = "no" });
             Jobcard others = jobcard(unique("NotRep"));
-            login();
+            Database.login();
             PayPetrol pay = new PayPetrol();
             ComboBox reps = Database.field<ComboBox>(pay, "comboBox1");
             reps.SelectedItem = reps.Items.Cast<ComboBoxItem>().Single(i => i.text == rep);
@@ -222,7 +213,7 @@ namespace RaldeVik.Tests
         [Fact]
         public void PaymentsMenuOpensOutstandingPetrol()
         {
-            login();
+            Database.login();
             OrdersMain main = ordersTab();
             DateTime start = DateTime.Now.AddSeconds(-1);
 

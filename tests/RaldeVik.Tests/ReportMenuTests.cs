@@ -31,23 +31,14 @@ namespace RaldeVik.Tests
             return c;
         }
 
-        private static MainWindow start()
-        {
-            Database.connect();
-            Login login = new Login();
-            Database.field<TextBox>(login, "tbUsername").Text = "admin";
-            Database.field<TextBox>(login, "tbPassword").Text = "admin";
-            Database.call(login, "btnOK_Click", null, EventArgs.Empty);
-            return new MainWindow();
-        }
-
         [Fact]
         public void OutstandingConstructionGroupsUnpaidCardsByEmployee()
         {
             Database.connect();
             Employee first = employee("Builder One"), second = employee("Builder Two");
             Jobcard a = card(first, "Alpha", 100), b = card(first, "Beta", 250), c = card(second, "Gamma", 70);
-            MainWindow window = start();
+            Database.login();
+            MainWindow window = new MainWindow();
             DateTime before = DateTime.Now.AddSeconds(-1);
 
             Database.call(window, "outstandingConstructionToolStripMenuItem_Click", null, EventArgs.Empty);
@@ -68,7 +59,7 @@ namespace RaldeVik.Tests
             Database.connect();
             foreach (string name in new[] { "Ann", "Ben", "Cat" })
                 RaldeVikCache.getCache().connect.save(new Client { name = name, surname = "Mail", email = name == "Cat" ? "cat@example.com" : "same@example.com" });
-            start();
+            Database.login();
             DateTime before = DateTime.Now.AddSeconds(-1);
             string today = DateTime.Today.ToString("yyyyMMdd");
 

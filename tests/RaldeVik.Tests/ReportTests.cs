@@ -54,16 +54,6 @@ namespace RaldeVik.Tests
             return save(job);
         }
 
-        // Logs in as the program starts, so the cache holds the rows inserted before.
-        static void login()
-        {
-            Login form = new Login();
-            Database.field<TextBox>(form, "tbUsername").Text = "admin";
-            Database.field<TextBox>(form, "tbPassword").Text = "admin";
-            Database.call(form, "btnOK_Click", null, EventArgs.Empty);
-            Assert.Equal(DialogResult.OK, form.DialogResult);
-        }
-
         static RaldeVikWrapper wrapper
         {
             get { return RaldeVikCache.getCache().RaldeVikWrapper; }
@@ -116,7 +106,7 @@ namespace RaldeVik.Tests
             jobcard("Completed3", c => { c.completion_date = "2031-03-07"; c.builders = one.id + ";"; c.sale_price = 500; c.actual_metres = 5; });
             jobcard("Completed4", c => { c.completion_date = "2031-03-08"; c.sale_price = 300; c.actual_metres = 3; });
             jobcard("Completed5", c => { c.completion_date = "2031-04-01"; c.builders = one.id + ";"; c.sale_price = 9999; });
-            login();
+            Database.login();
             CompletedJobReport form = new CompletedJobReport();
             Database.field<DateTimePicker>(form, "dtpFrom").Value = new DateTime(2031, 3, 1);
             Database.field<DateTimePicker>(form, "dtpTo").Value = new DateTime(2031, 3, 31);
@@ -146,7 +136,7 @@ namespace RaldeVik.Tests
             save(new Order_Stock { deleted = "no", job_id = brick.id, order_id = first.id, ordered = 1, bought_price = 400, price = 450, quantity = 10 });
             Jobcard second = jobcard("Gross2", c => { c.completion_date = "2032-04-11"; c.sale_price = 2500; c.profit = 200; c.construction_paid = 1; });
             job(second, j => { j.rands_construction = 120; j.stock_code = "GP2"; });
-            login();
+            Database.login();
             GrossProfit form = new GrossProfit();
             Database.field<DateTimePicker>(form, "dateTimePicker1").Value = new DateTime(2032, 4, 1);
             Database.field<DateTimePicker>(form, "dateTimePicker2").Value = new DateTime(2032, 4, 30);
@@ -174,7 +164,7 @@ namespace RaldeVik.Tests
             job(card, j => { j.rands_brick = 3000; j.rands_cartage = 200; });
             save(new Payments { deleted = "no", jobcard = card.id, date = "2044-01-15 10:00:00", amount = 4000 });
             save(new Payments { deleted = "no", jobcard = card.id, date = "2044-03-01 10:00:00", amount = 6000 });
-            login();
+            Database.login();
             GrossProfit form = new GrossProfit();
             Database.field<DateTimePicker>(form, "dateTimePicker4").Value = new DateTime(2044, 2, 1);
 
@@ -196,7 +186,7 @@ namespace RaldeVik.Tests
             save(new Leads { deleted = "no", loaded_date = "2033-01-05 09:00:00" });
             save(new Leads { deleted = "no", loaded_date = "2033-08-05 09:00:00" });
             save(new Leads { deleted = "no", loaded_date = "2033-08-06 09:00:00", non_lead = 1 });
-            login();
+            Database.login();
             HistoryReport form = new HistoryReport();
             Database.field<DateTimePicker>(form, "dtFrom").Value = new DateTime(2033, 1, 1);
             Database.field<DateTimePicker>(form, "dtpTo").Value = new DateTime(2034, 12, 31);
@@ -216,7 +206,7 @@ namespace RaldeVik.Tests
         public void HistoryMonthlyGivesABlockPerMonth()
         {
             Jobcard a = jobcard("HistoryM1", c => { c.approval_date = "2043-02-10"; c.completion_date = "2043-03-01"; c.salvage_metres = 4; c.actual_metres = 20; c.contract_price = 5000; });
-            login();
+            Database.login();
             HistoryReport form = new HistoryReport();
             Database.field<DateTimePicker>(form, "dtFrom").Value = new DateTime(2043, 2, 1);
             Database.field<DateTimePicker>(form, "dtpTo").Value = new DateTime(2043, 4, 1);
@@ -241,7 +231,7 @@ namespace RaldeVik.Tests
             jobcard("Approved2", c => { c.approval_date = "2035-05-11"; c.allocated_to = "DA Rep"; c.contract_price = 5000; c.actual_metres = 20; c.salvage_metres = 5; });
             jobcard("Approved3", c => { c.approval_date = "2035-05-13"; c.allocated_to = "DA Rep"; c.contract_price = 777; });
             save(new Leads { deleted = "no", allocated_to = "DA Rep", loaded_date = "2035-05-10 09:00:00" });
-            login();
+            Database.login();
             DailyApprovalsReport form = new DailyApprovalsReport();
             Database.field<DateTimePicker>(form, "dtpFrom").Value = new DateTime(2035, 5, 10);
             Database.field<DateTimePicker>(form, "dtpTo").Value = new DateTime(2035, 5, 12);
@@ -268,7 +258,7 @@ namespace RaldeVik.Tests
                 Jobcard card = jobcard("StockSale", c => { c.date_created = "2039-06-02 10:00:00"; c.allocated_to = sale[0]; c.contract_price = 1000; });
                 job(card, j => { j.stock = stock.id; j.total_price = double.Parse(sale[1]); });
             }
-            login();
+            Database.login();
             StockSaleReport form = new StockSaleReport();
             Database.field<TextBox>(form, "textBox1").Text = "SSR-1";
             Database.call(form, "button3_Click", null, EventArgs.Empty);
@@ -287,7 +277,7 @@ namespace RaldeVik.Tests
         [Fact]
         public void StockSaleKeepsNoStockForAnUnknownCode()
         {
-            login();
+            Database.login();
             StockSaleReport form = new StockSaleReport();
             string before = Database.field<Label>(form, "label4").Text;
             Database.field<TextBox>(form, "textBox1").Text = "NO-SUCH-CODE";
@@ -306,7 +296,7 @@ namespace RaldeVik.Tests
             Jobcard started = jobcard("Started", c => { c.starting_date = "2036-03-03"; c.builders = builder.id.ToString(); c.actual_metres = 12; c.contract_price = 1000; });
             Jobcard scheduled = jobcard("Scheduled", c => { c.actual_metres = 15; c.contract_price = 2000; });
             save(new Builder_Schedule { deleted = "no", builder_id = builder.id, order_id = scheduled.id, start_time = "2036-03-04 08:00:00" });
-            login();
+            Database.login();
             BuilderSCheduleReport form = new BuilderSCheduleReport();
             Database.field<DateTimePicker>(form, "dtpFrom").Value = new DateTime(2036, 3, 1);
             Database.field<DateTimePicker>(form, "dtpTo").Value = new DateTime(2036, 3, 31);
@@ -340,7 +330,7 @@ namespace RaldeVik.Tests
             save(new Payments { deleted = "no", jobcard = card.id, date = "2038-02-03 10:00:00", amount = 250, employee = "Admin User" });
             save(new Payments { deleted = "no", jobcard = card.id, date = "2038-02-20 10:00:00", amount = 750, employee = "Admin User" });
             save(new Payments { deleted = "no", jobcard = card.id, date = "2038-03-01 10:00:00", amount = 5 });
-            login();
+            Database.login();
 
             List<string[]> rows = snapshot(() => new invoicingReport().createReport(null, new DateTime(2038, 2, 1), new DateTime(2038, 2, 28), true));
 
@@ -359,7 +349,7 @@ namespace RaldeVik.Tests
             job(first, j => j.rands_construction = 200);
             Jobcard second = jobcard("Construct2", c => { c.construction_allocated_to = builder.id; c.sale_price = 1000; });
             job(second, j => j.rands_construction = 150);
-            login();
+            Database.login();
             PayConstruction form = new PayConstruction();
             ComboBox employees = Database.field<ComboBox>(form, "comboBox1");
             employees.SelectedItem = employees.Items.Cast<ComboBoxItem>().First(i => i.id == builder.id);
@@ -388,7 +378,7 @@ namespace RaldeVik.Tests
             Jobcard first = jobcard("Override1", c => { c.allocated_to_employee_id = rep.id; c.override_amount = 120.5; });
             jobcard("Override2", c => { c.allocated_to_employee_id = rep.id; c.override_amount = 79.5; });
             jobcard("Override3", c => { c.allocated_to_employee_id = rep.id; c.override_amount = 1000; c.override_paid = 1; });
-            login();
+            Database.login();
             PayOverride form = new PayOverride();
             ComboBox employees = Database.field<ComboBox>(form, "comboBox1");
             employees.SelectedItem = employees.Items.Cast<ComboBoxItem>().First(i => i.id == rep.id);
@@ -407,7 +397,7 @@ namespace RaldeVik.Tests
             job(card, j => { j.rands_labour = 400; j.quantity = 20; });
             job(card, j => { j.rands_labour = 100; j.quantity = 5; });
             save(new Sand { deleted = "no", jobcard = card.id, price = 50, load = 2 });
-            login();
+            Database.login();
             PayBuilder form = new PayBuilder();
             ComboBox builders = Database.field<ComboBox>(form, "comboBox1");
             builders.SelectedItem = builders.Items.Cast<ComboBoxItem>().First(i => i.id == builder.id);
@@ -425,7 +415,7 @@ namespace RaldeVik.Tests
             Jobcard first = jobcard("Commission1", c => { c.allocated_to = "IS Rep"; c.total_com = 1000; c.advanced = 200; });
             job(first, j => j.petrol_amount = 100);
             jobcard("Commission2", c => { c.allocated_to = "IS Rep"; c.total_com = 500; });
-            login();
+            Database.login();
             InvoiceSalesRep form = new InvoiceSalesRep();
             ComboBox employees = Database.field<ComboBox>(form, "comboBox1");
             employees.SelectedItem = employees.Items.Cast<ComboBoxItem>().First(i => i.text == "IS Rep");
@@ -447,7 +437,7 @@ namespace RaldeVik.Tests
             job(second, j => j.petrol_amount = 50);
             job(second, j => j.rands_labour = 10);
             jobcard("Petrol3", c => { c.allocated_to = "OP Rep"; c.petrol_paid = 1; });
-            login();
+            Database.login();
 
             List<string[]> rows = written("", @"C:\AltaZa\OutstandingPetrol\OP", () => new OutstandingPetrol().createReport());
 
@@ -463,7 +453,7 @@ namespace RaldeVik.Tests
             Jobcard card = jobcard("Breakdown", c => { c.sale_price = 3000; c.builder_invoiced = 1; });
             job(card, j => { j.stock_code = "BD1"; j.rands_labour = 300; j.rands_construction = 100; j.rands_commission = 50; j.rands_profit = 200; });
             job(card, j => { j.stock_code = "BD2"; j.rands_labour = 200; });
-            login();
+            Database.login();
             wrapper.SearchOrder(card.id, "");
             card = (Jobcard)RaldeVikCache.getCache().connect.retrieveAll(new Jobcard(), "WHERE id = " + card.id)[0];
 
@@ -485,7 +475,7 @@ namespace RaldeVik.Tests
             save(new Order_Stock { deleted = "no", job_id = fu.id, order_id = card.id, price = 100, cartage = 20, quantity = 1 });
             Jobs paving = job(card, j => { j.stock_code = "PAV"; });
             save(new Order_Stock { deleted = "no", job_id = paving.id, order_id = card.id, price = 90, cartage = 10, quantity = 10, rubble_order = 12, is_rubble = 1 });
-            login();
+            Database.login();
             ArrayList jobs = RaldeVikCache.getCache().connect.retrieveAll(new Jobs(), "WHERE `order` = " + card.id);
             double vat = wrapper.returnVAT(card);
 

@@ -11,20 +11,10 @@ namespace RaldeVik.Tests
     [Collection("database")]
     public class StartTests
     {
-        private Login login(string username, string password)
-        {
-            Database.connect();
-            Login form = new Login();
-            Database.field<TextBox>(form, "tbUsername").Text = username;
-            Database.field<TextBox>(form, "tbPassword").Text = password;
-            Database.call(form, "btnOK_Click", null, EventArgs.Empty);
-            return form;
-        }
-
         [Fact]
         public void LoginLoadsTheCacheFromTheDatabase()
         {
-            Login form = login("admin", "admin");
+            Login form = Database.login("admin", "admin");
 
             Assert.Equal(DialogResult.OK, form.DialogResult);
             RaldeVikCache cache = RaldeVikCache.getCache();
@@ -42,7 +32,7 @@ namespace RaldeVik.Tests
         [InlineData("", "admin")]
         public void LoginRefusesAWrongOrEmptyPair(string username, string password)
         {
-            Login form = login(username, password);
+            Login form = Database.login(username, password);
 
             Assert.NotEqual(DialogResult.OK, form.DialogResult);
             Assert.NotEqual("", Database.field<Label>(form, "lblMessage").Text);

@@ -18,17 +18,15 @@ namespace RaldeVik.Tests
     public class StockTests
     {
         private static MYSQL.MYSQL_connect db { get { return RaldeVikCache.getCache().connect; } }
-        private static RaldeVikWrapper wrapper { get { return RaldeVikCache.getCache().RaldeVikWrapper; } }
 
-        // Logs in as the seeded admin (as Login does); the wrapper loads the rows saved before.
+        // Logs in as the program starts, with the prices formatted as the tests expect.
         private static void start()
         {
             Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
-            Database.connect();
-            Employee admin = (Employee)db.retrieveAll(new Employee(), "WHERE username = 'admin'")[0];
-            RaldeVikCache.getCache().employee = admin;
-            RaldeVikCache.getCache().RaldeVikWrapper = new RaldeVikWrapper(admin);
+            Database.login();
         }
+
+        private static RaldeVikWrapper wrapper { get { return RaldeVikCache.getCache().RaldeVikWrapper; } }
 
         // The worked example of the price note: its profit row, its supplier (paving), labour rate and stock type.
         private static Profit exampleProfit()

@@ -4,10 +4,18 @@ using System.Windows.Forms;
 
 using System.Xml.Serialization;
 
+using RaldeVik.Classes;
 using RaldeVik.Cache;
 using RaldeVik.Qservice;
+using RaldeVik.Invoices;
+using RaldeVik.Paving;
+using RaldeVik.POP;
+using RaldeVik.Deliveries;
 using RaldeVik.Reports;
+using RaldeVik.Tooltips;
 
+using RaldeVik.Maps;
+using RaldeVik.Confirmations;
 using System.Drawing.Printing;
 using System.Web.Services.Protocols;
 using System.Collections;

@@ -2,6 +2,9 @@ using System;
 using System.Reflection;
 using RaldeVik.Cache;
 
+// WinForms under Mono (libgdiplus, fontconfig) is not safe to drive from several threads at once.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace RaldeVik.Tests
 {
     // The README's test command loads db/schema.sql anew before the run; each test adds the rows it needs.

@@ -21,6 +21,12 @@ namespace RaldeVik.Reports
             get { return dtpTo.Value.Date; }
         }
 
+        protected virtual void btnOK_Click(object sender, EventArgs e)
+        {
+            this.DialogResult = DialogResult.OK;
+            this.Close();
+        }
+
         private void InitializeComponent()
         {
             this.lblFrom = new System.Windows.Forms.Label();
@@ -55,10 +61,10 @@ namespace RaldeVik.Reports
             // 
             // btnOK
             // 
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.Location = new System.Drawing.Point(144, 70);
             this.btnOK.Size = new System.Drawing.Size(75, 23);
             this.btnOK.Text = "OK";
+            this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
             // 
             // btnCancel
             // 
@@ -85,9 +91,9 @@ namespace RaldeVik.Reports
         }
 
         private System.Windows.Forms.Label lblFrom;
-        private System.Windows.Forms.DateTimePicker dtpFrom;
+        protected System.Windows.Forms.DateTimePicker dtpFrom;
         private System.Windows.Forms.Label lblTo;
-        private System.Windows.Forms.DateTimePicker dtpTo;
+        protected System.Windows.Forms.DateTimePicker dtpTo;
         private System.Windows.Forms.Button btnOK;
         private System.Windows.Forms.Button btnCancel;
     }

@@ -452,7 +452,7 @@ CREATE TABLE `jobcard` (
   `override_paid_percent` INT NOT NULL DEFAULT 0,
   `has_grass` INT NOT NULL DEFAULT 0,
   PRIMARY KEY (`id`)
-);
+) AUTO_INCREMENT = 1074;  -- ids up to 1073 are the orders before the VAT change (RaldeVikWrapper.returnVAT)
 
 CREATE TABLE `jobs` (
   `id` INT NOT NULL AUTO_INCREMENT,

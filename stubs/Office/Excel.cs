@@ -20,7 +20,6 @@ namespace Microsoft.Office.Interop.Excel
 {
     public enum XlBorderWeight
     {
-        xlHairline = 1,
         xlThin = 2,
         xlMedium = -4138,
         xlThick = 4

@@ -140,7 +140,7 @@ namespace RaldeVik.Qservice
         public object[] returnStockHistory(int stockId, string from, string to, string area, string key)
         {
             string query = "SELECT c.`id`, CONCAT(c.`first_names`, ' ', c.`surname`) AS `client`, c.`contract_price` AS `contract`, "
-                + "c.`amount_outstanding` AS `outstanding`, j.`total_price` AS `price`, c.`allocated_to` AS `sales_rep` "
+                + "c.`payment_due` AS `outstanding`, j.`total_price` AS `price`, c.`allocated_to` AS `sales_rep` "
                 + "FROM `jobs` j JOIN `jobcard` c ON c.`id` = j.`order` "
                 + "WHERE j.`stock` = " + stockId + " AND j.`deleted` = 'no' AND c.`deleted` = 'no' "
                 + "AND c.`date_created` BETWEEN '" + MySqlHelper.EscapeString(from) + "' AND '" + MySqlHelper.EscapeString(to) + "'";

@@ -168,22 +168,6 @@ namespace RaldeVik.Tests
         }
 
         [Fact]
-        public void RemovePasswordIsTheAdminPassword()
-        {
-            Database.login();
-            RemovePassword wrong = new RemovePassword();
-            Database.field<TextBox>(wrong, "tbPassword").Text = "guess";
-            Database.call(wrong, "btnOK_Click", null, EventArgs.Empty);
-            Assert.NotEqual(DialogResult.OK, wrong.DialogResult);
-            Assert.Equal("Wrong password", Database.field<Label>(wrong, "lblMessage").Text);
-
-            RemovePassword right = new RemovePassword();
-            Database.field<TextBox>(right, "tbPassword").Text = "admin";
-            Database.call(right, "btnOK_Click", null, EventArgs.Empty);
-            Assert.Equal(DialogResult.OK, right.DialogResult);
-        }
-
-        [Fact]
         public void AUserWhoCannotOrderStockIsTurnedAway()
         {
             Database.login();

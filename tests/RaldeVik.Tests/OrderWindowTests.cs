@@ -107,6 +107,7 @@ namespace RaldeVik.Tests
             Jobcard card = jobcard("Adder", 2);
             Stock cobble = paving("PAV-ADD");
             Stock edging = extra("EXT-ADD");
+            Jobs prior = job(card, cobble, 5);    // a saved card with a line, whose stock to order Balance sets up
             OrderWindow window = open(card);
 
             Database.field<TextBox>(window, "tb_search_code").Text = "PAV-ADD";
@@ -122,9 +123,10 @@ namespace RaldeVik.Tests
             Database.call(addExtra, "tb_csold_at_KeyDown", null, new KeyEventArgs(Keys.Return));
             Database.call(addExtra, "btn_add_Click", null, EventArgs.Empty);
 
+            window.dothebalance(false);
             Database.call(window, "btn_save_Click", null, EventArgs.Empty);
 
-            ArrayList saved = db.retrieveAll(new Jobs(), "WHERE `order` = " + card.id + " ORDER BY id");
+            ArrayList saved = db.retrieveAll(new Jobs(), "WHERE `order` = " + card.id + " AND id > " + prior.id + " ORDER BY id");
             Assert.Equal(2, saved.Count);
             Jobs pavingLine = (Jobs)saved[0];
             Assert.Equal(1, pavingLine.stock_type);
@@ -190,18 +192,23 @@ namespace RaldeVik.Tests
         }
 
         [Fact]
-        public void TheAdminPasswordIsRefusedUnlessItIsTheGlobalOne()
+        public void AWrongAdminPasswordRefusesRemovingAPaidLineAndChangingTheContractPrice()
         {
             Database.login();
-            AdminPassword wrong = new AdminPassword();
-            Database.field<TextBox>(wrong, "tbPassword").Text = "guess";
-            Database.call(wrong, "btnOK_Click", null, EventArgs.Empty);
-            Assert.NotEqual(DialogResult.OK, wrong.DialogResult);
+            Jobcard card = jobcard("Guarded", 2);
+            card.builder_invoiced = 1;
+            db.save(card);
+            job(card, paving("PAV-GUARD"), 10);
+            OrderWindow window = open(card);
+            set(window, "jobSelected", Database.field<ArrayList>(window, "jobs")[0]);
+            string price = Database.field<Label>(window, "lblContractPrice").Text;
 
-            AdminPassword right = new AdminPassword();
-            Database.field<TextBox>(right, "tbPassword").Text = RaldeVikCache.getCache().RaldeVikWrapper.glob.admin_password;
-            Database.call(right, "btnOK_Click", null, EventArgs.Empty);
-            Assert.Equal(DialogResult.OK, right.DialogResult);
+            Database.answering(() => Database.call(window, "btnRemove_Click", null, EventArgs.Empty), Database.password("guess"));
+            Assert.Single(Database.field<ArrayList>(window, "jobs"));
+
+            Database.field<NumericUpDown>(window, "nudContractPrice").Value = 2000;
+            Database.answering(() => Database.call(window, "nudContractPrice_KeyDown", null, new KeyEventArgs(Keys.Return)), Database.password("guess"));
+            Assert.Equal(price, Database.field<Label>(window, "lblContractPrice").Text);
         }
 
         [Fact]
@@ -278,27 +285,33 @@ namespace RaldeVik.Tests
             Assert.Equal(500, payment.amount);
             Assert.Equal("Admin User", payment.employee);
             Assert.Equal(500, reload(card.id).payment_made);
+            Assert.Equal(500, reload(card.id).deposit);
             string receipt = RaldeVikCache.getCache().RaldeVikWrapper.FileLocations + "Receipts\\Order Number " + card.id + " Receipt " + payment.id + ".pdf";
             Assert.True(File.Exists(receipt));
             Assert.Contains("500.00", File.ReadAllText(receipt));
         }
 
         [Fact]
-        public void TheCreditNoteFormSavesTheNoteForTheOrder()
+        public void ACreditNoteNeedsTheAdminPasswordAndIsSavedForTheOrder()
         {
             Database.login();
             Jobcard card = jobcard("Credited", 2);
-            RaldeVik.Orders.CreditNote form = new RaldeVik.Orders.CreditNote(0, "", 0, card.id);
-            Database.field<NumericUpDown>(form, "nudAmount").Value = 100;
-            Database.field<RichTextBox>(form, "tbNote").Text = "Broken edging";
+            OrderWindow window = open(card);
 
-            Database.call(form, "btnOK_Click", null, EventArgs.Empty);
+            Database.answering(() => Database.call(window, "btnCreditNiote_Click", null, EventArgs.Empty), Database.password("guess"));
+            Assert.Empty(db.retrieveAll(new Credit_Note(), "WHERE jobcard = " + card.id));
 
-            Assert.Equal(DialogResult.OK, form.DialogResult);
-            Credit_Note note = (Credit_Note)db.retrieveAll(new Credit_Note(), "WHERE id = " + form.nt.id)[0];
+            Database.answering(() => Database.call(window, "btnCreditNiote_Click", null, EventArgs.Empty), Database.password(RaldeVikCache.getCache().RaldeVikWrapper.glob.admin_password), form =>
+            {
+                Database.field<NumericUpDown>(form, "nudAmount").Value = 100;
+                Database.field<RichTextBox>(form, "tbNote").Text = "Broken edging";
+                Database.call(form, "btnOK_Click", null, EventArgs.Empty);
+            });
+
+            Credit_Note note = (Credit_Note)Assert.Single(db.retrieveAll(new Credit_Note(), "WHERE jobcard = " + card.id));
             Assert.Equal(100, note.amount);
             Assert.Equal("Broken edging", note.note);
-            Assert.Equal(card.id, note.jobcard);
+            Assert.Equal("100", Database.field<Label>(window, "lblCredit").Text);
         }
 
         [Fact]
@@ -321,6 +334,8 @@ namespace RaldeVik.Tests
             Assert.Equal(1000, saved.sale_price);
             Assert.Equal("Newcomer", saved.surname);
             Assert.Equal(2, saved.new_order);
+            Database.call(window, "btn_save_Click", null, EventArgs.Empty);    // saved again, now with its date_created
+            Assert.Equal(15, RaldeVikCache.getCache().RaldeVikWrapper.returnVAT(reload(saved.id)));
         }
 
         [Fact]
@@ -372,9 +387,9 @@ namespace RaldeVik.Tests
         [InlineData("btnInvoiceBuilder_Click", "BuilderInvoices\\Order Number ")]
         [InlineData("btnInvoiceSalesRep_Click", "salesRepInvoices\\Order Number ")]
         [InlineData("btnPayOverride_Click", "OverRidePaid\\Override Order Number ")]
-        [InlineData("btnPrintConstruction_Click", "Construction\\Order Number ")]
-        [InlineData("btnPrintFunds_Click", "Funds\\Order Number ")]
-        public void AJobCardReportIsWrittenAsAPdf(string handler, string file)
+        [InlineData("btnPrintConstruction_Click", "Construction\\Order Number ", "CONSTRUCTION")]
+        [InlineData("btnPrintFunds_Click", "Funds\\Order Number ", "FUNDS")]
+        public void AJobCardReportIsWrittenAsAPdf(string handler, string file, string heading = "")
         {
             Database.login();
             Jobcard card = jobcard("Report", 2);
@@ -387,6 +402,7 @@ namespace RaldeVik.Tests
             string pdf = RaldeVikCache.getCache().RaldeVikWrapper.FileLocations + file + card.id + ".pdf";
             Assert.True(File.Exists(pdf));
             Assert.NotEqual("", File.ReadAllText(pdf));
+            Assert.Contains(heading, File.ReadAllText(pdf));
         }
 
         [Fact]

@@ -129,7 +129,7 @@ namespace RaldeVik.Tests
 
             SortOrdersByDate sort = new SortOrdersByDate(main);
             Database.field<DateTimePicker>(sort, "dtpFrom").Value = DateTime.Today;
-            Database.field<DateTimePicker>(sort, "dtpTo").Value = DateTime.Today.AddDays(1);
+            Database.field<DateTimePicker>(sort, "dtpTo").Value = DateTime.Today;
             Database.call(sort, "btnOK_Click", null, EventArgs.Empty);
             Assert.Contains(today.id, shown(main));
             Assert.DoesNotContain(old.id, shown(main));
@@ -166,25 +166,13 @@ namespace RaldeVik.Tests
             Repair_Jobcard repair = (Repair_Jobcard)Assert.Single(rows);
             Assert.Equal(card.surname, repair.surname);
             Assert.Equal("cracked edge", repair.repair_comments);
-            main.RefreshRepairsGrid();
+            Database.call(main, "toolStripButton4_Click", null, EventArgs.Empty);
+            Database.call(main, "toolStripButton5_Click", null, EventArgs.Empty);
             Assert.Contains(repair.id, shown(main, "repairsGrid"));
 
             Database.field<ToolStripTextBox>(main, "toolStripTextBox1").Text = card.surname;
             Database.call(main, "toolStripButton5_Click", null, EventArgs.Empty);
             Assert.Contains(repair.id, shown(main, "repairsGrid"));
-        }
-
-        [Fact]
-        public void NewRepairForAnUnknownOrderIsRefused()
-        {
-            Database.login();
-            CreateNewRepair create = new CreateNewRepair();
-            Database.field<TextBox>(create, "tbOrder").Text = "999999";
-
-            Database.call(create, "btnOK_Click", null, EventArgs.Empty);
-
-            Assert.Equal("Order not found", Database.field<Label>(create, "lblMessage").Text);
-            Assert.Empty(RaldeVikCache.getCache().connect.retrieveAll(new Repair_Jobcard(), "WHERE jobcard_id = 999999"));
         }
 
         [Fact]

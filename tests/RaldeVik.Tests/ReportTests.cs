@@ -209,7 +209,7 @@ namespace RaldeVik.Tests
             Database.login();
             HistoryReport form = new HistoryReport();
             Database.field<DateTimePicker>(form, "dtFrom").Value = new DateTime(2043, 2, 1);
-            Database.field<DateTimePicker>(form, "dtpTo").Value = new DateTime(2043, 4, 1);
+            Database.field<DateTimePicker>(form, "dtpTo").Value = new DateTime(2043, 3, 20);
             Database.field<CheckBox>(form, "cbMonthly").Checked = true;
 
             List<string[]> rows = snapshot(() => Database.call(form, "button2_Click", null, EventArgs.Empty));
@@ -255,7 +255,7 @@ namespace RaldeVik.Tests
             Stock stock = save(new Stock { deleted = "no", stock_code = "SSR-1", name = "Sale Paver" });
             foreach (string[] sale in new[] { new[] { "SS Rep A", "300" }, new[] { "SS Rep A", "200" }, new[] { "SS Rep B", "500" } })
             {
-                Jobcard card = jobcard("StockSale", c => { c.date_created = "2039-06-02 10:00:00"; c.allocated_to = sale[0]; c.contract_price = 1000; });
+                Jobcard card = jobcard("StockSale", c => { c.date_created = "2039-06-02 10:00:00"; c.allocated_to = sale[0]; c.contract_price = 1000; c.payment_due = 400; });
                 job(card, j => { j.stock = stock.id; j.total_price = double.Parse(sale[1]); });
             }
             Database.login();
@@ -268,6 +268,7 @@ namespace RaldeVik.Tests
 
             List<string[]> rows = written("", @"C:\AltaZa\STOCKSALES\stockSale", () => Database.call(form, "button1_Click", null, EventArgs.Empty));
 
+            Assert.Equal("R400", cell(rows[find(rows, r => cell(r, 6) == "SS Rep B")], 4));
             int reps = find(rows, r => r[0] == "SALES REP");
             Assert.Equal(new[] { "SS Rep A", "2" }, rows[reps + 1].Take(2));
             Assert.Equal(new[] { "SS Rep B", "1" }, rows[reps + 2].Take(2));

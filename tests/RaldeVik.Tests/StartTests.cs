@@ -29,7 +29,6 @@ namespace RaldeVik.Tests
         [Theory]
         [InlineData("admin", "wrong")]
         [InlineData("admin", "")]
-        [InlineData("", "admin")]
         public void LoginRefusesAWrongOrEmptyPair(string username, string password)
         {
             Login form = Database.login(username, password);

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using RaldeVik.Cache;
@@ -268,6 +269,7 @@ namespace RaldeVik.Tests
         public void SetupAddsASupplierAStockTypeAndALabourRate()
         {
             start();
+            Construction.Construction construction = new Construction.Construction();
             Setup setup = new Setup();
             string code = "S" + Guid.NewGuid().ToString("N").Substring(0, 5);
             Database.field<TextBox>(setup, "tb_supplier_name").Text = "Supplier " + code;
@@ -281,8 +283,12 @@ namespace RaldeVik.Tests
             Database.field<TextBox>(labourRate, "tb_labour_rate_comm_rands").Text = "80";
             Database.call(labourRate, "btn_save_new_labour_Click", null, EventArgs.Empty);
 
-            Assert.Contains(wrapper.getSuppliersCB(), item => ((ComboBoxItem)item).text == "Supplier " + code);
-            Assert.Contains(wrapper.getStockTypesCB(), item => ((ComboBoxItem)item).text == "Type " + code);
+            wrapper.refreshLabourRates();    // as btn_labour_rate_Click does after the dialog
+            construction.refresh();          // as btn_setup_Click does after Setup
+
+            Assert.Contains(Database.field<ComboBox>(construction, "cb_supplier_selected").Items.Cast<ComboBoxItem>(), item => item.text == "Supplier " + code);
+            Assert.Contains(Database.field<ComboBox>(construction, "cb_stock_type").Items.Cast<ComboBoxItem>(), item => item.text == "Type " + code);
+            Assert.Contains(Database.field<ComboBox>(construction, "cb_labour_rate_type").Items.Cast<ComboBoxItem>(), item => item.text == "Rate " + code);
             Labour_Rate rate = (Labour_Rate)Assert.Single(db.retrieveAll(new Labour_Rate(), "WHERE name = 'Rate " + code + "'"));
             Assert.Equal(70, rate.rate_res);
             Assert.Equal(80, rate.rate_com);
@@ -306,33 +312,18 @@ namespace RaldeVik.Tests
             return new ConstructionPriceCalculator().returnObjectsToGridForStock(st);
         }
 
-        [Theory]
-        [InlineData(0, "268.25")]
-        [InlineData(1, "253.50")]
-        [InlineData(2, "239.09")]
-        [InlineData(3, "225.00")]
-        public void ResidentialRowsFollowTheWorkedExample(int index, string selling)
-        {
-            Supplier sup = supplier(0);
-            Stock st = stock(sup);
-            start();
-            wrapper.profit = exampleProfit();
-
-            string[] rowValues = (string[])((ArrayList)price(st)[1])[index];
-
-            Assert.Equal(selling, rowValues[1]);
-        }
-
         [Fact]
-        public void ZeroPercentRowSplitsCommissionOverrideAndProfit()
+        public void ResidentialRowsFollowTheWorkedExample()
         {
             Supplier sup = supplier(0);
             Stock st = stock(sup);
             start();
             wrapper.profit = exampleProfit();
 
-            string[] zero = (string[])((ArrayList)price(st)[1])[0];
+            ArrayList rows = (ArrayList)price(st)[1];
 
+            Assert.Equal(new[] { "268.25", "253.50", "239.09", "225.00" }, new[] { 0, 1, 2, 3 }.Select(i => ((string[])rows[i])[1]));
+            string[] zero = (string[])rows[0];
             Assert.Equal(new[] { "26.83", "13.42", "40.00", "14.92" }, new[] { zero[8], zero[9], zero[10], zero[11] });
             Assert.Equal(st.id.ToString(), zero[12]);
         }

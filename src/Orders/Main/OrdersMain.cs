@@ -1505,7 +1505,7 @@ namespace RaldeVik.Orders {
             if(searchId)
                 RaldeVikCache.getCache().RaldeVikWrapper.dispatchOrders();
             searchId = false;
-            toolStripTextBox1.Text = "Order # Surname";
+            toolStripTextBox1.Text = "Order#/Surname";
             this.RefreshRepairsGrid();
         }
 

@@ -219,6 +219,12 @@ namespace RaldeVik.Construction
             cb_supplier.Items.AddRange(RaldeVikCache.getCache().RaldeVikWrapper.getSuppliersCB());
 			cb_extra_supplier.Items.Clear();
 			cb_extra_supplier.Items.AddRange(RaldeVikCache.getCache().RaldeVikWrapper.getExtraSuppliersCB());
+            cb_supplier_selected.Items.Clear();
+            cb_supplier_selected.Items.AddRange(RaldeVikCache.getCache().RaldeVikWrapper.getSuppliersCB());
+            cb_labour_rate_type.Items.Clear();
+            cb_labour_rate_type.Items.AddRange(RaldeVikCache.getCache().RaldeVikWrapper.getLabourRatesCB());
+            cb_stock_type.Items.Clear();
+            cb_stock_type.Items.AddRange(RaldeVikCache.getCache().RaldeVikWrapper.getStockTypesCB());
         }
 
         private void btn_new_Click(object sender, System.EventArgs e)

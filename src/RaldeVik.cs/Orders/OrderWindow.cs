@@ -128,9 +128,9 @@ namespace RaldeVik.Orders
                     {
                         if ((this.order.id > 0) && (orderJob.id == 0))
                         {
+                            orderJob.order = this.order.id;
+                            orderJob.deleted = "no";
                             Jobs savedJob = (Jobs)RaldeVikCache.getCache().connect.save(orderJob);
-                            savedJob.order = this.order.id;
-                            savedJob.deleted = "no";
                             orderJob.id = savedJob.id;
                         }
                         totalCartage += orderJob.rands_cartage;

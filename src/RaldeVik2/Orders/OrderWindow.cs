@@ -215,9 +215,9 @@ namespace RaldeVik.Orders
 
             int row = 1;
 
-            row = printHeadings4(oSheet, row);
-            row = printBody4(oSheet, row);
-            printFooter4(oSheet, row);
+            row = printHeadings5(oSheet, row);
+            row = printBody5(oSheet, row);
+            printFooter5(oSheet, row);
 
 
 
@@ -383,9 +383,9 @@ namespace RaldeVik.Orders
 
             int row = 1;
 
-            row = printHeadings5(oSheet, row);
-            row = printBody5(oSheet, row);
-            printFooter5(oSheet, row);
+            row = printHeadings4(oSheet, row);
+            row = printBody4(oSheet, row);
+            printFooter4(oSheet, row);
 
 
 

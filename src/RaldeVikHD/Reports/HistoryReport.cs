@@ -140,7 +140,7 @@ namespace RaldeVik.Reports
             {
                 DateTime value = this.dtFrom.Value;
                 oSheet.Cells[row - 1, 1] = this.cboxLeads.Text;
-                for (int i = value.Month; i < this.dtpTo.Value.Month; i++)
+                for (int i = value.Month; i < this.dtpTo.Value.Month + 1; i++)
                 {
                     int num1 = 2;
                     oSheet.Cells[row, 1] = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.GetMonthName(i);
@@ -306,7 +306,7 @@ namespace RaldeVik.Reports
             {
                 DateTime year = this.dtFrom.Value;
                 int num49 = 0;
-                for (int i = year.Month; i < this.dtpTo.Value.Month; i++)
+                for (int i = year.Month; i < this.dtpTo.Value.Month + 1; i++)
                 {
                     if (num49 > 0)
                     {

@@ -156,6 +156,7 @@ namespace RaldeVik.Orders
                 }
  
 
+            double deposit = Convert.ToDouble(lblDepositPaid.Text);
             if (order != null)
             {
                 if (cbDeposit.Checked)
@@ -184,7 +185,6 @@ namespace RaldeVik.Orders
 
             double outstanding = contractprice - totalpaid;
 
-            double deposit = Convert.ToDouble(lblDepositPaid.Text);
 
 
             lblTotalPaid.Text = (totalpaid + payment2).ToString();

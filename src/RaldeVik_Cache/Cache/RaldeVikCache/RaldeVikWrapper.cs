@@ -1306,7 +1306,7 @@ namespace RaldeVik.Cache
             Jobs.Clear();
             ArrayList datajobcard =new ArrayList ();
             if(completed == 0)
-                datajobcard = RaldeVikCache.getCache().connect.retrieveAll(new Jobcard(), "WHERE created >= " + digitsOnly(from) + "000000000 AND created <= " + digitsOnly(to) + "000000000 AND deleted = 'no'");
+                datajobcard = RaldeVikCache.getCache().connect.retrieveAll(new Jobcard(), "WHERE created >= " + digitsOnly(from) + "000000000 AND created <= " + digitsOnly(to) + "235959999 AND deleted = 'no'");
             else
                  datajobcard = RaldeVikCache.getCache().connect.retrieveAll(new Jobcard(), "WHERE completion_date >= '" + escapeSql(from) + "' AND completion_date <= '" + escapeSql(to) + "' AND deleted = 'no'");
             String jobsarray = "WHERE `order` = 0 ";

@@ -109,6 +109,21 @@ namespace RaldeVik.Tests
         }
 
         [Fact]
+        public void RemovingAStockLineNeedsTheAdminPassword()
+        {
+            open();
+            Order_Stock os = select(false);
+            MenuItem remove = Database.field<ContextMenu>(form, "menu").MenuItems[2];
+
+            // a wrong password leaves the dialog open with its message: the user cancels it
+            Database.answering(() => Database.call(form, "item_Click", remove, EventArgs.Empty), dialog => { Database.password("guess")(dialog); dialog.Close(); });
+            Assert.Equal(0, reload(os).remove_from_stock_to_order);
+            select(false);    // the right-click that opens the menu again selects the line
+            Database.answering(() => Database.call(form, "item_Click", remove, EventArgs.Empty), Database.password("admin"));
+            Assert.Equal(1, reload(os).remove_from_stock_to_order);
+        }
+
+        [Fact]
         public void CartageQuantityAndCommentsAreSaved()
         {
             open();

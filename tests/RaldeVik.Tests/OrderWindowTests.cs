@@ -142,6 +142,8 @@ namespace RaldeVik.Tests
             Assert.Equal(4, extraLine.rands_override);
             Assert.Equal(20, extraLine.rands_profit);
             Assert.Equal(120 - (20 + 15 + 10) * 2, extraLine.rands_over);
+            window.dothebalance(false);    // balanced again, the new line gets its stock to order
+            Assert.NotEmpty(db.retrieveAll(new Order_Stock(), "WHERE deleted = 'no' AND job_id = " + pavingLine.id));
         }
 
         [Theory]

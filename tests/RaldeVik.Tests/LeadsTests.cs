@@ -146,7 +146,7 @@ namespace RaldeVik.Tests
             RaldeVik.Orders.OrderWindow orderWindow = new RaldeVik.Orders.OrderWindow(null, null, 0, null, false, 0);
             orderWindow.populateFromlead(lead);
             orderWindow.setOrderForm(null);
-            orderWindow.GetType().GetField("autobalance", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(orderWindow, true);
+            Database.set(orderWindow, "autobalance", true);
             Database.call(orderWindow, "btn_save_Click", null, EventArgs.Empty);
             Assert.Equal(DialogResult.OK, orderWindow.DialogResult);
 

@@ -51,8 +51,8 @@ namespace RaldeVik.Tests
             ListViewItem item = lines().Items.Cast<ListViewItem>().First(i => ((Order_Stock)i.Tag).is_rubble == (rubble ? 1 : 0));
             item.Selected = true;
             Order_Stock os = (Order_Stock)item.Tag;
-            form.GetType().GetField("selectedOrderStock", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(form, os);
-            form.GetType().GetField("globalOrder", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(form, os);
+            Database.set(form, "selectedOrderStock", os);
+            Database.set(form, "globalOrder", os);
             return os;
         }
 

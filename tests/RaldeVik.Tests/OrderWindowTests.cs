@@ -18,11 +18,6 @@ namespace RaldeVik.Tests
             get { return RaldeVikCache.getCache().connect; }
         }
 
-        private static void set(object target, string name, object value)
-        {
-            target.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).SetValue(target, value);
-        }
-
         private static Leads lead(string surname)
         {
             return (Leads)db.save(new Leads { first_names = "Jane", surname = surname, email_address = "jane@example.com", residential_or_commercial = "Residential", deleted = "no" });
@@ -62,7 +57,7 @@ namespace RaldeVik.Tests
             RaldeVikCache.getCache().RaldeVikWrapper.refresh();
             // opened over the row as the Orders tab has it
             OrderWindow window = new OrderWindow(reload(card.id), null, 0, null, false, 0);
-            set(window, "autobalance", true);
+            Database.set(window, "autobalance", true);
             return window;
         }
 
@@ -157,7 +152,7 @@ namespace RaldeVik.Tests
             Jobcard card = jobcard("Tier" + tier, 2);
             Stock cobble = paving("PAV-T" + tier);
             OrderWindow window = open(card);
-            set(window, "stockSelected", cobble);
+            Database.set(window, "stockSelected", cobble);
             ArrayList tiers = (ArrayList)new RaldeVik.Construction.ConstructionPriceCalculator().returnObjectsToGridForStock(cobble)[1];
             double[] at = { Math.Round(cobble.price_at_0 * 10, 2), Math.Round(cobble.price_at_5 * 10, 2), Math.Round(cobble.price_at_10 * 10, 2), Math.Round(cobble.price_at_15 * 10, 2) };
             // exactly the 0% price, between two tiers (5%, 10%), or exactly the 15% price
@@ -182,7 +177,7 @@ namespace RaldeVik.Tests
             Jobs line = job(card, cobble, 10);
             OrderWindow window = open(card);
             Jobs shown = (Jobs)Database.field<ArrayList>(window, "jobs")[0];
-            set(window, "jobSelected", shown);
+            Database.set(window, "jobSelected", shown);
 
             Database.call(window, "btnRemove_Click", null, EventArgs.Empty);
             Assert.Empty(Database.field<ArrayList>(window, "jobs"));
@@ -202,7 +197,7 @@ namespace RaldeVik.Tests
             db.save(card);
             job(card, paving("PAV-GUARD"), 10);
             OrderWindow window = open(card);
-            set(window, "jobSelected", Database.field<ArrayList>(window, "jobs")[0]);
+            Database.set(window, "jobSelected", Database.field<ArrayList>(window, "jobs")[0]);
             string price = Database.field<Label>(window, "lblContractPrice").Text;
 
             Database.answering(() => Database.call(window, "btnRemove_Click", null, EventArgs.Empty), Database.password("guess"));
@@ -257,7 +252,7 @@ namespace RaldeVik.Tests
             job(card, paving("PAV-OLDEST"), 10);
             OrderWindow window = open(card);
             Database.field<Label>(window, "lblVOComm").Text = "x";
-            set(window, "timer1", null);
+            Database.set(window, "timer1", null);
             RaldeVikCache.getCache().RaldeVikWrapper.glob.region = "CPT";
             try
             {
@@ -323,7 +318,7 @@ namespace RaldeVik.Tests
             Leads l = lead("Newcomer");
             OrderWindow window = new OrderWindow(null, null, 0, null, false, 0);
             window.populateFromlead(l);
-            set(window, "autobalance", true);
+            Database.set(window, "autobalance", true);
             NumericUpDown price = Database.field<NumericUpDown>(window, "nudContractPrice");
             price.Value = 1150;
 
@@ -347,7 +342,7 @@ namespace RaldeVik.Tests
             Jobcard parent = jobcard("VoParent", 2);
             OrderWindow window = new OrderWindow(null, null, 0, null, true, parent.id);
             window.populateFromlead((Leads)db.retrieveAll(new Leads(), "WHERE id = " + parent.lead)[0]);
-            set(window, "autobalance", true);
+            Database.set(window, "autobalance", true);
 
             Database.call(window, "btn_save_Click", null, EventArgs.Empty);
 
@@ -362,7 +357,7 @@ namespace RaldeVik.Tests
             Jobcard card = jobcard("VoLines", 2);
             Stock cobble = paving("PAV-VO");
             OrderWindow window = open(card);
-            set(window, "stockSelected", cobble);
+            Database.set(window, "stockSelected", cobble);
             VO vo1 = Database.field<VO>(window, "vo1");
 
             window.setTheQuantityAndAddStock(10, 1, 1000, 0, true, false, "");

@@ -167,11 +167,7 @@ namespace RaldeVik.Construction
 
             if (RaldeVikCache.getCache().RaldeVikWrapper != null && RaldeVikCache.getCache().employee != null)
             {
-                cb_supplier.Items.AddRange(RaldeVikCache.getCache().RaldeVikWrapper.getSuppliersCB());
-                cb_supplier_selected.Items.AddRange(RaldeVikCache.getCache().RaldeVikWrapper.getSuppliersCB());
-                cb_labour_rate_type.Items.AddRange(RaldeVikCache.getCache().RaldeVikWrapper.getLabourRatesCB());
-                cb_stock_type.Items.AddRange(RaldeVikCache.getCache().RaldeVikWrapper.getStockTypesCB());
-				cb_extra_supplier.Items.AddRange(RaldeVikCache.getCache().RaldeVikWrapper.getExtraSuppliersCB());
+                refresh();
 
 				grid_residential.seltezaRowHeight = 9;
                 grid_commerical.seltezaRowHeight = 9;

@@ -143,7 +143,7 @@ namespace RaldeVik.Qservice
                 + "c.`payment_due` AS `outstanding`, j.`total_price` AS `price`, c.`allocated_to` AS `sales_rep` "
                 + "FROM `jobs` j JOIN `jobcard` c ON c.`id` = j.`order` "
                 + "WHERE j.`stock` = " + stockId + " AND j.`deleted` = 'no' AND c.`deleted` = 'no' "
-                + "AND c.`date_created` BETWEEN '" + MySqlHelper.EscapeString(from) + "' AND '" + MySqlHelper.EscapeString(to) + "'";
+                + "AND c.`created` BETWEEN " + long.Parse(from.Substring(0, 10).Replace("-", "")) + "000000000 AND " + long.Parse(to.Substring(0, 10).Replace("-", "")) + "235959999";
             if (!string.IsNullOrEmpty(area))
                 query += " AND (c.`suburb` LIKE '%" + MySqlHelper.EscapeString(area) + "%' OR c.`town` LIKE '%" + MySqlHelper.EscapeString(area) + "%')";
             return select(typeof(Stock_History_Report), query);

@@ -255,7 +255,7 @@ namespace RaldeVik.Tests
             Stock stock = save(new Stock { deleted = "no", stock_code = "SSR-1", name = "Sale Paver" });
             foreach (string[] sale in new[] { new[] { "SS Rep A", "300" }, new[] { "SS Rep A", "200" }, new[] { "SS Rep B", "500" } })
             {
-                Jobcard card = jobcard("StockSale", c => { c.date_created = "2039-06-02 10:00:00"; c.allocated_to = sale[0]; c.contract_price = 1000; c.payment_due = 400; });
+                Jobcard card = jobcard("StockSale", c => { c.allocated_to = sale[0]; c.contract_price = 1000; c.payment_due = 400; });
                 job(card, j => { j.stock = stock.id; j.total_price = double.Parse(sale[1]); });
             }
             Database.login();
@@ -263,8 +263,8 @@ namespace RaldeVik.Tests
             Database.field<TextBox>(form, "textBox1").Text = "SSR-1";
             Database.call(form, "button3_Click", null, EventArgs.Empty);
             Assert.Equal("SSR-1 - Sale Paver", Database.field<Label>(form, "label4").Text);
-            Database.field<DateTimePicker>(form, "dtpFrom").Value = new DateTime(2039, 6, 1);
-            Database.field<DateTimePicker>(form, "dtpTo").Value = new DateTime(2039, 6, 30);
+            Database.field<DateTimePicker>(form, "dtpFrom").Value = DateTime.Today;
+            Database.field<DateTimePicker>(form, "dtpTo").Value = DateTime.Today;
 
             List<string[]> rows = written("", @"C:\AltaZa\STOCKSALES\stockSale", () => Database.call(form, "button1_Click", null, EventArgs.Empty));
 

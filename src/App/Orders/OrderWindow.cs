@@ -465,7 +465,8 @@ namespace RaldeVik.Orders
                     MessageBox.Show("Builder was already paid on\n" + order.builder_paid_date);
 
                 }
-                order.builder_paid_date = System.DateTime.Now.ToString("yyyy-MM-dd");
+                if (!this.startingUp || string.IsNullOrEmpty(order.builder_paid_date))
+                    order.builder_paid_date = System.DateTime.Now.ToString("yyyy-MM-dd");
             }
         }
 
@@ -485,7 +486,8 @@ namespace RaldeVik.Orders
                         MessageBox.Show("Sales rep was already paid on\n" + order.sales_rep_paid_date);
 
                     }
-                    order.sales_rep_paid_date = System.DateTime.Now.ToString("yyyy-MM-dd");
+                    if (!this.startingUp || string.IsNullOrEmpty(order.sales_rep_paid_date))
+                        order.sales_rep_paid_date = System.DateTime.Now.ToString("yyyy-MM-dd");
 
                 }
             }
@@ -507,7 +509,8 @@ namespace RaldeVik.Orders
                         MessageBox.Show("Override was already paid on\n" + order.override_paid_date);
 
                     }
-                    order.override_paid_date = System.DateTime.Now.ToString("yyyy-MM-dd");
+                    if (!this.startingUp || string.IsNullOrEmpty(order.override_paid_date))
+                        order.override_paid_date = System.DateTime.Now.ToString("yyyy-MM-dd");
 
 
                 }
@@ -523,7 +526,7 @@ namespace RaldeVik.Orders
                     MessageBox.Show("Payment cannot be made. there is still an amount owing on this order\nIf payment has been made in full please balance and try again");
                     cbConstructionPaid.Checked = false;
                 }
-                else
+                else if (!this.startingUp || string.IsNullOrEmpty(order.construction_paid_date))
                     order.construction_paid_date = System.DateTime.Now.ToString("yyyy-MM-dd");
 
             }
@@ -538,7 +541,7 @@ namespace RaldeVik.Orders
                     MessageBox.Show("Payment cannot be made. there is still an amount owing on this order\nIf payment has been made in full please balance and try again");
                     cbFundsPaid.Checked = false;
                 }
-                else
+                else if (!this.startingUp || string.IsNullOrEmpty(order.funds_paid_date))
                     order.funds_paid_date = System.DateTime.Now.ToString("yyyy-MM-dd");
 
             }

@@ -340,8 +340,14 @@ namespace SELTEZA.Grid
                         catch
                         {
                             // the object is a repair jobcard
-                            RaldeVik.Cache.RepairJobcardWrapper rjw = (RaldeVik.Cache.RepairJobcardWrapper)o;
-                            pop.setText("Order #: " + rjw.repairorder.id + "\nComments:(use mouse wheel to scoll)\n\n" + rjw.repairorder.actual_comments);
+                            RaldeVik.Cache.RepairJobcardWrapper rjw = o as RaldeVik.Cache.RepairJobcardWrapper;
+                            if (rjw != null)
+                            {
+                                pop.setText("Order #: " + rjw.repairorder.id + "\nComments:(use mouse wheel to scoll)\n\n" + rjw.repairorder.actual_comments);
+                                pop.Location = l;
+                                pop.Size = new System.Drawing.Size(250, 250);
+                                pop.Show();
+                            }
                          
 
                         }
@@ -624,7 +630,7 @@ namespace SELTEZA.Grid
             {
                 try
                 {
-                    objects.Add(((ObjectWrapper)dataView[(int)rowSelection[x]].Row.ItemArray[0]).getObject());
+                    objects.Add(((ObjectWrapper)dataView[x].Row.ItemArray[0]).getObject());
                 }
                 catch { break; }
                 

@@ -134,6 +134,13 @@ using System;
 			double TOTpaymentmade = 0;
 			double TOTpaymentdue = 0;
 
+			int[] keys = new int[list.Count];
+			for(int k = 0; k < list.Count; k++)
+				keys[k] = primaryBuilderID((Jobcard)list[k]);
+			object[] sorted = list.ToArray();
+			Array.Sort(keys, sorted);
+			list = new ArrayList(sorted);
+
 			ArrayList pendingJobs = new ArrayList();
 			int heading = 9;
 			foreach(Jobcard order in list)
@@ -167,6 +174,12 @@ using System;
 				int employeeID = 0;
 				if(primaryEmployee != null)
 					employeeID = primaryEmployee.id;
+
+				if(employeeID == 0)
+				{
+					pendingJobs.Add(order);
+					continue;
+				}
 
 				if(employee != employeeID)
 				{
@@ -514,6 +527,19 @@ using System;
 			oSheet.Cells[row,10] = TOTpaymentdue;
 			
 			return row;
+		}
+
+		private int primaryBuilderID(Jobcard order)
+		{
+			int employeeID = 0;
+			foreach(string builderID in (order.builders ?? "").Split(';'))
+			{
+				int id = 0;
+				Int32.TryParse(builderID,out id);
+				if(id > 0 && builders[id] != null)
+					employeeID = id;
+			}
+			return employeeID;
 		}
 
 		private int printheadings(_Worksheet oSheet,int row,int employee)

@@ -170,6 +170,16 @@ namespace RaldeVik.Construction
         {
 
             string returnString = "";
+            double parsedValue;
+
+            if (cb_labour_rate_type.SelectedItem == null)
+            {
+                returnString = returnString + "Labour rate type" + System.Environment.NewLine;
+            }
+            if (cb_stock_type.SelectedItem == null)
+            {
+                returnString = returnString + "Stock type" + System.Environment.NewLine;
+            }
 
             if (cb_supplier_selected.Text == "")
             {
@@ -276,10 +286,21 @@ namespace RaldeVik.Construction
 
             }
 
+            if (!double.TryParse(tb_RlabourCom.Text, out parsedValue))
+            {
+                returnString = returnString + "Commercial labour R: Needs to be a numeric value" + System.Environment.NewLine;
+            }
+            if (!double.TryParse(tb_Ccartage.Text, out parsedValue))
+            {
+                returnString = returnString + "Commercial cartage R: Needs to be a numeric value" + System.Environment.NewLine;
+            }
+
             if (cb_special.Checked)
             {
                 if (tb_comm_0.Text == "" || tb_construction.Text == "" || tb_profit_res0.Text == "" || tb_over_ride_0.Text == "")
                     returnString += "Specials need custom settings, all custome profits need to be filled in";
+                else if (!double.TryParse(tb_comm_0.Text, out parsedValue) || !double.TryParse(tb_construction.Text, out parsedValue) || !double.TryParse(tb_profit_res0.Text, out parsedValue) || !double.TryParse(tb_over_ride_0.Text, out parsedValue))
+                    returnString += "Special profits: Need to be numeric values";
 
             }
             

@@ -761,7 +761,7 @@ namespace RaldeVik.Orders {
             style.DelegateToSortingString = delegate(ObjectWrapper wrap){ 
                 OrderWrapper wrapper = (OrderWrapper)wrap.getObject();
                 double price = wrapper.order.contract_price;
-                string sorting = string.Format("{0:0000}", (price));
+                string sorting = string.Format("{0:000000000000000.00}", (price));
                 return sorting; 
             };
             style.DelegateToDisplayString = delegate(ObjectWrapper wrap) { 
@@ -1163,6 +1163,7 @@ namespace RaldeVik.Orders {
         }
         public void searchCompletedOrders(string query) {
             this.searchJobs.Clear();
+            this.searchRepairJobs.Clear();
             this.searchedOrders.Clear();
             ArrayList orders = RaldeVikCache.getCache().connect.retrieveAll(new RaldeVik.Qservice.Jobcard(), query);
             string jobquery = "WHERE `order` = 0 ";

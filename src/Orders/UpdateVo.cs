@@ -15,8 +15,14 @@ namespace RaldeVik.Orders
             this.vo = vo;
             this.job = job;
             tbCode.Text = job.stock_code;
-            nudQuantity.Value = (decimal)job.quantity;
-            nudPrice.Value = (decimal)job.price;
+            decimal quantity = (decimal)job.quantity;
+            nudQuantity.Minimum = Math.Min(nudQuantity.Minimum, quantity);
+            nudQuantity.Maximum = Math.Max(nudQuantity.Maximum, quantity);
+            nudQuantity.Value = quantity;
+            decimal price = (decimal)job.price;
+            nudPrice.Minimum = Math.Min(nudPrice.Minimum, price);
+            nudPrice.Maximum = Math.Max(nudPrice.Maximum, price);
+            nudPrice.Value = price;
         }
 
         private void btnOK_Click(object sender, EventArgs e)

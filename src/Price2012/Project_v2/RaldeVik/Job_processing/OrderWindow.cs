@@ -333,7 +333,7 @@ namespace RaldeVik.Orders
             {
                 string location = "";
                 Jobs j = (Jobs)wrap.getObject();
-                string price = RaldeVikCache.getCache().RaldeVikWrapper.returnPriceInRands(j.rands_brick.ToString());
+                string price = RaldeVikCache.getCache().RaldeVikWrapper.returnPriceInRands(j.total_price.ToString());
                 location = price.ToString();
                 return location;
 
@@ -533,10 +533,11 @@ namespace RaldeVik.Orders
                                 {
                                     discountP = 15;
                                     
-                                    if ((TID_DIS * TOT_DIS) < Math.Round(stockSelected.price_at_15 * TID_DIS, 2))
+                                    if (pricing < Math.Round(stockSelected.price_at_15 * TID_DIS, 2))
                                         {
                                         if(fu==0)
                                         {
+                                            undoStockTotals(price, quantityD, fu);
                                             MessageBox.Show("Cannot add stock less than 15%");
                                             return;
                                         }
@@ -590,7 +591,12 @@ namespace RaldeVik.Orders
                             job.actual_sold_at = Convert.ToDouble(innerData[1]) * quantity;
 
                         }
-                        catch { }
+                        catch
+                        {
+                            undoStockTotals(price, quantityD, fu);
+                            MessageBox.Show("Could not calculate the pricing for this stock item");
+                            return;
+                        }
                     }
                     else
                     {
@@ -821,6 +827,15 @@ namespace RaldeVik.Orders
             
            
             btn_save.Enabled = false;
+        }
+
+        private void undoStockTotals(double pricing, double quantityD, int fu)
+        {
+            if (fu == 0)
+                TotalmPrice -= pricing;
+            TotalmtoPave -= quantityD;
+            TotalRtotalExl -= (double)pricing;
+            TotalRtotalInc -= ((double)pricing / 100 * RaldeVikCache.getCache().RaldeVikWrapper.returnVAT(order)) + (double)pricing;
         }
 
 

@@ -482,6 +482,11 @@ namespace RaldeVik.Construction
 
         private void btn_save_Click_1(object sender, System.EventArgs e)
         {
+            if (stock == null)
+            {
+                MessageBox.Show("Please select a stock item");
+                return;
+            }
             string emptyFields = checkFields();
             if (emptyFields != "")
             {
@@ -505,7 +510,7 @@ namespace RaldeVik.Construction
                     stock.brick_special_price = (double)System.Convert.ToDouble(textBox2.Text);
                     stock.brick_special_wastage = (double)System.Convert.ToDouble(textBox1.Text);
                 }
-                if (stock.brick_price_type != "Per m2")
+                if (cb_brick_price_type.Text != "Per m2")
                 {
                     //Bricks
                     try

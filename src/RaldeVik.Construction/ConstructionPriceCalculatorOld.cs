@@ -370,6 +370,7 @@ namespace RaldeVik.Construction
 
         public ArrayList returnObjectsWithNoRoundOrderWindow(Qservice.stock_as_is stock)
         {
+            this.stock = null;
             ArrayList stockOptionsReturn = new ArrayList();
             ArrayList ordinaryStockOptions = new ArrayList();
             ArrayList specialStockOptions = new ArrayList();

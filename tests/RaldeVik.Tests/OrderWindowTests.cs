@@ -102,6 +102,8 @@ namespace RaldeVik.Tests
             Jobcard card = jobcard("Adder", 2);
             Stock cobble = paving("PAV-ADD");
             Stock edging = extra("EXT-ADD");
+            card.sale_price += 10 * cobble.price_at_0 + 120;    // sold for its new lines too, whose brick cost the balance counts
+            db.save(card);
             Jobs prior = job(card, cobble, 5);    // a saved card with a line, whose stock to order Balance sets up
             OrderWindow window = open(card);
 

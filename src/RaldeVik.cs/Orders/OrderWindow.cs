@@ -126,6 +126,7 @@ namespace RaldeVik.Orders
                     }
                     if (orderJob.fu == 0)
                     {
+                        bool isNewJob = orderJob.id == 0;
                         if ((this.order.id > 0) && (orderJob.id == 0))
                         {
                             orderJob.order = this.order.id;
@@ -145,7 +146,7 @@ namespace RaldeVik.Orders
                             pavingMetres += orderJob.quantity;
                             orderJob.balanced_to_percent = (int)orderJob.discount;
                         }
-                        if (orderJob.id == 0)
+                        if (isNewJob)
                         {
                             StockWrapper newStock = (StockWrapper)RaldeVikCache.getCache().RaldeVikWrapper.Stock[orderJob.stock];
                             if (newStock != null)
@@ -236,7 +237,7 @@ namespace RaldeVik.Orders
                                     {
                                         orderedStockCost += stockLine.bought_price;
                                         orderedCartage += (stockLine.cartage / rubbleOrder) * stockLine.quantity;
-                                        fuExtra += stockLine.cartage + (stockLine.bought_price * (rubbleOrder - stockLine.quantity));
+                                        fuExtra += stockLine.cartage + ((stockLine.bought_price / stockLine.quantity) * (rubbleOrder - stockLine.quantity));
                                     }
                                     else
                                     {
@@ -499,6 +500,7 @@ namespace RaldeVik.Orders
                                     {
                                         Supplier foundSupplier = (Supplier)suppliersFound[0];
                                         negSupplier = new SupplierWrapper(foundSupplier);
+                                        RaldeVikCache.getCache().RaldeVikWrapper.suppliers[negStock.stock.supplier] = negSupplier;
                                     }
                                 }
                                 if ((negSupplier.supplier.supplier_id == 1) || negSupplier.supplier.supplier_code.StartsWith("EXT"))

@@ -316,6 +316,8 @@ namespace RaldeVik
               tileBuffer.RotateFlip(RotateFlipType.Rotate180FlipNone); 
 
               g.DrawImage(tileBuffer, hourRect); 
+              g2.Dispose();
+              tileBuffer.Dispose();
               g.DrawRectangle(System.Drawing.Pens.Black, hourRect); 
               time = time.AddMinutes(timeInterval*2); 
               hourRect.Offset(colWidth * 2, 0);
@@ -428,7 +430,7 @@ namespace RaldeVik
               DateTime start = this.alignDates(date, Convert.ToDateTime(schedule.start_time));
               DateTime end = this.alignDates(date, Convert.ToDateTime(schedule.end_time));
 
-              if ((date.CompareTo(start) >= 0 && date.CompareTo(end) < 0) || start == end)
+              if ((date.CompareTo(start) >= 0 && date.CompareTo(end) < 0) || (start == end && date == start))
               {
                   item = schedule;
               }
@@ -463,6 +465,8 @@ namespace RaldeVik
           gBuffer.DrawRectangle(System.Drawing.Pens.Black, gridBounds);
 
           g.DrawImage(buffer, rect);
+          gBuffer.Dispose();
+          buffer.Dispose();
 
       }
 

@@ -248,7 +248,7 @@ namespace RaldeVik.Construction
             }
             else
             {
-                priceAt0 = (decimal)merchantPrice / (100 - (decimal)tempProfitPercent) * 100;
+                priceAt0 = (100 - (decimal)tempProfitPercent) == 0 ? (decimal)merchantPrice : (decimal)merchantPrice / (100 - (decimal)tempProfitPercent) * 100;
                 priceAt0 = Convert.ToDecimal(RaldeVikCache.getCache().RaldeVikWrapper.returnPriceInRands(priceAt0.ToString()));
 
                     decimal comission = (decimal)priceAt0 / 100 * (decimal)comm;
@@ -297,6 +297,7 @@ namespace RaldeVik.Construction
                 {
                     MessageBox.Show("There cannot be labour added to a profit only stock item\nSetting to R0");
                     tempPriceAt0 -= stock.rands_labour;
+                    merchantPrice -= stock.rands_labour;
                     stock.rands_labour = 0; 
                     stock.price_at_0 = tempPriceAt0; 
                 }

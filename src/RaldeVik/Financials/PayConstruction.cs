@@ -277,6 +277,9 @@ namespace RaldeVik.Financials
                 Total = 0;
 
                 createReport2();
+                for (int i = listView1.Items.Count - 1; i >= 0; i--)
+                    if (listView1.Items[i].Checked)
+                        listView1.Items.RemoveAt(i);
         }
 
         private void createReport2()

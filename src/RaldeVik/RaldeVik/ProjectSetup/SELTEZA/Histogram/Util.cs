@@ -126,15 +126,9 @@ namespace SELTEZA.Histogram
 			else
 			{
 				long diff = d1.Ticks - d2.Ticks;
-				TimeSpan t = new TimeSpan(d1.Ticks - d2.Ticks);
+				TimeSpan t = new TimeSpan(Math.Abs(d1.Ticks - d2.Ticks));
 
 				retVal = diff >= 0 ? (int)t.TotalDays : -(int)t.TotalDays;
-			}
-
-			if (retVal < 0)
-			{
-				int d = -1;
-				retVal *= d;
 			}
 
 			return retVal;

@@ -495,7 +495,7 @@ namespace RaldeVik.Orders
                                             double priceCC = Convert.ToDouble(sr[1]) * j.quantity;
                                             if (priceCC <= (j.balanced_to_new_job_price + balance) && balance < 0)
                                             {
-                                                discount6 += (decimal)priceCC - (decimal)j.actual_sold_at;
+                                                discount6 = (decimal)priceCC - (decimal)(discount6 == 0 ? j.actual_sold_at : j.balanced_to_new_job_price);
                                                 j.balanced_to_new_job_price = priceCC;
                                                 j.actual_profit = Convert.ToDouble(Cache.RaldeVikCache.getCache().RaldeVikWrapper.returnPriceInRands((Convert.ToDouble(sr[10]) * j.quantity).ToString()));
                                                 j.actual_comm = Convert.ToDouble(Cache.RaldeVikCache.getCache().RaldeVikWrapper.returnPriceInRands((Convert.ToDouble(sr[8]) * j.quantity).ToString()));
@@ -531,6 +531,7 @@ namespace RaldeVik.Orders
                                             {
                                                 if (k == 3)
                                                 {
+                                                    discount6 = (decimal)priceCC - (decimal)(discount6 == 0 ? j.actual_sold_at : j.balanced_to_new_job_price);
                                                     j.balanced_to_new_job_price = priceCC;
                                                     j.actual_profit = Convert.ToDouble(Cache.RaldeVikCache.getCache().RaldeVikWrapper.returnPriceInRands((Convert.ToDouble(sr[10]) * j.quantity).ToString()));
                                                     j.actual_comm = Convert.ToDouble(Cache.RaldeVikCache.getCache().RaldeVikWrapper.returnPriceInRands((Convert.ToDouble(sr[8]) * j.quantity).ToString()));
@@ -803,6 +804,7 @@ namespace RaldeVik.Orders
                                         if (priceCC <= (j.total_price + balance))
                                         {
                                             discount6 += (decimal)priceCC - (decimal)j.total_price;
+                                            balance -= priceCC - j.total_price;
                                             j.total_price = Convert.ToDouble(Cache.RaldeVikCache.getCache().RaldeVikWrapper.returnPriceInRands(priceCC.ToString()));
                                             j.rands_override = Convert.ToDouble(Cache.RaldeVikCache.getCache().RaldeVikWrapper.returnPriceInRands((Convert.ToDouble(sr[9]) * j.quantity).ToString()));
                                             j.rands_commission = Convert.ToDouble(Cache.RaldeVikCache.getCache().RaldeVikWrapper.returnPriceInRands((Convert.ToDouble(sr[8]) * j.quantity).ToString()));

@@ -495,6 +495,8 @@ Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missi
             row++;
 
             RaldeVik.Orders.ComboBoxItem selectedItem = (RaldeVik.Orders.ComboBoxItem)comboBox1.SelectedItem;
+            if (selectedItem == null)
+                return;
             ArrayList glist = RaldeVikCache.getCache().connect.retrieveAll(new General_Advance(), "WHERE employee = " + selectedItem.id.ToString() + " AND advance_returned < amount");
             double totamount = 0;
             double totpaid = 0;

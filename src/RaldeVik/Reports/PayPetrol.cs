@@ -80,10 +80,11 @@ namespace RaldeVik.Reports
                     Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
                 xlBook.Close(false, Type.Missing, Type.Missing);
                 excelApp.Quit();
-                System.Diagnostics.Process.Start(file + ".pdf");
+                try { System.Diagnostics.Process.Start(file + ".pdf"); } catch { }
             }
             catch (Exception error)
             {
+                MessageBox.Show(this, "The petrol report could not be saved: " + error.Message, "Pay petrol", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

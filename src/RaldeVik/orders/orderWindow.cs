@@ -144,7 +144,7 @@ namespace RaldeVik.Orders
                 {
                     foreach (JobsWrapper jw in ere.Jobs.Values)
                     {
-                        if (jw.job.id == job.id) ere.Jobs.Remove(job.id);
+                        if (jw.job.id == job.id) { ere.Jobs.Remove(job.id); break; }
                     }
                 }
                 RaldeVikCache.getCache().RaldeVikWrapper.Orders.Add(orderR.id, ere);
@@ -304,6 +304,7 @@ namespace RaldeVik.Orders
                     if (employee != null)
                     {
                         oSheet.Cells[row, 1] = "Builder:" + employee.employee.employee_name;
+                        row++;
                     }
                 }
             }

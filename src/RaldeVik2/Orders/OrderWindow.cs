@@ -81,14 +81,17 @@ namespace RaldeVik.Orders
 
 
                 oWB.ExportAsFixedFormat(Excel.XlFixedFormatType.xlTypePDF, RaldeVikCache.getCache().RaldeVikWrapper.FileLocations + @"OverRidePaid\" + "Override Order Number " + order.id.ToString(), Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
-                oWB.Close(false);
-                oXL.Quit();
 
                 System.Diagnostics.Process.Start(RaldeVikCache.getCache().RaldeVikWrapper.FileLocations + @"OverRidePaid\" + "Override Order Number " + order.id.ToString() + ".pdf");
 
             }
             catch (Exception)
             {
+            }
+            finally
+            {
+                oWB.Close(false);
+                oXL.Quit();
             }
 
         }
@@ -249,14 +252,17 @@ namespace RaldeVik.Orders
 
 
                 oWB.ExportAsFixedFormat(Excel.XlFixedFormatType.xlTypePDF, RaldeVikCache.getCache().RaldeVikWrapper.FileLocations + @"Construction\" + "Order Number " + order.id.ToString(), Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
-                oWB.Close(false);
-                oXL.Quit();
 
                 System.Diagnostics.Process.Start(RaldeVikCache.getCache().RaldeVikWrapper.FileLocations + @"Construction\" + "Order Number " + order.id.ToString() + ".pdf");
 
             }
             catch (Exception)
             {
+            }
+            finally
+            {
+                oWB.Close(false);
+                oXL.Quit();
             }
 
         }
@@ -417,14 +423,17 @@ namespace RaldeVik.Orders
 
 
                 oWB.ExportAsFixedFormat(Excel.XlFixedFormatType.xlTypePDF, RaldeVikCache.getCache().RaldeVikWrapper.FileLocations + @"Funds\" + "Order Number " + order.id.ToString(), Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
-                oWB.Close(false);
-                oXL.Quit();
 
                 System.Diagnostics.Process.Start(RaldeVikCache.getCache().RaldeVikWrapper.FileLocations + @"Funds\" + "Order Number " + order.id.ToString() + ".pdf");
 
             }
             catch (Exception)
             {
+            }
+            finally
+            {
+                oWB.Close(false);
+                oXL.Quit();
             }
 
         }

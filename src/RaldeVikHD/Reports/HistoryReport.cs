@@ -140,7 +140,7 @@ namespace RaldeVik.Reports
             {
                 DateTime value = this.dtFrom.Value;
                 oSheet.Cells[row - 1, 1] = this.cboxLeads.Text;
-                for (int i = value.Month; i < this.dtpTo.Value.Month + 1; i++)
+                for (int mc = 0, i = value.Month; mc < (this.dtpTo.Value.Month - value.Month + 12) % 12 + 1; mc++, i = i % 12 + 1)
                 {
                     int num1 = 2;
                     oSheet.Cells[row, 1] = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.GetMonthName(i);
@@ -306,7 +306,7 @@ namespace RaldeVik.Reports
             {
                 DateTime year = this.dtFrom.Value;
                 int num49 = 0;
-                for (int i = year.Month; i < this.dtpTo.Value.Month + 1; i++)
+                for (int mc = 0, i = year.Month; mc < (this.dtpTo.Value.Month - year.Month + 12) % 12 + 1; mc++, i = i % 12 + 1)
                 {
                     if (num49 > 0)
                     {

@@ -488,6 +488,9 @@ namespace RaldeVik.Reports
                             c_price = job.contract_price;
                             v_at = job.vat;
                             s_price = job.sale_price;
+                            contract += c_price;
+                            sale += s_price;
+                            vat += v_at;
 
                         }
                         no_orders++;
@@ -605,6 +608,9 @@ namespace RaldeVik.Reports
                             c_price = job.contract_price;
                             v_at = job.vat;
                             s_price = job.sale_price;
+                            contract += c_price;
+                            sale += s_price;
+                            vat += v_at;
 
                         }
                         no_orders++;
@@ -720,6 +726,9 @@ namespace RaldeVik.Reports
                             c_price = job2.contract_price;
                             v_at = job2.vat;
                             s_price = job2.sale_price;
+                            contract += c_price;
+                            sale += s_price;
+                            vat += v_at;
 
                         }
                         no_orders++;

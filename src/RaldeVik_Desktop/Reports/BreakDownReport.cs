@@ -8,6 +8,7 @@ using System.Reflection;
 using Microsoft.Office.Core;
 using System.IO;
 using System.Drawing;
+using System.Globalization;
 
 namespace RaldeVik.Reports
 {
@@ -363,12 +364,12 @@ namespace RaldeVik.Reports
             row++;
 
             oSheet.Cells[row, 1 + 1] = "REMAINING";
-            oSheet.Cells[row, 1 + 2] = ("=C" + (row - 3) + "+D" + (row - 3) + "-" + total_rands_brick + "");
-            oSheet.Cells[row, 1 + 4] = ("=E" + (row - 3) + "-" + total_construction + "");
+            oSheet.Cells[row, 1 + 2] = ("=C" + (row - 3) + "+D" + (row - 3) + "-" + Convert.ToString(total_rands_brick, CultureInfo.InvariantCulture) + "");
+            oSheet.Cells[row, 1 + 4] = ("=E" + (row - 3) + "-" + Convert.ToString(total_construction, CultureInfo.InvariantCulture) + "");
             oSheet.Cells[row, 1 + 5] = (cards.funds_paid == 0)?"=F"+(row - 3):"0";
-            oSheet.Cells[row, 1 + 6] = ("=G" + (row - 3) + "-" + total_labour + "");
-            oSheet.Cells[row, 1 + 7] = ("=H" + (row - 3) + "-" + total_cartage + "");
-            oSheet.Cells[row, 1 + 8] = ("=I" + (row - 3) + "+"+cards.over_quote_com+"-" + total_comm + "");
+            oSheet.Cells[row, 1 + 6] = ("=G" + (row - 3) + "-" + Convert.ToString(total_labour, CultureInfo.InvariantCulture) + "");
+            oSheet.Cells[row, 1 + 7] = ("=H" + (row - 3) + "-" + Convert.ToString(total_cartage, CultureInfo.InvariantCulture) + "");
+            oSheet.Cells[row, 1 + 8] = ("=I" + (row - 3) + "+"+Convert.ToString(cards.over_quote_com, CultureInfo.InvariantCulture)+"-" + Convert.ToString(total_comm, CultureInfo.InvariantCulture) + "");
             oSheet.Cells[row, 1 + 9] = (cards.override_paid == 0)?cards.override_amount:0;
             oSheet.Cells[row, 1 + 10] = "0";
 

@@ -54,18 +54,27 @@ namespace RaldeVik.Reports
                 {
                     Directory.CreateDirectory(RaldeVikCache.getCache().RaldeVikWrapper.FileLocations + "OutstandingPetrol");
                 }
+                string stamp = DateTime.Now.ToString("yyyy-MM-ddHHmm");
                 xlBook.ExportAsFixedFormat(Microsoft.Office.Interop.Excel.XlFixedFormatType.xlTypePDF,
                     RaldeVikCache.getCache().RaldeVikWrapper.FileLocations + @"OutstandingPetrol\OP" +
-                    DateTime.Now.ToString("yyyy-MM-ddHHMM"),
+                    stamp,
                     Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
                 xlBook.Close(false, Type.Missing, Type.Missing);
                 excelApp.Quit();
-                System.Diagnostics.Process.Start(RaldeVikCache.getCache().RaldeVikWrapper.FileLocations +
-                    "OutstandingPetrol" + @"\OP" +
-                    DateTime.Now.ToString("yyyy-MM-ddHHMM") + ".pdf");
+                try
+                {
+                    System.Diagnostics.Process.Start(RaldeVikCache.getCache().RaldeVikWrapper.FileLocations +
+                        "OutstandingPetrol" + @"\OP" +
+                        stamp + ".pdf");
+                }
+                catch { }
             }
             catch (Exception error)
-            { }
+            {
+                MessageBox.Show("Could not create the Outstanding Petrol report: " + error.Message);
+                try { xlBook.Close(false, Type.Missing, Type.Missing); } catch { }
+                try { excelApp.Quit(); } catch { }
+            }
         }
         private int printHeadings(Excel._Worksheet oSheet, int row)
         {

@@ -118,12 +118,17 @@ namespace RaldeVik.Reports
                         Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
                     xlBook.Close(false, Type.Missing, Type.Missing);
                     excelApp.Quit();
-                    System.Diagnostics.Process.Start(RaldeVikCache.getCache().RaldeVikWrapper.FileLocations +
-                        "BuilderInvoices" + @"\Bulk " +
-                        comboBox1.Text + " " + DateTime.Now.ToString("yyyyMMdd") + ".pdf");
+                    try
+                    {
+                        System.Diagnostics.Process.Start(RaldeVikCache.getCache().RaldeVikWrapper.FileLocations +
+                            "BuilderInvoices" + @"\Bulk " +
+                            comboBox1.Text + " " + DateTime.Now.ToString("yyyyMMdd") + ".pdf");
+                    }
+                    catch { }
                 }
                 catch (Exception error) 
                 {
+                    MessageBox.Show(error.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }
@@ -186,7 +191,6 @@ namespace RaldeVik.Reports
                     "WHERE deleted = 'no' AND builder_invoiced = 0");
                 if (jobcards.Count > 0)
                 {
-                    saveReport = true;
                     foreach (Jobcard jobcard in jobcards)
                     {
                         string bStr = jobcard.builders;
@@ -202,6 +206,7 @@ namespace RaldeVik.Reports
                                 {
                                     if (employee.employee.id == t.id)
                                     {
+                                        saveReport = true;
                                         ArrayList jobs = Cache.RaldeVikCache.getCache().connect.retrieveAll(new RaldeVik.Qservice.Jobs(),
                                             "WHERE `order` = '" + jobcard.id + "' AND deleted = 'no'");
                                         double labour = 0;

@@ -1061,7 +1061,8 @@ namespace RaldeVik.Reports
 					fuBrick += J.total_fu;
 				}
 
-				totalRandsBrick += (decimal)GMECost_Sell + (decimal)ExtraCost;
+				totalRandsBrick += (decimal)GMECost_Sell;
+				totalRandsExtra += (decimal)ExtraCost;
 				totalRandsWastage += (decimal)j.rands_wastage_amount_in_rands;
 				totalcontruction += (J.construction_paid == 0) ? 0 : (decimal)j.rands_construction;
 				totalfunds += (J.funds_paid == 0) ? 0 : (decimal)j.rands_funds;

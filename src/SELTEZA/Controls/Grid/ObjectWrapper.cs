@@ -55,7 +55,7 @@ namespace SELTEZA.Grid {
 			if (colStyle != null && colStyle.WrapCells) {
 				format = Histogram.Util.STRING_FORMAT_LEFT_WRAP;
 			}
-			if (colStyle.fontBold)
+			if (colStyle != null && colStyle.fontBold)
 				g.DrawString(display, Histogram.Util.FONTBOLD, foreBrush, bounds, format);
 			else
 				g.DrawString(display, Histogram.Util.FONT, foreBrush, bounds, format);

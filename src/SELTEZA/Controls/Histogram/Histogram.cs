@@ -162,16 +162,18 @@ namespace SELTEZA.Histogram {
             Graphics finalGraphics = e.Graphics;
 
             //draw images to resolve animation flickering
-            Rectangle fg = Util.toRectangle(finalGraphics.VisibleClipBounds);
-            Bitmap buffer = new Bitmap(fg.Width, fg.Height);
-            Graphics intermediateGraphic = Graphics.FromImage(buffer);
-            RectangleF rectBounds = intermediateGraphic.VisibleClipBounds;
-            Rectangle bounds = Util.toRectangle(rectBounds);
-            intermediateGraphic.FillRectangle(new SolidBrush(Color.White), fg);
-            lastBounds = Util.cloneRectangle(bounds);
-            paintHistogram(intermediateGraphic, bounds);
+            Rectangle fg = this.ClientRectangle;
+            using (Bitmap buffer = new Bitmap(fg.Width, fg.Height))
+            using (Graphics intermediateGraphic = Graphics.FromImage(buffer))
+            using (SolidBrush whiteBrush = new SolidBrush(Color.White)) {
+                RectangleF rectBounds = intermediateGraphic.VisibleClipBounds;
+                Rectangle bounds = Util.toRectangle(rectBounds);
+                intermediateGraphic.FillRectangle(whiteBrush, fg);
+                lastBounds = Util.cloneRectangle(bounds);
+                paintHistogram(intermediateGraphic, bounds);
 
-            finalGraphics.DrawImage(buffer, fg);
+                finalGraphics.DrawImage(buffer, fg);
+            }
         }
 
         protected override void OnPaintBackground(PaintEventArgs pevent) {
@@ -266,7 +268,7 @@ namespace SELTEZA.Histogram {
                     float x6 = ticks[(int)(month[2, 0]), 1];
                     bool nextMonth = false;
                     if (month[3, 0] == null) {
-                        x2 = ticks[19, 3];
+                        x2 = ticks[ticks.GetLength(0) - 1, 3];
                         nextMonth = true;
                     } else {
                         x2 = ticks[(int)(month[3, 0]), 3];

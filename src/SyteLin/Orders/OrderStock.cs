@@ -727,6 +727,12 @@ namespace RaldeVik.Orders
             return value.Replace("\\", "\\\\").Replace("'", "''");
         }
 
+        private RaldeVik.Qservice.stock_as_is stockAsIsFor(RaldeVik.Qservice.Order_Stock os)
+        {
+            StockWrapper sw = (StockWrapper)RaldeVikCache.getCache().RaldeVikWrapper.Stock[os.stock_id];
+            return sw != null ? (RaldeVik.Qservice.stock_as_is)RaldeVikCache.getCache().RaldeVikWrapper.returnstockasis(sw.stock) : null;
+        }
+
         private void button1_Click(object sender, EventArgs e)
         {
 
@@ -748,13 +754,13 @@ namespace RaldeVik.Orders
                 {
                     globalOrder = os;
                     selectedOrderStock = os;
-                    createReport();
 
                     
 
                         try
                         {
                             
+                            createReport();
                             CustomMessageBox c = new CustomMessageBox();
                             DialogResult d = c.ShowDialog();
 
@@ -890,9 +896,9 @@ namespace RaldeVik.Orders
                                                             this.listView1.Items.Remove(l);
                                                             o.ordered = 1;
                                                             RaldeVikCache.getCache().connect.save(o);
+                                                            j.completed = 1;
+                                                            RaldeVikCache.getCache().connect.save(j);
                                                         }
-                                                        j.completed = 1;
-                                                        RaldeVikCache.getCache().connect.save(j);
                                                     }
 
 
@@ -954,6 +960,7 @@ namespace RaldeVik.Orders
 
             rw = printHeadings(oSheet, rw);
             rw = printBody(oSheet, rw);
+            bool exported = false;
 
             try
             {
@@ -1002,6 +1009,7 @@ namespace RaldeVik.Orders
                 oWB.ExportAsFixedFormat(Excel.XlFixedFormatType.xlTypePDF,
                 RaldeVikCache.getCache().RaldeVikWrapper.FileLocations + "lastOrder\\" + "Order" + os.id.ToString() + ".pdf", Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
 
+                exported = true;
                 oWB.Close(false, Type.Missing, Type.Missing);
                 oXL.Quit();
 
@@ -1009,6 +1017,8 @@ namespace RaldeVik.Orders
             }
             catch (Exception e)
             {
+                if (!exported)
+                    throw;
             }
 
         }
@@ -1192,6 +1202,7 @@ namespace RaldeVik.Orders
 
             foreach (RaldeVik.Qservice.Order_Stock os in dbStock)
             {
+                isrubble = false;
 
                 OrderWrapper wrp = (OrderWrapper)RaldeVikCache.getCache().RaldeVikWrapper.Orders[order.id];
                 if (wrp != null)
@@ -1202,7 +1213,7 @@ namespace RaldeVik.Orders
                 }
                 else
                 {
-                    RaldeVik.Qservice.stock_as_is s = (RaldeVik.Qservice.stock_as_is)wrp.stock[os.job_id];
+                    RaldeVik.Qservice.stock_as_is s = stockAsIsFor(os);
                     if (s.rubble == 1)
                         isrubble = true;
                 }
@@ -1251,7 +1262,7 @@ namespace RaldeVik.Orders
                     }
                     else
                     {
-                        RaldeVik.Qservice.stock_as_is s = (RaldeVik.Qservice.stock_as_is)wrp.stock[os.job_id];
+                        RaldeVik.Qservice.stock_as_is s = stockAsIsFor(os);
                         if (s.brick_price_type == "Per 1000 bricks")
                         {
                             if (os.extra_new_quantity > 0)
@@ -1316,7 +1327,7 @@ namespace RaldeVik.Orders
                     }
                     else
                     {
-                        RaldeVik.Qservice.stock_as_is s = (RaldeVik.Qservice.stock_as_is)wrp.stock[os.job_id];
+                        RaldeVik.Qservice.stock_as_is s = stockAsIsFor(os);
                         if (s != null)
                         {
                             if (s.rubble == 0)

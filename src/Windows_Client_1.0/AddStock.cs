@@ -65,7 +65,13 @@ namespace RaldeVik.Orders
             {
                 if (stockType == 2)
                 {
-                    if (Convert.ToDouble(tb_csold_at.Text) != price && stockType == 2)
+                    double soldAt;
+                    if (!double.TryParse(tb_csold_at.Text, out soldAt))
+                    {
+                        MessageBox.Show("Please enter Amount");
+                        return;
+                    }
+                    if (soldAt != price && stockType == 2)
                     {
                         MessageBox.Show("Price has changed! cannot add until you re calculate");
                         btn_add.Enabled = false;

@@ -200,7 +200,7 @@ namespace RaldeVik.Orders
             buttonToflash = 0;
 
   
-            if (deposit + totalpaid + payment2 < order.contract_price) 
+            if (cbDeposit.Checked && totalpaid + payment2 < order.contract_price) 
             {
                 deposit = deposit + payment2;
 
@@ -714,7 +714,10 @@ namespace RaldeVik.Orders
                     foreach (JobsWrapper jw2 in oNew.Jobs.Values)
                     {
                         if (jw2.job.id == job5.id)
+                        {
                             oNew.Jobs.Remove(job5.id);
+                            break;
+                        }
 
                     }
 

@@ -518,7 +518,7 @@ namespace RaldeVik.Orders
                                                 double priceOfQualityLevel = Convert.ToDouble(calcObj[1]) * job.quantity;
                                                 if (priceOfQualityLevel <= (job.balanced_to_new_job_price + overQuote) && overQuote < 0)
                                                 {
-                                                    jobDifference += (decimal)priceOfQualityLevel - (decimal)job.actual_sold_at;
+                                                    jobDifference = (decimal)priceOfQualityLevel - (decimal)(jobDifference == 0 ? job.actual_sold_at : job.balanced_to_new_job_price);
 
                                                     job.balanced_to_new_job_price = priceOfQualityLevel;
 
@@ -552,6 +552,7 @@ namespace RaldeVik.Orders
                                                 {
                                                     if (x == 3)
                                                     {
+                                                        jobDifference = (decimal)priceOfQualityLevel - (decimal)(jobDifference == 0 ? job.actual_sold_at : job.balanced_to_new_job_price);
                                                         job.balanced_to_new_job_price = priceOfQualityLevel;
 
                                                         job.actual_profit = Convert.ToDouble(RaldeVikCache.getCache().RaldeVikWrapper.returnPriceInRands((Convert.ToDouble(calcObj[10]) * job.quantity).ToString()));

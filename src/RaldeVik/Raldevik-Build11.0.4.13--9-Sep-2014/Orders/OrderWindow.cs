@@ -890,6 +890,7 @@ namespace RaldeVik.Orders
                                             if (priceCC <= (j.total_price + balance) && balance < 0)
                                             {
                                                 discount6 += (decimal)priceCC - (decimal)j.total_price;
+                                                balance -= priceCC - j.total_price;
                                                 j.total_price = Convert.ToDouble(Cache.RaldeVikCache.getCache().RaldeVikWrapper.returnPriceInRands(priceCC.ToString()));
                                                 j.rands_override = Convert.ToDouble(Cache.RaldeVikCache.getCache().RaldeVikWrapper.returnPriceInRands((Convert.ToDouble(sr[9]) * j.quantity).ToString()));
                                                 j.rands_commission = Convert.ToDouble(Cache.RaldeVikCache.getCache().RaldeVikWrapper.returnPriceInRands((Convert.ToDouble(sr[8]) * j.quantity).ToString()));
@@ -916,6 +917,7 @@ namespace RaldeVik.Orders
                                             {
                                                 if (k == 3)
                                                 {
+                                                    balance -= priceCC - j.total_price;
                                                     j.total_price = Convert.ToDouble(Cache.RaldeVikCache.getCache().RaldeVikWrapper.returnPriceInRands(priceCC.ToString()));
                                                     j.rands_override = Convert.ToDouble(Cache.RaldeVikCache.getCache().RaldeVikWrapper.returnPriceInRands((Convert.ToDouble(sr[9]) * j.quantity).ToString()));
                                                     j.rands_commission = Convert.ToDouble(Cache.RaldeVikCache.getCache().RaldeVikWrapper.returnPriceInRands((Convert.ToDouble(sr[8]) * j.quantity).ToString()));

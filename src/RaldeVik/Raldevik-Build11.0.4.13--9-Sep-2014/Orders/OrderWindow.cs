@@ -100,6 +100,7 @@ namespace RaldeVik.Orders
 
                 if (job.fu == 0)
                 {
+                    bool isNewJob = job.id == 0;
                     if (order.id > 0 && job.id == 0)
                         // it's a new job and we have to save it to database
                     {
@@ -128,7 +129,7 @@ namespace RaldeVik.Orders
                     // Checking if job has stock
 
 
-                    if (job.id == 0)
+                    if (isNewJob)
                     {
                         StockWrapper sw = (StockWrapper)Cache.RaldeVikCache.getCache().RaldeVikWrapper.Stock[job.stock];
                         if (sw != null)

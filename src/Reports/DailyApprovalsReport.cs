@@ -84,8 +84,8 @@ namespace RaldeVik.Reports
                 }
 
 
-                xlWorkBook.ExportAsFixedFormat(Microsoft.Office.Interop.Excel.XlFixedFormatType.xlTypePDF, Cache.RaldeVikCache.getCache().RaldeVikWrapper.FileLocations + "DailyApprovals" + "\\Daily approvals " + DateTime.Now.ToString("yyyy-MM-ddHHMM"));
-                System.Diagnostics.Process.Start(Cache.RaldeVikCache.getCache().RaldeVikWrapper.FileLocations + "DailyApprovals" + "\\Daily approvals " + DateTime.Now.ToString("yyyy-MM-ddHHMM") + ".pdf");
+                xlWorkBook.ExportAsFixedFormat(Microsoft.Office.Interop.Excel.XlFixedFormatType.xlTypePDF, Cache.RaldeVikCache.getCache().RaldeVikWrapper.FileLocations + "DailyApprovals" + "\\Daily approvals " + DateTime.Now.ToString("yyyy-MM-ddHHmm"));
+                System.Diagnostics.Process.Start(Cache.RaldeVikCache.getCache().RaldeVikWrapper.FileLocations + "DailyApprovals" + "\\Daily approvals " + DateTime.Now.ToString("yyyy-MM-ddHHmm") + ".pdf");
             }
             catch (Exception) { }
 

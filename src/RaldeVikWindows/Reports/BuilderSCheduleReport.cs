@@ -73,9 +73,9 @@ namespace RaldeVik.Reports
                     Directory.CreateDirectory(RaldeVikCache.getCache().RaldeVikWrapper.FileLocations + "BuilderSchedule");
                 }
 
-                oWB.ExportAsFixedFormat(Microsoft.Office.Interop.Excel.XlFixedFormatType.xlTypePDF, RaldeVikCache.getCache().RaldeVikWrapper.FileLocations + "BuilderSchedule\\Builder Schedule " + DateTime.Now.ToString("yyyy-MM-ddHHMM"), Type.Missing, Type.Missing,Type.Missing, Type.Missing,Type.Missing,Type.Missing,Type.Missing);
+                oWB.ExportAsFixedFormat(Microsoft.Office.Interop.Excel.XlFixedFormatType.xlTypePDF, RaldeVikCache.getCache().RaldeVikWrapper.FileLocations + "BuilderSchedule\\Builder Schedule " + DateTime.Now.ToString("yyyy-MM-ddHHmm"), Type.Missing, Type.Missing,Type.Missing, Type.Missing,Type.Missing,Type.Missing,Type.Missing);
 
-                Process.Start(RaldeVikCache.getCache().RaldeVikWrapper.FileLocations + "BuilderSchedule\\Builder Schedule " + DateTime.Now.ToString("yyyy-MM-ddHHMM") + ".pdf");
+                Process.Start(RaldeVikCache.getCache().RaldeVikWrapper.FileLocations + "BuilderSchedule\\Builder Schedule " + DateTime.Now.ToString("yyyy-MM-ddHHmm") + ".pdf");
             }
             catch (Exception excp) { }
             oXL.Visible = true;

@@ -390,10 +390,10 @@ namespace RaldeVik.Reports
                 string searchStr = "";
                 if (startDate != endDate)
                 {
-                    searchStr += " WHERE lead_source = '" + MySqlHelper.EscapeString(s.ToLower()) + "' AND loaded_date >= '" + startDate + "%' AND loaded_date <= '" + endDate + "%' AND deleted = 'no'  AND non_lead = 0";
+                    searchStr += " WHERE lead_source = '" + MySqlHelper.EscapeString(s.ToLower()) + "' AND loaded_date >= '" + startDate + "%' AND loaded_date <= '" + endDate + "%' AND deleted = 'no'";
                 }
                 else
-                    searchStr += " WHERE lead_source = '" + MySqlHelper.EscapeString(s.ToLower()) + "' AND loaded_date like '" + startDate + "%' AND deleted = 'no'  AND non_lead = 0";
+                    searchStr += " WHERE lead_source = '" + MySqlHelper.EscapeString(s.ToLower()) + "' AND loaded_date like '" + startDate + "%' AND deleted = 'no'";
 
                 System.Collections.ArrayList leads = RaldeVikCache.getCache().connect.retrieveAll(new Leads(), searchStr);
                 leadCount += leads.Count;

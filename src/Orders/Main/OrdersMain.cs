@@ -804,7 +804,7 @@ namespace RaldeVik.Orders {
             style.DelegateToSortingString = delegate(ObjectWrapper wrap){ 
                 OrderWrapper wrapper = (OrderWrapper)wrap.getObject();
                 double price = wrapper.order.payment_due;
-                string sorting = string.Format("{0:0000}", (price));
+                string sorting = string.Format("{0:000000000000000.00}", (price));
                 return sorting; 
             };
             style.DelegateToDisplayString = delegate(ObjectWrapper wrap) { 

@@ -98,6 +98,8 @@ namespace RaldeVik
           Graphics gBuffer = Graphics.FromImage(buffer);
 
           paintRows(gBuffer);
+          gBuffer.Dispose();
+          buffer.Dispose();
           this.Refresh();
       }
 
@@ -114,6 +116,8 @@ namespace RaldeVik
           Graphics gBuffer = Graphics.FromImage(buffer);
 
           paintRows(gBuffer);
+          gBuffer.Dispose();
+          buffer.Dispose();
           this.Refresh();
       }
 

@@ -690,7 +690,7 @@ namespace RaldeVik.Cache
                 queries.Add(query);
                 query = "ALTER TABLE `jobcard` ADD COLUMN `tbo` DOUBLE DEFAULT '0' NOT NULL AFTER `overide_percent`, ADD COLUMN `tbo_prof` DOUBLE DEFAULT '0' NOT NULL AFTER `tbo`, ADD COLUMN `vo_quantity` DOUBLE DEFAULT '0' NOT NULL AFTER `tbo_prof`, ADD COLUMN `vo_price` DOUBLE DEFAULT '0' NOT NULL AFTER `vo_quantity`, ADD COLUMN `is_vo` INT(3) DEFAULT '0' NOT NULL AFTER `vo_price`, ADD COLUMN `vo_jobcard` INT(11) DEFAULT '0' NOT NULL AFTER `is_vo`; ";
                 queries.Add(query);
-                query = "ALTER TABLE `durban`.`employee` ADD COLUMN `builder_link` INT(3) DEFAULT '0' NOT NULL AFTER `remove_stock_after_save`, ADD COLUMN `builders_hour_rate` DOUBLE DEFAULT '0' NOT NULL AFTER `builder_link`, ADD COLUMN `can_edit_extra` INT(3) DEFAULT '0' NOT NULL AFTER `builders_hour_rate`;";
+                query = "ALTER TABLE `employee` ADD COLUMN `builder_link` INT(3) DEFAULT '0' NOT NULL AFTER `remove_stock_after_save`, ADD COLUMN `builders_hour_rate` DOUBLE DEFAULT '0' NOT NULL AFTER `builder_link`, ADD COLUMN `can_edit_extra` INT(3) DEFAULT '0' NOT NULL AFTER `builders_hour_rate`;";
                 queries.Add(query);
                 query = "ALTER TABLE `leads` ADD COLUMN `non_lead` INT(3) DEFAULT '0' NOT NULL AFTER `client`; ";
                 queries.Add(query);

@@ -332,7 +332,7 @@ namespace RaldeVik.Orders
                 oSheet.Cells[row, c++] = j.stock_code.ToString();
                 oSheet.Cells[row, c++] = j.quantity.ToString();
                 oSheet.Cells[row, c++] = RaldeVikCache.getCache().RaldeVikWrapper.returnPriceInRands(j.stock_to_order_price.ToString());
-                oSheet.Cells[row, c++] = RaldeVikCache.getCache().RaldeVikWrapper.returnPriceInRands(j.rands_brick.ToString());
+                oSheet.Cells[row, c++] = RaldeVikCache.getCache().RaldeVikWrapper.returnPriceInRands(j.total_price.ToString());
 
                 c = 1;
                 row++;

@@ -250,6 +250,20 @@ namespace RaldeVik.Reports
                 //orders
                 ArrayList Orders2 = new ArrayList();
                 ArrayList Orders = RaldeVikCache.getCache().connect.retrieveAll(new Jobcard(), "WHERE starting_date > '" + from + "' AND starting_date < '" + to + "' AND deleted = 'no' ORDER by builders");
+                int[] keys = new int[Orders.Count];
+                for (int k = 0; k < Orders.Count; k++)
+                {
+                    foreach (String builder in ((Jobcard)Orders[k]).builders.Split(';'))
+                    {
+                        int userID = 0;
+                        Int32.TryParse(builder, out userID);
+                        if (userID > 0 && RaldeVikCache.getCache().RaldeVikWrapper.Employees[userID] != null)
+                            keys[k] = userID;
+                    }
+                }
+                object[] sorted = Orders.ToArray();
+                Array.Sort(keys, sorted);
+                Orders = new ArrayList(sorted);
                 foreach(Jobcard job in Orders)
                 {
                     if (job.completion_date != "" && !cbIncludeComplete.Checked) continue;

@@ -350,11 +350,14 @@ namespace RaldeVik.Construction
         private string checkFields()
         {
             string value = "";
+            double parsedValue;
             if (cb_special.Checked)
             {
                 if (tb_comm_0.Text == "" || tb_construction.Text == "" || tb_profit_res0.Text == ""
                              || tb_over_ride_0.Text == "")
                     value += "Specials need custom settings, all custome profits need to be filled in"; 
+                else if (!double.TryParse(tb_comm_0.Text, out parsedValue) || !double.TryParse(tb_construction.Text, out parsedValue) || !double.TryParse(tb_profit_res0.Text, out parsedValue) || !double.TryParse(tb_over_ride_0.Text, out parsedValue))
+                    value += "Special profits: Need to be numeric values";
             }
                             
             if (cb_supplier_selected.Text == "")
@@ -476,6 +479,14 @@ namespace RaldeVik.Construction
                 {
                     value += "Cartage R: Needs to be a numeric value";
                 }
+            }
+            if (!double.TryParse(tb_RlabourCom.Text, out parsedValue))
+            {
+                value += "Commercial labour R: Needs to be a numeric value" + System.Environment.NewLine;
+            }
+            if (!double.TryParse(tb_Ccartage.Text, out parsedValue))
+            {
+                value += "Commercial cartage R: Needs to be a numeric value" + System.Environment.NewLine;
             }
             return value;
         }

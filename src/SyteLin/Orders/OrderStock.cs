@@ -1715,7 +1715,7 @@ namespace RaldeVik.Orders
 
             foreach (RaldeVik.Qservice.Order_Stock os in dbStock)
             {
-
+                isrubble = false;
                 OrderWrapper wrp = (OrderWrapper)RaldeVikCache.getCache().RaldeVikWrapper.Orders[order.id];
                 if (wrp != null)
                 {
@@ -1725,7 +1725,7 @@ namespace RaldeVik.Orders
                 }
                 else
                 {
-                    RaldeVik.Qservice.stock_as_is s = (RaldeVik.Qservice.stock_as_is)wrp.stock[os.job_id];
+                    RaldeVik.Qservice.stock_as_is s = stockAsIsFor(os);
                     if (s.rubble == 1)
                         isrubble = true;
                 }
@@ -1769,7 +1769,7 @@ namespace RaldeVik.Orders
                     }
                     else
                     {
-                        RaldeVik.Qservice.stock_as_is s = (RaldeVik.Qservice.stock_as_is)wrp.stock[os.job_id];
+                        RaldeVik.Qservice.stock_as_is s = stockAsIsFor(os);
                         if (s.brick_price_type == "Per 1000 bricks")
                         {
                             if (os.extra_new_quantity > 0)
@@ -1828,7 +1828,7 @@ namespace RaldeVik.Orders
                     }
                     else
                     {
-                        RaldeVik.Qservice.stock_as_is s = (RaldeVik.Qservice.stock_as_is)wrp.stock[os.job_id];
+                        RaldeVik.Qservice.stock_as_is s = stockAsIsFor(os);
                         if (s != null)
                         {
                             if (s.rubble == 0)

@@ -696,12 +696,15 @@ namespace RaldeVik.LeadsView
 				oWB.ExportAsFixedFormat(XlFixedFormatType.xlTypePDF, RaldeVikCache.getCache().RaldeVikWrapper.FileLocations + "Leads\\Lead " + leadSet.id, Type.Missing,
 				 Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
 
-				oWB.Close(false, Type.Missing, Type.Missing);
-				oXL.Quit();
 				Process.Start(RaldeVikCache.getCache().RaldeVikWrapper.FileLocations + "Leads\\Lead " + leadSet.id + ".pdf");
 			}
 			catch (System.Exception)
 			{
+			}
+			finally
+			{
+				oWB.Close(false, Type.Missing, Type.Missing);
+				oXL.Quit();
 			}
 		}
 

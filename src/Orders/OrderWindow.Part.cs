@@ -354,12 +354,15 @@ namespace RaldeVik.Orders
                 }
                 string exportTo = RaldeVikCache.getCache().RaldeVikWrapper.FileLocations + "JobCards\\" + "Order Number " + order.id.ToString();
                 oWB.ExportAsFixedFormat(Excel.XlFixedFormatType.xlTypePDF, exportTo);
-                oWB.Close(false, Type.Missing, Type.Missing);
-                oXL.Quit();
                 Process.Start(exportTo + ".pdf");
             }
             catch (Exception)
             {
+            }
+            finally
+            {
+                oWB.Close(false, Type.Missing, Type.Missing);
+                oXL.Quit();
             }
         }
 
@@ -396,12 +399,15 @@ namespace RaldeVik.Orders
                 }
                 string exportTo = RaldeVikCache.getCache().RaldeVikWrapper.FileLocations + "Receipts\\" + "Order Number " + card.id.ToString() + " Receipt " + payment.id.ToString();
                 oWB.ExportAsFixedFormat(Excel.XlFixedFormatType.xlTypePDF, exportTo);
-                oWB.Close(false, Type.Missing, Type.Missing);
-                oXL.Quit();
                 Process.Start(exportTo + ".pdf");
             }
             catch (Exception)
             {
+            }
+            finally
+            {
+                oWB.Close(false, Type.Missing, Type.Missing);
+                oXL.Quit();
             }
         }
     }

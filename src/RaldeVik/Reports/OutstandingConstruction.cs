@@ -64,12 +64,15 @@ namespace RaldeVik.Reports
                 }
                 string stamp = DateTime.Now.ToString("yyyy-MM-ddHHmm");
                 oWB.ExportAsFixedFormat(Microsoft.Office.Interop.Excel.XlFixedFormatType.xlTypePDF, RaldeVik.Cache.RaldeVikCache.getCache().RaldeVikWrapper.FileLocations + "OutstandingConstruction\\OC" + stamp, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
-                oWB.Close(false, Type.Missing, Type.Missing);
-                oXL.Quit();
 
                 System.Diagnostics.Process.Start(RaldeVik.Cache.RaldeVikCache.getCache().RaldeVikWrapper.FileLocations + "OutstandingConstruction\\OC" + stamp + ".pdf");
             }
             catch (Exception e) { }
+            finally
+            {
+                oWB.Close(false, Type.Missing, Type.Missing);
+                oXL.Quit();
+            }
         }
         private int printHeadings(Microsoft.Office.Interop.Excel._Worksheet oSheet, int row)
         {

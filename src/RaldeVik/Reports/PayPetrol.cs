@@ -78,13 +78,16 @@ namespace RaldeVik.Reports
                 string file = RaldeVikCache.getCache().RaldeVikWrapper.FileLocations + "PetrolPaid\\" + comboBox1.Text + "\\Petrol " + DateTime.Now.ToString("yyyyMMdd");
                 xlBook.ExportAsFixedFormat(Excel.XlFixedFormatType.xlTypePDF, file,
                     Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
-                xlBook.Close(false, Type.Missing, Type.Missing);
-                excelApp.Quit();
                 try { System.Diagnostics.Process.Start(file + ".pdf"); } catch { }
             }
             catch (Exception error)
             {
                 MessageBox.Show(this, "The petrol report could not be saved: " + error.Message, "Pay petrol", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                xlBook.Close(false, Type.Missing, Type.Missing);
+                excelApp.Quit();
             }
         }
 

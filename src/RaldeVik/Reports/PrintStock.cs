@@ -98,12 +98,15 @@ namespace RaldeVik.Reports
                 }
                 string file = wrapper.FileLocations + "PriceList\\PriceList " + DateTime.Now.ToString("yyyy-MM-ddHHmm");
                 oWB.ExportAsFixedFormat(Microsoft.Office.Interop.Excel.XlFixedFormatType.xlTypePDF, file, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
-                oWB.Close(false, Type.Missing, Type.Missing);
-                oXL.Quit();
 
                 System.Diagnostics.Process.Start(file + ".pdf");
             }
             catch (Exception e) { }
+            finally
+            {
+                oWB.Close(false, Type.Missing, Type.Missing);
+                oXL.Quit();
+            }
         }
 
         private void InitializeComponent()

@@ -239,14 +239,17 @@ namespace RaldeVik.Orders
                                     RaldeVikCache.getCache().RaldeVikWrapper.FileLocations + "BuilderInvoices\\" + "Order Number " + order.id.ToString());
 
 
-                oWB.Close(false, Type.Missing, Type.Missing);
-                oXL.Quit();
 
                 Process.Start(RaldeVikCache.getCache().RaldeVikWrapper.FileLocations + "BuilderInvoices\\" + "Order Number " + order.id.ToString() + ".pdf");
             }
             catch (Exception)
             {
 
+            }
+            finally
+            {
+                oWB.Close(false, Type.Missing, Type.Missing);
+                oXL.Quit();
             }
         }
 

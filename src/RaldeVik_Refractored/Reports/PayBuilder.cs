@@ -116,8 +116,6 @@ namespace RaldeVik.Reports
                         RaldeVikCache.getCache().RaldeVikWrapper.FileLocations + @"BuilderInvoices\Bulk " +
                         comboBox1.Text + " " + DateTime.Now.ToString("yyyyMMdd"),
                         Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
-                    xlBook.Close(false, Type.Missing, Type.Missing);
-                    excelApp.Quit();
                     try
                     {
                         System.Diagnostics.Process.Start(RaldeVikCache.getCache().RaldeVikWrapper.FileLocations +
@@ -125,6 +123,11 @@ namespace RaldeVik.Reports
                             comboBox1.Text + " " + DateTime.Now.ToString("yyyyMMdd") + ".pdf");
                     }
                     catch { }
+                    finally
+                    {
+                        xlBook.Close(false, Type.Missing, Type.Missing);
+                        excelApp.Quit();
+                    }
                 }
                 catch (Exception error) 
                 {

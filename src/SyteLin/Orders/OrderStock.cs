@@ -1010,8 +1010,6 @@ namespace RaldeVik.Orders
                 RaldeVikCache.getCache().RaldeVikWrapper.FileLocations + "lastOrder\\" + "Order" + os.id.ToString() + ".pdf", Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
 
                 exported = true;
-                oWB.Close(false, Type.Missing, Type.Missing);
-                oXL.Quit();
 
                 System.Diagnostics.Process.Start(RaldeVikCache.getCache().RaldeVikWrapper.FileLocations + "lastOrder\\" + "Order" + os.id.ToString() + ".pdf");
             }
@@ -1019,6 +1017,11 @@ namespace RaldeVik.Orders
             {
                 if (!exported)
                     throw;
+            }
+            finally
+            {
+                oWB.Close(false, Type.Missing, Type.Missing);
+                oXL.Quit();
             }
 
         }
@@ -1525,13 +1528,16 @@ namespace RaldeVik.Orders
                 oWB.ExportAsFixedFormat(Excel.XlFixedFormatType.xlTypePDF,
                 RaldeVikCache.getCache().RaldeVikWrapper.FileLocations + "lastOrder\\" + "Order" + os.id.ToString() + ".pdf", Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
 
-                oWB.Close(false, Type.Missing, Type.Missing);
-                oXL.Quit();
 
                 System.Diagnostics.Process.Start(RaldeVikCache.getCache().RaldeVikWrapper.FileLocations + "lastOrder\\" + "Order" + os.id.ToString() + ".pdf");
             }
             catch (Exception e)
             {
+            }
+            finally
+            {
+                oWB.Close(false, Type.Missing, Type.Missing);
+                oXL.Quit();
             }
 
         }
@@ -2422,13 +2428,16 @@ namespace RaldeVik.Orders
                 oWB.ExportAsFixedFormat(Excel.XlFixedFormatType.xlTypePDF,
                 RaldeVikCache.getCache().RaldeVikWrapper.FileLocations + "lastOrder\\SandOrder" + sandselecetd.id.ToString() + ".pdf", Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
 
-                oWB.Close(false, Type.Missing, Type.Missing);
-                oXL.Quit();
 
                 System.Diagnostics.Process.Start(RaldeVikCache.getCache().RaldeVikWrapper.FileLocations + "lastOrder\\SandOrder" + sandselecetd.id.ToString() + ".pdf");
             }
             catch (Exception e)
             {
+            }
+            finally
+            {
+                oWB.Close(false, Type.Missing, Type.Missing);
+                oXL.Quit();
             }
 
         }

@@ -19,7 +19,7 @@ namespace RaldeVik.Tests
         ArrayList jobs;
         OrderStock form;
 
-        OrderStock open()
+        OrderStock open(bool rubbleFirst = false)
         {
             Database.connect();
             string name = "Sup" + Guid.NewGuid().ToString("N").Substring(0, 8);
@@ -27,7 +27,7 @@ namespace RaldeVik.Tests
             Stock paving = (Stock)RaldeVikCache.getCache().connect.save(new Stock { supplier = supplier.id, stock_code = "PAV", rands_brick = 100, brick_price_type = "Per m2" });
             Stock rubble = (Stock)RaldeVikCache.getCache().connect.save(new Stock { supplier = supplier.id, stock_code = "RUB", rands_brick = 100, rubble = 1 });
             card = OrdersTabTests.jobcard(name);
-            foreach (Stock s in new[] { paving, rubble })
+            foreach (Stock s in rubbleFirst ? new[] { rubble, paving } : new[] { paving, rubble })
             {
                 Jobs job = (Jobs)RaldeVikCache.getCache().connect.save(new Jobs { order = card.id, stock = s.id, stock_code = s.stock_code, quantity = 20, stock_type = 2, sold_at = 150, rands_cartage = 300, deleted = "no" });
                 RaldeVikCache.getCache().connect.save(new stock_as_is { job_id = job.id, rands_brick = 100, brick_price_type = s.brick_price_type, deleted = "no" });
@@ -86,6 +86,17 @@ namespace RaldeVik.Tests
 
             Database.call(new EmailOrderTo(form, os), "btnOK_Click", null, EventArgs.Empty);
             Assert.Equal(supplier.email, form.EmailAddressToSendTo);
+        }
+
+        [Fact]
+        public void AnOrderOfTheRubbleLineStillListsTheLinesAfterIt()
+        {
+            open(true);
+            Order_Stock os = select(true);
+
+            Database.call(form, "createReport");
+            string pdf = File.ReadAllText(@"C:\AltaZa\lastOrder\Order" + os.id + ".pdf");
+            Assert.Contains("\n" + ((Order_Stock)lines().Items.Cast<ListViewItem>().Single(i => i.Tag != os).Tag).stockName + "\t", pdf);
         }
 
         [Fact]

@@ -285,6 +285,10 @@ namespace RaldeVik.Tests
             Assert.Equal("Admin User", payment.employee);
             Assert.Equal(500, reload(card.id).payment_made);
             Assert.Equal(500, reload(card.id).deposit);
+            Database.field<NumericUpDown>(window, "nud_Payment").Value = 100;
+            Database.call(window, "btn_pay_Click", null, EventArgs.Empty);
+            Assert.Equal(600, reload(card.id).payment_made);
+            Assert.Equal(500, reload(card.id).deposit);    // a later payment is not a deposit
             string receipt = RaldeVikCache.getCache().RaldeVikWrapper.FileLocations + "Receipts\\Order Number " + card.id + " Receipt " + payment.id + ".pdf";
             Assert.True(File.Exists(receipt));
             Assert.Contains("500.00", File.ReadAllText(receipt));
@@ -342,14 +346,19 @@ namespace RaldeVik.Tests
         {
             Database.login();
             Jobcard parent = jobcard("VoParent", 2);
-            OrderWindow window = new OrderWindow(null, null, 0, null, true, parent.id);
-            window.populateFromlead((Leads)db.retrieveAll(new Leads(), "WHERE id = " + parent.lead)[0]);
-            Database.set(window, "autobalance", true);
+            for (int made = 0; made < 2; made++)    // a second VO for the same order
+            {
+                OrderWindow window = new OrderWindow(null, null, 0, null, true, parent.id);
+                window.populateFromlead((Leads)db.retrieveAll(new Leads(), "WHERE id = " + parent.lead)[0]);
+                Database.set(window, "autobalance", true);
 
-            Database.call(window, "btn_save_Click", null, EventArgs.Empty);
+                Database.call(window, "btn_save_Click", null, EventArgs.Empty);
+            }
 
             Jobcard vo = (Jobcard)db.retrieveAll(new Jobcard(), "WHERE is_vo = 1 AND vo_jobcard = " + parent.id)[0];
             Assert.Equal("VoParent", vo.surname);
+            RaldeVikCache.getCache().RaldeVikWrapper.dispatchOrders();    // the Orders tab loads with both
+            Assert.NotNull(RaldeVikCache.getCache().RaldeVikWrapper.VoJobcards[parent.id]);
         }
 
         [Fact]
@@ -423,6 +432,8 @@ namespace RaldeVik.Tests
             Database.login();
             Jobcard card = jobcard("Petrol", 2);
             card.payment_made = 500;
+            card.builder_invoiced = 1;
+            card.builder_paid_date = "2020-01-02";
             db.save(card);
             OrderWindow window = open(card);
 
@@ -432,6 +443,7 @@ namespace RaldeVik.Tests
             Jobcard saved = reload(card.id);
             Assert.Equal(1, saved.petrol_paid);
             Assert.Equal(DateTime.Now.ToString("yyyy-MM-dd"), saved.petrol_paid_date);
+            Assert.Equal("2020-01-02", saved.builder_paid_date);    // opening the card keeps the date it was paid on
         }
 
         [Fact]

@@ -113,6 +113,7 @@ namespace RaldeVik.Tests
             done.complete = 1;
             done.completion_date = "2020-03-15";
             RaldeVikCache.getCache().connect.save(done);
+            RaldeVikCache.getCache().connect.save(new Repair_Jobs { order = done.id, deleted = "no" });
             Jobcard old = jobcard(unique("Old"));
             old.created = 20190101000000000;
             RaldeVikCache.getCache().connect.save(old);
@@ -124,6 +125,7 @@ namespace RaldeVik.Tests
             Database.field<DateTimePicker>(completed, "dtpFrom").Value = new DateTime(2020, 3, 1);
             Database.field<DateTimePicker>(completed, "dtpTo").Value = new DateTime(2020, 3, 31);
             Database.call(completed, "btnOK_Click", null, EventArgs.Empty);
+            Database.call(completed, "btnOK_Click", null, EventArgs.Empty);    // the same search again finds the same repair line
             Assert.Contains(done.id, shown(main));
             Assert.DoesNotContain(today.id, shown(main));
 

@@ -361,6 +361,7 @@ namespace RaldeVik.Tests
                 item.Checked = true;
 
             List<string[]> rows = written(@"C:\AltaZa\ConstructionPayments\PC Constructor", "payment ", () => Database.call(form, "btnPay_Click", null, EventArgs.Empty));
+            Assert.Equal(0, cards.Items.Count);    // the paid cards leave the list, so a second Pay does not pay them again
 
             Assert.Equal(300, number(rows[find(rows, r => r[0] == "JHB" + first.id)], 3));
             Assert.Equal("R" + wrapper.returnPriceInRands("450"), cell(rows[find(rows, r => r[0] == "TOTAL:")], 2));

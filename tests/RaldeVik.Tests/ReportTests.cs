@@ -103,9 +103,10 @@ namespace RaldeVik.Tests
             Employee two = employee("CJ Builder Two", "Builder");
             jobcard("Completed1", c => { c.completion_date = "2031-03-05"; c.builders = one.id + ";"; c.sale_price = 1000; c.actual_metres = 10; });
             jobcard("Completed2", c => { c.completion_date = "2031-03-06"; c.builders = two.id.ToString(); c.sale_price = 2000; c.actual_metres = 20; });
-            jobcard("Completed3", c => { c.completion_date = "2031-03-07"; c.builders = one.id + ";"; c.sale_price = 500; c.actual_metres = 5; });
+            jobcard("Completed3", c => { c.completion_date = "2031-03-07"; c.builders = two.id + ";" + one.id + ";"; c.sale_price = 500; c.actual_metres = 5; });    // listed after Two's by its text
             jobcard("Completed4", c => { c.completion_date = "2031-03-08"; c.sale_price = 300; c.actual_metres = 3; });
             jobcard("Completed5", c => { c.completion_date = "2031-04-01"; c.builders = one.id + ";"; c.sale_price = 9999; });
+            jobcard("Completed6", c => { c.completion_date = "2031-03-09"; c.builders = "999999;"; c.sale_price = 200; c.actual_metres = 2; });    // no longer a builder
             Database.login();
             CompletedJobReport form = new CompletedJobReport();
             Database.field<DateTimePicker>(form, "dtpFrom").Value = new DateTime(2031, 3, 1);
@@ -121,11 +122,11 @@ namespace RaldeVik.Tests
             Assert.Equal(2000, number(rows[second + 3], 6));
             int none = find(rows, r => r[0] == "STARTING DATE NOT ALLOCATED TO BUILDER");
             Assert.Equal("JHB", cell(rows[none + 2], 1).Substring(0, 3));
-            Assert.Equal(300, number(rows[none + 3], 6));
+            Assert.Equal(500, number(rows[none + 4], 6));
             int totals = find(rows, r => r[0] == "JOBS");
-            Assert.Equal("4", cell(rows[totals + 1], 1));
-            Assert.Equal(38, number(rows[totals + 1], 3));
-            Assert.Equal(3800, number(rows[totals + 1], 6));
+            Assert.Equal("5", cell(rows[totals + 1], 1));
+            Assert.Equal(40, number(rows[totals + 1], 3));
+            Assert.Equal(4000, number(rows[totals + 1], 6));
         }
 
         [Fact]
@@ -361,7 +362,7 @@ namespace RaldeVik.Tests
                 item.Checked = true;
 
             List<string[]> rows = written(@"C:\AltaZa\ConstructionPayments\PC Constructor", "payment ", () => Database.call(form, "btnPay_Click", null, EventArgs.Empty));
-            Assert.Equal(0, cards.Items.Count);    // the paid cards leave the list, so a second Pay does not pay them again
+            Assert.Empty(cards.Items);    // the paid cards leave the list, so a second Pay does not pay them again
 
             Assert.Equal(300, number(rows[find(rows, r => r[0] == "JHB" + first.id)], 3));
             Assert.Equal("R" + wrapper.returnPriceInRands("450"), cell(rows[find(rows, r => r[0] == "TOTAL:")], 2));

@@ -16,7 +16,7 @@ using Xunit;
 
 namespace RaldeVik.Tests
 {
-    // The reports and payment forms of issue 5, each run through its own code over rows the test
+    // The reports and payment forms, each run through its own code over rows the test
     // inserts; each reads back the sheet the Excel stand-in wrote (a PDF named by the code, or the
     // snapshot written when the report shows Excel). Each test uses its own dates and names.
     [Collection("database")]

@@ -39,8 +39,8 @@ namespace RaldeVik.Reports
         private void button2_Click(object sender, EventArgs e)
         {
             int year = this.dtpTo.Value.Year;
-            DateTime values = this.dtFrom.Value;
-            this.years = year - values.Year;
+            DateTime from = this.dtFrom.Value;
+            this.years = year - from.Year;
             this.createReport();
         }
 
@@ -53,14 +53,13 @@ namespace RaldeVik.Reports
             {
                 activeSheet.PageSetup.Zoom = false;
                 activeSheet.PageSetup.FitToPagesWide = 1;
-                activeSheet.PageSetup.FitToPagesTall = new int?(10);
+                activeSheet.PageSetup.FitToPagesTall = 10;
             }
             catch (Exception exception)
             {
             }
-            int num = 1;
-            int num1 = this.printHeadings(activeSheet, num, true);
-            int num2 = this.printBody(activeSheet, num1);
+            int row = this.printHeadings(activeSheet, 1, true);
+            this.printBody(activeSheet, row);
             excelApp.Visible = true;
             excelApp.UserControl = true;
             try
@@ -80,7 +79,7 @@ namespace RaldeVik.Reports
         private int printHeadings(_Worksheet oSheet, int row, bool first)
         {
             row++;
-            int num = 2;
+            int col = 2;
             if (first)
             {
                 oSheet.Range[oSheet.Cells[row, 5], oSheet.Cells[row, 8]].MergeCells = true;
@@ -95,41 +94,40 @@ namespace RaldeVik.Reports
                 oSheet.Cells[row, 7] = "Date: ";
                 oSheet.Cells[row, 8] = DateTime.Today.ToShortDateString();
                 row++;
-                Range item = oSheet.Range[oSheet.Cells[1, 1], oSheet.Cells[row, 8]];
-                item.BorderAround(XlLineStyle.xlContinuous, XlBorderWeight.xlThin, XlColorIndex.xlColorIndexAutomatic, 1);
-                item.Font.Bold = true;
+                Range titleRange = oSheet.Range[oSheet.Cells[1, 1], oSheet.Cells[row, 8]];
+                titleRange.BorderAround(XlLineStyle.xlContinuous, XlBorderWeight.xlThin, XlColorIndex.xlColorIndexAutomatic, 1);
+                titleRange.Font.Bold = true;
                 row++;
                 row++;
-                int num1 = num;
-                Range range = oSheet.Range[oSheet.Cells[row, num1], oSheet.Cells[row, this.years + 1]];
-                range.BorderAround(XlLineStyle.xlContinuous, XlBorderWeight.xlThin, XlColorIndex.xlColorIndexAutomatic, 1);
+                Range yearsRange = oSheet.Range[oSheet.Cells[row, col], oSheet.Cells[row, this.years + 1]];
+                yearsRange.BorderAround(XlLineStyle.xlContinuous, XlBorderWeight.xlThin, XlColorIndex.xlColorIndexAutomatic, 1);
                 oSheet.Range[oSheet.Cells[row, 1], oSheet.Cells[1, this.years + 1]].EntireColumn.AutoFit();
-                range.Font.Bold = true;
-                range.Select();
-                range.HorizontalAlignment = Constants.xlLeft;
-                range.Borders.Weight = XlBorderWeight.xlThin;
-                range.Borders.LineStyle = XlLineStyle.xlContinuous;
-                range.Cells.EntireColumn.AutoFit();
+                yearsRange.Font.Bold = true;
+                yearsRange.Select();
+                yearsRange.HorizontalAlignment = Constants.xlLeft;
+                yearsRange.Borders.Weight = XlBorderWeight.xlThin;
+                yearsRange.Borders.LineStyle = XlLineStyle.xlContinuous;
+                yearsRange.Cells.EntireColumn.AutoFit();
             }
-            int num2 = num;
+            int firstCol = col;
             int year = this.dtFrom.Value.Year;
             for (int i = 0; i < this.years + 1; i++)
             {
-                oSheet.Cells[row, num++] = year;
+                oSheet.Cells[row, col++] = year;
                 year++;
             }
-            num--;
+            col--;
             oSheet.Range[oSheet.Cells[row, 1], oSheet.Cells[1, this.years + 1]].EntireColumn.AutoFit();
-            if (num == 0)
+            if (col == 0)
             {
-                num = 1;
+                col = 1;
             }
-            Range item1 = oSheet.Range[oSheet.Cells[row, num2++], oSheet.Cells[row, num]];
-            item1.Font.Bold = true;
-            item1.Font.Bold = true;
-            item1.Interior.Color = RaldeVikCache.getCache().RaldeVikWrapper.Colour1;
-            item1.Borders[XlBordersIndex.xlEdgeBottom].LineStyle = XlLineStyle.xlContinuous;
-            item1.Borders[XlBordersIndex.xlEdgeBottom].Weight = XlBorderWeight.xlMedium;
+            Range yearsRow = oSheet.Range[oSheet.Cells[row, firstCol++], oSheet.Cells[row, col]];
+            yearsRow.Font.Bold = true;
+            yearsRow.Font.Bold = true;
+            yearsRow.Interior.Color = RaldeVikCache.getCache().RaldeVikWrapper.Colour1;
+            yearsRow.Borders[XlBordersIndex.xlEdgeBottom].LineStyle = XlLineStyle.xlContinuous;
+            yearsRow.Borders[XlBordersIndex.xlEdgeBottom].Weight = XlBorderWeight.xlMedium;
             return row;
         }
 
@@ -138,92 +136,90 @@ namespace RaldeVik.Reports
             row++;
             if (this.cbtype.Checked)
             {
-                DateTime value = this.dtFrom.Value;
+                DateTime from = this.dtFrom.Value;
                 oSheet.Cells[row - 1, 1] = this.cboxLeads.Text;
-                for (int mc = 0, i = value.Month; mc < (this.dtpTo.Value.Month - value.Month + 12) % 12 + 1; mc++, i = i % 12 + 1)
+                for (int mc = 0, i = from.Month; mc < (this.dtpTo.Value.Month - from.Month + 12) % 12 + 1; mc++, i = i % 12 + 1)
                 {
-                    int num1 = 2;
+                    int col = 2;
                     oSheet.Cells[row, 1] = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.GetMonthName(i);
                     if (this.cboxLeads.Text == "Leads")
                     {
-                        for (int j = this.dtFrom.Value.Year; j < this.dtpTo.Value.Year + 1; j++)
+                        for (int year = this.dtFrom.Value.Year; year < this.dtpTo.Value.Year + 1; year++)
                         {
-                            DateTime dateTime = Convert.ToDateTime(string.Concat(j.ToString(), "-", i.ToString(), "-01"));
-                            int num2 = RaldeVikCache.getCache().connect.getCountOforders(new Qservice.Leads(), string.Concat("WHERE loaded_date like '", dateTime.ToString("yyyy-MM"), "%' AND non_lead = 0 AND deleted = 'no'"));
-                            oSheet.Cells[row, num1++] = num2;
+                            DateTime monthStart = Convert.ToDateTime(string.Concat(year.ToString(), "-", i.ToString(), "-01"));
+                            int leads = RaldeVikCache.getCache().connect.getCountOforders(new Qservice.Leads(), string.Concat("WHERE loaded_date like '", monthStart.ToString("yyyy-MM"), "%' AND non_lead = 0 AND deleted = 'no'"));
+                            oSheet.Cells[row, col++] = leads;
                         }
                     }
                     if (this.cboxLeads.Text == "Number of Sales")
                     {
-                        for (int k = this.dtFrom.Value.Year; k < this.dtpTo.Value.Year + 1; k++)
+                        for (int year = this.dtFrom.Value.Year; year < this.dtpTo.Value.Year + 1; year++)
                         {
-                            DateTime dateTime1 = Convert.ToDateTime(string.Concat(k.ToString(), "-", i.ToString(), "-01"));
-                            int countOforders = RaldeVikCache.getCache().connect.getCountOforders(new Qservice.Jobcard(), string.Concat("WHERE created like '", dateTime1.ToString("yyyyMM"), "%' AND deleted = 'no'"));
-                            oSheet.Cells[row, num1++] = countOforders;
+                            DateTime monthStart = Convert.ToDateTime(string.Concat(year.ToString(), "-", i.ToString(), "-01"));
+                            int sales = RaldeVikCache.getCache().connect.getCountOforders(new Qservice.Jobcard(), string.Concat("WHERE created like '", monthStart.ToString("yyyyMM"), "%' AND deleted = 'no'"));
+                            oSheet.Cells[row, col++] = sales;
                         }
                     }
                     if (this.cboxLeads.Text == "Closing Ratio")
                     {
-                        for (int l = this.dtFrom.Value.Year; l < this.dtpTo.Value.Year + 1; l++)
+                        for (int year = this.dtFrom.Value.Year; year < this.dtpTo.Value.Year + 1; year++)
                         {
-                            decimal num5;
-                            DateTime dateTime2 = Convert.ToDateTime(string.Concat(l.ToString(), "-", i.ToString(), "-01"));
-                            int num6 = RaldeVikCache.getCache().connect.getCountOforders(new Qservice.Leads(), string.Concat("WHERE loaded_date like '", dateTime2.ToString("yyyy-MM"), "%' AND non_lead = 0 AND deleted = 'no'"));
-                            int countOforders1 = RaldeVikCache.getCache().connect.getCountOforders(new Qservice.Jobcard(), string.Concat("WHERE created like '", dateTime2.ToString("yyyyMM"), "%' AND deleted = 'no'"));
-                            string str = "0:0";
-                            decimal num7 = new decimal();
+                            decimal ratio;
+                            DateTime monthStart = Convert.ToDateTime(string.Concat(year.ToString(), "-", i.ToString(), "-01"));
+                            int leads = RaldeVikCache.getCache().connect.getCountOforders(new Qservice.Leads(), string.Concat("WHERE loaded_date like '", monthStart.ToString("yyyy-MM"), "%' AND non_lead = 0 AND deleted = 'no'"));
+                            int sales = RaldeVikCache.getCache().connect.getCountOforders(new Qservice.Jobcard(), string.Concat("WHERE created like '", monthStart.ToString("yyyyMM"), "%' AND deleted = 'no'"));
+                            string ratioText = "0:0";
                             try
                             {
-                                decimal num8 = num6;
-                                num8 /= countOforders1;
-                                decimal num9 = Math.Round((decimal)Convert.ToDouble(num8), 3, MidpointRounding.AwayFromZero);
-                                double num10 = Math.Pow(10, Convert.ToDouble(2));
-                                num5 = (Math.Ceiling(num9 * decimal.Parse(num10.ToString())) / decimal.Parse(num10.ToString()));
-                                num7 = Math.Round(num5, 1, MidpointRounding.ToEven);
-                                num5 = num7;
-                                str = string.Concat("'1 : ", num5.ToString());
+                                decimal quotient = leads;
+                                quotient /= sales;
+                                decimal rounded = Math.Round((decimal)Convert.ToDouble(quotient), 3, MidpointRounding.AwayFromZero);
+                                double hundred = Math.Pow(10, 2);
+                                ratio = (Math.Ceiling(rounded * decimal.Parse(hundred.ToString())) / decimal.Parse(hundred.ToString()));
+                                ratio = Math.Round(ratio, 1, MidpointRounding.ToEven);
+                                ratioText = string.Concat("'1 : ", ratio.ToString());
                             }
                             catch
                             {
-                                str = string.Concat("'0 : ", num6.ToString());
+                                ratioText = string.Concat("'0 : ", leads.ToString());
                             }
-                            oSheet.Cells[row, num1++] = str;
+                            oSheet.Cells[row, col++] = ratioText;
                         }
                     }
                     if (this.cboxLeads.Text == "Approvals M2 (Salvage)")
                     {
-                        for (int m = this.dtFrom.Value.Year; m < this.dtpTo.Value.Year + 1; m++)
+                        for (int year = this.dtFrom.Value.Year; year < this.dtpTo.Value.Year + 1; year++)
                         {
-                            DateTime dateTime3 = Convert.ToDateTime(string.Concat(m.ToString(), "-", i.ToString(), "-01"));
-                            double sumOfMetres = RaldeVikCache.getCache().connect.getSumOfMetres(new Qservice.Jobcard(), string.Concat("WHERE approval_date like '", dateTime3.ToString("yyyy-MM"), "%' AND deleted = 'no'"), 1);
-                            oSheet.Cells[row, num1++] = sumOfMetres;
+                            DateTime monthStart = Convert.ToDateTime(string.Concat(year.ToString(), "-", i.ToString(), "-01"));
+                            double metres = RaldeVikCache.getCache().connect.getSumOfMetres(new Qservice.Jobcard(), string.Concat("WHERE approval_date like '", monthStart.ToString("yyyy-MM"), "%' AND deleted = 'no'"), 1);
+                            oSheet.Cells[row, col++] = metres;
                         }
                     }
                     if (this.cboxLeads.Text == "Approvals M2 (Actual)")
                     {
-                        for (int n = this.dtFrom.Value.Year; n < this.dtpTo.Value.Year + 1; n++)
+                        for (int year = this.dtFrom.Value.Year; year < this.dtpTo.Value.Year + 1; year++)
                         {
-                            DateTime dateTime4 = Convert.ToDateTime(string.Concat(n.ToString(), "-", i.ToString(), "-01"));
-                            double num13 = RaldeVikCache.getCache().connect.getSumOfMetres(new Qservice.Jobcard(), string.Concat("WHERE approval_date like '", dateTime4.ToString("yyyy-MM"), "%' AND deleted = 'no'"), 1000);
-                            oSheet.Cells[row, num1++] = num13;
+                            DateTime monthStart = Convert.ToDateTime(string.Concat(year.ToString(), "-", i.ToString(), "-01"));
+                            double metres = RaldeVikCache.getCache().connect.getSumOfMetres(new Qservice.Jobcard(), string.Concat("WHERE approval_date like '", monthStart.ToString("yyyy-MM"), "%' AND deleted = 'no'"), 1000);
+                            oSheet.Cells[row, col++] = metres;
                         }
                     }
                     if (this.cboxLeads.Text == "Completed M2")
                     {
-                        for (int o = this.dtFrom.Value.Year; o < this.dtpTo.Value.Year + 1; o++)
+                        for (int year = this.dtFrom.Value.Year; year < this.dtpTo.Value.Year + 1; year++)
                         {
-                            DateTime dateTime5 = Convert.ToDateTime(string.Concat(o.ToString(), "-", i.ToString(), "-01"));
-                            double sumOfMetres1 = RaldeVikCache.getCache().connect.getSumOfMetres(new Qservice.Jobcard(), string.Concat("WHERE completion_date like '", dateTime5.ToString("yyyy-MM"), "%' AND deleted = 'no'"), 1000);
-                            oSheet.Cells[row, num1++] = sumOfMetres1;
+                            DateTime monthStart = Convert.ToDateTime(string.Concat(year.ToString(), "-", i.ToString(), "-01"));
+                            double metres = RaldeVikCache.getCache().connect.getSumOfMetres(new Qservice.Jobcard(), string.Concat("WHERE completion_date like '", monthStart.ToString("yyyy-MM"), "%' AND deleted = 'no'"), 1000);
+                            oSheet.Cells[row, col++] = metres;
                         }
                     }
                     if (this.cboxLeads.Text == "Turn Over")
                     {
-                        for (int p = this.dtFrom.Value.Year; p < this.dtpTo.Value.Year + 1; p++)
+                        for (int year = this.dtFrom.Value.Year; year < this.dtpTo.Value.Year + 1; year++)
                         {
-                            DateTime dateTime6 = Convert.ToDateTime(string.Concat(p.ToString(), "-", i.ToString(), "-01"));
-                            double num16 = RaldeVikCache.getCache().connect.getSumOfMetres(new Qservice.Jobcard(), string.Concat("WHERE completion_date like '", dateTime6.ToString("yyyy-MM"), "%' AND deleted = 'no'"), 0);
-                            oSheet.Cells[row, num1++] = num16;
+                            DateTime monthStart = Convert.ToDateTime(string.Concat(year.ToString(), "-", i.ToString(), "-01"));
+                            double turnover = RaldeVikCache.getCache().connect.getSumOfMetres(new Qservice.Jobcard(), string.Concat("WHERE completion_date like '", monthStart.ToString("yyyy-MM"), "%' AND deleted = 'no'"), 0);
+                            oSheet.Cells[row, col++] = turnover;
                         }
                     }
                     row++;
@@ -232,83 +228,81 @@ namespace RaldeVik.Reports
             else if (!this.cbMonthly.Checked)
             {
                 oSheet.Cells[row++, 1] = "LEADS";
-                int num18 = 2;
-                for (int num19 = this.dtFrom.Value.Year; num19 < this.dtpTo.Value.Year + 1; num19++)
+                int leadsCol = 2;
+                for (int year = this.dtFrom.Value.Year; year < this.dtpTo.Value.Year + 1; year++)
                 {
-                    int countOforders2 = RaldeVikCache.getCache().connect.getCountOforders(new Qservice.Leads(), string.Concat("WHERE loaded_date like '", num19.ToString(), "%' AND non_lead = 0 AND deleted = 'no'"));
-                    oSheet.Cells[row - 1, num18++] = string.Concat("'", countOforders2.ToString());
+                    int leads = RaldeVikCache.getCache().connect.getCountOforders(new Qservice.Leads(), string.Concat("WHERE loaded_date like '", year.ToString(), "%' AND non_lead = 0 AND deleted = 'no'"));
+                    oSheet.Cells[row - 1, leadsCol++] = string.Concat("'", leads.ToString());
                 }
                 oSheet.Cells[row++, 1] = "NUMBER OF SALES";
-                int num21 = 2;
-                for (int num22 = this.dtFrom.Value.Year; num22 < this.dtpTo.Value.Year + 1; num22++)
+                int salesCol = 2;
+                for (int year = this.dtFrom.Value.Year; year < this.dtpTo.Value.Year + 1; year++)
                 {
-                    int num23 = RaldeVikCache.getCache().connect.getCountOforders(new Qservice.Jobcard(), string.Concat("WHERE created like '", num22.ToString(), "%' AND deleted = 'no'"));
-                    oSheet.Cells[row - 1, num21++] = string.Concat("'", num23.ToString());
+                    int sales = RaldeVikCache.getCache().connect.getCountOforders(new Qservice.Jobcard(), string.Concat("WHERE created like '", year.ToString(), "%' AND deleted = 'no'"));
+                    oSheet.Cells[row - 1, salesCol++] = string.Concat("'", sales.ToString());
                 }
                 oSheet.Cells[row++, 1] = "CLOSING RATIO";
-                int num25 = 2;
-                for (int num26 = this.dtFrom.Value.Year; num26 < this.dtpTo.Value.Year + 1; num26++)
+                int ratioCol = 2;
+                for (int year = this.dtFrom.Value.Year; year < this.dtpTo.Value.Year + 1; year++)
                 {
-                    decimal num27;
-                    int num28 = RaldeVikCache.getCache().connect.getCountOforders(new Qservice.Leads(), string.Concat("WHERE loaded_date like '", num26.ToString(), "%' AND non_lead = 0 AND deleted = 'no'"));
-                    int num29 = RaldeVikCache.getCache().connect.getCountOforders(new Qservice.Jobcard(), string.Concat("WHERE created like '", num26.ToString(), "%' AND deleted = 'no'"));
-                    string str1 = "0:0";
-                    decimal num30 = new decimal();
+                    decimal ratio;
+                    int leads = RaldeVikCache.getCache().connect.getCountOforders(new Qservice.Leads(), string.Concat("WHERE loaded_date like '", year.ToString(), "%' AND non_lead = 0 AND deleted = 'no'"));
+                    int sales = RaldeVikCache.getCache().connect.getCountOforders(new Qservice.Jobcard(), string.Concat("WHERE created like '", year.ToString(), "%' AND deleted = 'no'"));
+                    string ratioText = "0:0";
                     try
                     {
-                        decimal num31 = num28;
-                        num31 /= num29;
-                        decimal num32 = Math.Round((decimal)Convert.ToDouble(num31), 3, MidpointRounding.AwayFromZero);
-                        double num33 = Math.Pow(10, Convert.ToDouble(2));
-                        num27 = (Math.Ceiling(num32 * decimal.Parse(num33.ToString())) / decimal.Parse(num33.ToString()));
-                        num30 = Math.Round(num27, 1, MidpointRounding.ToEven);
-                        num27 = num30;
-                        str1 = string.Concat("'1 : ", num27.ToString());
+                        decimal quotient = leads;
+                        quotient /= sales;
+                        decimal rounded = Math.Round((decimal)Convert.ToDouble(quotient), 3, MidpointRounding.AwayFromZero);
+                        double hundred = Math.Pow(10, 2);
+                        ratio = (Math.Ceiling(rounded * decimal.Parse(hundred.ToString())) / decimal.Parse(hundred.ToString()));
+                        ratio = Math.Round(ratio, 1, MidpointRounding.ToEven);
+                        ratioText = string.Concat("'1 : ", ratio.ToString());
                     }
                     catch
                     {
-                        str1 = string.Concat("'0 : ", num28.ToString());
+                        ratioText = string.Concat("'0 : ", leads.ToString());
                     }
-                    oSheet.Cells[row - 1, num25++] = str1;
+                    oSheet.Cells[row - 1, ratioCol++] = ratioText;
                 }
                 oSheet.Cells[row++, 1] = "APPROVAL M2 (SALVAGE)";
-                int num36 = 2;
-                for (int num37 = this.dtFrom.Value.Year; num37 < this.dtpTo.Value.Year + 1; num37++)
+                int salvageCol = 2;
+                for (int year = this.dtFrom.Value.Year; year < this.dtpTo.Value.Year + 1; year++)
                 {
-                    double sumOfMetres2 = RaldeVikCache.getCache().connect.getSumOfMetres(new Qservice.Jobcard(), string.Concat("WHERE approval_date like '", num37.ToString(), "%' AND deleted = 'no'"), 1);
-                    oSheet.Cells[row - 1, num36++] = string.Concat("'", sumOfMetres2.ToString());
+                    double metres = RaldeVikCache.getCache().connect.getSumOfMetres(new Qservice.Jobcard(), string.Concat("WHERE approval_date like '", year.ToString(), "%' AND deleted = 'no'"), 1);
+                    oSheet.Cells[row - 1, salvageCol++] = string.Concat("'", metres.ToString());
                 }
                 oSheet.Cells[row++, 1] = "APPORVALS M2 (ACTUAL)";
-                int num39 = 2;
-                for (int num40 = this.dtFrom.Value.Year; num40 < this.dtpTo.Value.Year + 1; num40++)
+                int actualCol = 2;
+                for (int year = this.dtFrom.Value.Year; year < this.dtpTo.Value.Year + 1; year++)
                 {
-                    double num41 = RaldeVikCache.getCache().connect.getSumOfMetres(new Qservice.Jobcard(), string.Concat("WHERE approval_date like '", num40.ToString(), "%' AND deleted = 'no'"), 1000);
-                    oSheet.Cells[row - 1, num39++] = string.Concat("'", num41.ToString());
+                    double metres = RaldeVikCache.getCache().connect.getSumOfMetres(new Qservice.Jobcard(), string.Concat("WHERE approval_date like '", year.ToString(), "%' AND deleted = 'no'"), 1000);
+                    oSheet.Cells[row - 1, actualCol++] = string.Concat("'", metres.ToString());
                 }
                 oSheet.Cells[row++, 1] = "COMPLETED M2";
-                int num43 = 2;
-                for (int num44 = this.dtFrom.Value.Year; num44 < this.dtpTo.Value.Year + 1; num44++)
+                int completedCol = 2;
+                for (int year = this.dtFrom.Value.Year; year < this.dtpTo.Value.Year + 1; year++)
                 {
-                    double sumOfMetres3 = RaldeVikCache.getCache().connect.getSumOfMetres(new Qservice.Jobcard(), string.Concat("WHERE completion_date like '", num44.ToString(), "%' AND deleted = 'no'"), 1000);
-                    oSheet.Cells[row - 1, num43++] = string.Concat("'", sumOfMetres3.ToString());
+                    double metres = RaldeVikCache.getCache().connect.getSumOfMetres(new Qservice.Jobcard(), string.Concat("WHERE completion_date like '", year.ToString(), "%' AND deleted = 'no'"), 1000);
+                    oSheet.Cells[row - 1, completedCol++] = string.Concat("'", metres.ToString());
                 }
                 oSheet.Cells[row++, 1] = "TURN OVER";
-                int num46 = 2;
-                for (int num47 = this.dtFrom.Value.Year; num47 < this.dtpTo.Value.Year + 1; num47++)
+                int turnoverCol = 2;
+                for (int year = this.dtFrom.Value.Year; year < this.dtpTo.Value.Year + 1; year++)
                 {
-                    double sumOfMetres4 = RaldeVikCache.getCache().connect.getSumOfMetres(new Qservice.Jobcard(), string.Concat("WHERE completion_date like '", num47.ToString(), "%' AND deleted = 'no'"), 0);
-                    oSheet.Cells[row - 1, num46++] = string.Concat("'", sumOfMetres4.ToString());
+                    double turnover = RaldeVikCache.getCache().connect.getSumOfMetres(new Qservice.Jobcard(), string.Concat("WHERE completion_date like '", year.ToString(), "%' AND deleted = 'no'"), 0);
+                    oSheet.Cells[row - 1, turnoverCol++] = string.Concat("'", turnover.ToString());
                 }
                 row++;
                 row++;
             }
             else
             {
-                DateTime year = this.dtFrom.Value;
-                int num49 = 0;
-                for (int mc = 0, i = year.Month; mc < (this.dtpTo.Value.Month - year.Month + 12) % 12 + 1; mc++, i = i % 12 + 1)
+                DateTime from = this.dtFrom.Value;
+                int monthCount = 0;
+                for (int mc = 0, i = from.Month; mc < (this.dtpTo.Value.Month - from.Month + 12) % 12 + 1; mc++, i = i % 12 + 1)
                 {
-                    if (num49 > 0)
+                    if (monthCount > 0)
                     {
                         oSheet.Cells[row + 1, 1] = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.GetMonthName(i);
                         row = this.printHeadings(oSheet, row, false);
@@ -318,82 +312,79 @@ namespace RaldeVik.Reports
                     {
                         oSheet.Cells[row - 1, 1] = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.GetMonthName(i);
                     }
-                    num49++;
-                    int num50 = 1;
-                    oSheet.Cells[row++, num50] = "LEADS";
-                    int num52 = 2;
-                    for (int year1 = this.dtFrom.Value.Year; year1 < this.dtpTo.Value.Year + 1; year1++)
+                    monthCount++;
+                    oSheet.Cells[row++, 1] = "LEADS";
+                    int col = 2;
+                    for (int year = this.dtFrom.Value.Year; year < this.dtpTo.Value.Year + 1; year++)
                     {
-                        DateTime dateTime7 = Convert.ToDateTime(string.Concat(year1.ToString(), "-", i.ToString(), "-01"));
-                        int num53 = RaldeVikCache.getCache().connect.getCountOforders(new Qservice.Leads(), string.Concat("WHERE loaded_date like '", dateTime7.ToString("yyyy-MM"), "%' AND non_lead = 0 AND deleted = 'no'"));
-                        oSheet.Cells[row - 1, num52++] = string.Concat("'", num53.ToString());
+                        DateTime monthStart = Convert.ToDateTime(string.Concat(year.ToString(), "-", i.ToString(), "-01"));
+                        int leads = RaldeVikCache.getCache().connect.getCountOforders(new Qservice.Leads(), string.Concat("WHERE loaded_date like '", monthStart.ToString("yyyy-MM"), "%' AND non_lead = 0 AND deleted = 'no'"));
+                        oSheet.Cells[row - 1, col++] = string.Concat("'", leads.ToString());
                     }
-                    oSheet.Cells[row++, num50] = "NUMBER OF SALES";
-                    num52 = 2;
-                    for (int j = this.dtFrom.Value.Year; j < this.dtpTo.Value.Year + 1; j++)
+                    oSheet.Cells[row++, 1] = "NUMBER OF SALES";
+                    col = 2;
+                    for (int year = this.dtFrom.Value.Year; year < this.dtpTo.Value.Year + 1; year++)
                     {
-                        DateTime dateTime8 = Convert.ToDateTime(string.Concat(j.ToString(), "-", i.ToString(), "-01"));
-                        int num55 = RaldeVikCache.getCache().connect.getCountOforders(new Qservice.Jobcard(), string.Concat("WHERE created like '", dateTime8.ToString("yyyyMM"), "%' AND deleted = 'no'"));
-                        oSheet.Cells[row - 1, num52++] = string.Concat("'", num55.ToString());
+                        DateTime monthStart = Convert.ToDateTime(string.Concat(year.ToString(), "-", i.ToString(), "-01"));
+                        int sales = RaldeVikCache.getCache().connect.getCountOforders(new Qservice.Jobcard(), string.Concat("WHERE created like '", monthStart.ToString("yyyyMM"), "%' AND deleted = 'no'"));
+                        oSheet.Cells[row - 1, col++] = string.Concat("'", sales.ToString());
                     }
-                    oSheet.Cells[row++, num50] = "CLOSING RATIO";
-                    num52 = 2;
-                    for (int k = this.dtFrom.Value.Year; k < this.dtpTo.Value.Year + 1; k++)
+                    oSheet.Cells[row++, 1] = "CLOSING RATIO";
+                    col = 2;
+                    for (int year = this.dtFrom.Value.Year; year < this.dtpTo.Value.Year + 1; year++)
                     {
-                        decimal num57;
-                        DateTime dateTime9 = Convert.ToDateTime(string.Concat(k.ToString(), "-", i.ToString(), "-01"));
-                        int num58 = RaldeVikCache.getCache().connect.getCountOforders(new Qservice.Leads(), string.Concat("WHERE loaded_date like '", dateTime9.ToString("yyyy-MM"), "%' AND non_lead = 0 AND deleted = 'no'"));
-                        int countOforders3 = RaldeVikCache.getCache().connect.getCountOforders(new Qservice.Jobcard(), string.Concat("WHERE created like '", dateTime9.ToString("yyyyMM"), "%' AND deleted = 'no'"));
-                        string str2 = "0:0";
-                        decimal num59 = new decimal();
+                        decimal ratio;
+                        DateTime monthStart = Convert.ToDateTime(string.Concat(year.ToString(), "-", i.ToString(), "-01"));
+                        int leads = RaldeVikCache.getCache().connect.getCountOforders(new Qservice.Leads(), string.Concat("WHERE loaded_date like '", monthStart.ToString("yyyy-MM"), "%' AND non_lead = 0 AND deleted = 'no'"));
+                        int sales = RaldeVikCache.getCache().connect.getCountOforders(new Qservice.Jobcard(), string.Concat("WHERE created like '", monthStart.ToString("yyyyMM"), "%' AND deleted = 'no'"));
+                        string ratioText = "0:0";
                         try
                         {
-                            decimal num60 = num58;
-                            num60 /= countOforders3;
-                            decimal num61 = Math.Round((decimal)Convert.ToDouble(num60), 3, MidpointRounding.AwayFromZero);
-                            double num62 = Math.Pow(10, Convert.ToDouble(2));
-                            num57 = (Math.Ceiling(num61 * decimal.Parse(num62.ToString())) / decimal.Parse(num62.ToString()));
-                            num59 = Math.Round(num57, 1, MidpointRounding.ToEven);
-                            num57 = num59;
-                            str2 = string.Concat("'1 : ", num57.ToString());
+                            decimal quotient = leads;
+                            quotient /= sales;
+                            decimal rounded = Math.Round((decimal)Convert.ToDouble(quotient), 3, MidpointRounding.AwayFromZero);
+                            double hundred = Math.Pow(10, 2);
+                            ratio = (Math.Ceiling(rounded * decimal.Parse(hundred.ToString())) / decimal.Parse(hundred.ToString()));
+                            ratio = Math.Round(ratio, 1, MidpointRounding.ToEven);
+                            ratioText = string.Concat("'1 : ", ratio.ToString());
                         }
                         catch
                         {
-                            str2 = string.Concat("'0 : ", num58.ToString());
+                            ratioText = string.Concat("'0 : ", leads.ToString());
                         }
-                        oSheet.Cells[row - 1, num52++] = str2;
+                        oSheet.Cells[row - 1, col++] = ratioText;
                     }
-                    oSheet.Cells[row++, num50] = "APPROVAL M2 (SALVAGE)";
-                    num52 = 2;
-                    for (int l = this.dtFrom.Value.Year; l < this.dtpTo.Value.Year + 1; l++)
+                    oSheet.Cells[row++, 1] = "APPROVAL M2 (SALVAGE)";
+                    col = 2;
+                    for (int year = this.dtFrom.Value.Year; year < this.dtpTo.Value.Year + 1; year++)
                     {
-                        DateTime dateTime10 = Convert.ToDateTime(string.Concat(l.ToString(), "-", i.ToString(), "-01"));
-                        double sumOfMetres5 = RaldeVikCache.getCache().connect.getSumOfMetres(new Qservice.Jobcard(), string.Concat("WHERE approval_date like '", dateTime10.ToString("yyyy-MM"), "%' AND deleted = 'no'"), 1);
-                        oSheet.Cells[row - 1, num52++] = string.Concat("'", sumOfMetres5.ToString());
+                        DateTime monthStart = Convert.ToDateTime(string.Concat(year.ToString(), "-", i.ToString(), "-01"));
+                        double metres = RaldeVikCache.getCache().connect.getSumOfMetres(new Qservice.Jobcard(), string.Concat("WHERE approval_date like '", monthStart.ToString("yyyy-MM"), "%' AND deleted = 'no'"), 1);
+                        oSheet.Cells[row - 1, col++] = string.Concat("'", metres.ToString());
                     }
-                    oSheet.Cells[row++, num50] = "APPORVALS M2 (ACTUAL)";
-                    num52 = 2;
-                    for (int m = this.dtFrom.Value.Year; m < this.dtpTo.Value.Year + 1; m++)
+                    oSheet.Cells[row++, 1] = "APPORVALS M2 (ACTUAL)";
+                    col = 2;
+                    for (int year = this.dtFrom.Value.Year; year < this.dtpTo.Value.Year + 1; year++)
                     {
-                        DateTime dateTime11 = Convert.ToDateTime(string.Concat(m.ToString(), "-", i.ToString(), "-01"));
-                        double num65 = RaldeVikCache.getCache().connect.getSumOfMetres(new Qservice.Jobcard(), string.Concat("WHERE approval_date like '", dateTime11.ToString("yyyy-MM"), "%' AND deleted = 'no'"), 1000);
-                        oSheet.Cells[row - 1, num52++] = string.Concat("'", num65.ToString());
+                        DateTime monthStart = Convert.ToDateTime(string.Concat(year.ToString(), "-", i.ToString(), "-01"));
+                        double metres = RaldeVikCache.getCache().connect.getSumOfMetres(new Qservice.Jobcard(), string.Concat("WHERE approval_date like '", monthStart.ToString("yyyy-MM"), "%' AND deleted = 'no'"), 1000);
+                        oSheet.Cells[row - 1, col++] = string.Concat("'", metres.ToString());
                     }
-                    oSheet.Cells[row++, num50] = "COMPLETED M2";
-                    num52 = 2;
-                    for (int n = this.dtFrom.Value.Year; n < this.dtpTo.Value.Year + 1; n++)
+                    oSheet.Cells[row++, 1] = "COMPLETED M2";
+                    col = 2;
+                    for (int year = this.dtFrom.Value.Year; year < this.dtpTo.Value.Year + 1; year++)
                     {
-                        DateTime dateTime12 = Convert.ToDateTime(string.Concat(n.ToString(), "-", i.ToString(), "-01"));
-                        double sumOfMetres6 = RaldeVikCache.getCache().connect.getSumOfMetres(new Qservice.Jobcard(), string.Concat("WHERE completion_date like '", dateTime12.ToString("yyyy-MM"), "%' AND deleted = 'no'"), 1000);
-                        oSheet.Cells[row - 1, num52++] = string.Concat("'", sumOfMetres6.ToString());
+                        DateTime monthStart = Convert.ToDateTime(string.Concat(year.ToString(), "-", i.ToString(), "-01"));
+                        double metres = RaldeVikCache.getCache().connect.getSumOfMetres(new Qservice.Jobcard(), string.Concat("WHERE completion_date like '", monthStart.ToString("yyyy-MM"), "%' AND deleted = 'no'"), 1000);
+                        oSheet.Cells[row - 1, col++] = string.Concat("'", metres.ToString());
                     }
-                    oSheet.Cells[row++, num50] = "TURN OVER";
-                    num52 = 2;
-                    for (int o = this.dtFrom.Value.Year; o < this.dtpTo.Value.Year + 1; o++)
+                    oSheet.Cells[row++, 1] = "TURN OVER";
+                    col = 2;
+                    for (int year = this.dtFrom.Value.Year; year < this.dtpTo.Value.Year + 1; year++)
                     {
-                        DateTime dateTime13 = Convert.ToDateTime(string.Concat(o.ToString(), "-", i.ToString(), "-01"));
-                        double sumOfMetres7 = RaldeVikCache.getCache().connect.getSumOfMetres(new Qservice.Jobcard(), string.Concat("WHERE completion_date like '", dateTime13.ToString("yyyy-MM"), "%' AND deleted = 'no'"), 0);
-                        oSheet.Cells[row - 1, num52++] = string.Concat("'", sumOfMetres7.ToString());
+                        DateTime monthStart = Convert.ToDateTime(string.Concat(year.ToString(), "-", i.ToString(), "-01"));
+                        double turnover = RaldeVikCache.getCache().connect.getSumOfMetres(new Qservice.Jobcard(), string.Concat("WHERE completion_date like '", monthStart.ToString("yyyy-MM"), "%' AND deleted = 'no'"), 0);
+                        oSheet.Cells[row - 1, col++] = string.Concat("'", turnover.ToString());
                     }
                     row++;
                     row++;

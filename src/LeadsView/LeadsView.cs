@@ -748,7 +748,7 @@ namespace RaldeVik.LeadsView
 			rg.HorizontalAlignment = XlHAlign.xlHAlignCenter;
 
 
-			rg.Borders.Weight = 2;
+			rg.Borders.Weight = XlBorderWeight.xlThin;
 			rg.Borders.LineStyle = XlLineStyle.xlContinuous;
 			rg.MergeCells = true;
 			rg.Cells.EntireColumn.AutoFit();

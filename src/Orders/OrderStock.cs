@@ -1127,7 +1127,7 @@ namespace RaldeVik.Orders
             headerRange.Font.Bold = true;
             headerRange.Select();
             headerRange.HorizontalAlignment = Excel.XlHAlign.xlHAlignLeft;
-            headerRange.Borders.Weight = 2;
+            headerRange.Borders.Weight = Excel.XlBorderWeight.xlThin;
             headerRange.Borders.LineStyle = Excel.Constants.xlSolid;
             headerRange.Cells.EntireColumn.AutoFit();
             oSheet.Cells[row, col++] = "STOCK NAME";
@@ -1362,7 +1362,7 @@ namespace RaldeVik.Orders
                     }
 
                     range = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, 5]);
-                    range.Borders.Weight = 2;
+                    range.Borders.Weight = Excel.XlBorderWeight.xlThin;
                     range.Borders.LineStyle = Excel.Constants.xlSolid;
                     range.Font.Bold = false;
                     range.HorizontalAlignment = Excel.XlHAlign.xlHAlignLeft;
@@ -1435,7 +1435,7 @@ namespace RaldeVik.Orders
 
                 oSheet.Cells[row, 1] = comments == "" ? selectedOrderStock.comments : comments;
                 Excel.Range r2 = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row + 5, 5]);
-                r2.Borders.Weight = 2;
+                r2.Borders.Weight = Excel.XlBorderWeight.xlThin;
                 r2.Borders.LineStyle = Excel.Constants.xlSolid;
                 r2.Font.Bold = false;
                 r2.MergeCells = true;
@@ -1643,7 +1643,7 @@ namespace RaldeVik.Orders
             headerRange.Font.Bold = true;
             headerRange.Select();
             headerRange.HorizontalAlignment = Excel.XlHAlign.xlHAlignLeft;
-            headerRange.Borders.Weight = 2;
+            headerRange.Borders.Weight = Excel.XlBorderWeight.xlThin;
             headerRange.Borders.LineStyle = Excel.Constants.xlSolid;
             headerRange.Cells.EntireColumn.AutoFit();
             oSheet.Cells[row, col++] = "STOCK NAME";
@@ -1866,7 +1866,7 @@ namespace RaldeVik.Orders
                     }
 
                     range = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, 5]);
-                    range.Borders.Weight = 2;
+                    range.Borders.Weight = Excel.XlBorderWeight.xlThin;
                     range.Borders.LineStyle = Excel.Constants.xlSolid;
                     range.Font.Bold = false;
                     range.HorizontalAlignment = Excel.XlHAlign.xlHAlignLeft;
@@ -1939,7 +1939,7 @@ namespace RaldeVik.Orders
 
                 oSheet.Cells[row, 1] = comments == "" ? selectedOrderStock.comments : comments;
                 Excel.Range r2 = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row + 5, 5]);
-                r2.Borders.Weight = 2;
+                r2.Borders.Weight = Excel.XlBorderWeight.xlThin;
                 r2.Borders.LineStyle = Excel.Constants.xlSolid;
                 r2.Font.Bold = false;
                 r2.MergeCells = true;
@@ -2525,7 +2525,7 @@ namespace RaldeVik.Orders
             headerRange.Font.Bold = true;
             headerRange.Select();
             headerRange.HorizontalAlignment = Excel.XlHAlign.xlHAlignLeft;
-            headerRange.Borders.Weight = 2;
+            headerRange.Borders.Weight = Excel.XlBorderWeight.xlThin;
             headerRange.Borders.LineStyle = Excel.Constants.xlSolid;
             headerRange.Cells.EntireColumn.AutoFit();
             oSheet.Cells[row, col++] = "LOADS";
@@ -2567,7 +2567,7 @@ namespace RaldeVik.Orders
             oSheet.Cells[row, 3] = sandselecetd.price * sandselecetd.load;
 
             Excel.Range range = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, 3]);
-            range.Borders.Weight = 2;
+            range.Borders.Weight = Excel.XlBorderWeight.xlThin;
             range.Borders.LineStyle = Excel.Constants.xlSolid;
             range.Font.Bold = false;
             range.HorizontalAlignment = Excel.XlHAlign.xlHAlignLeft;

@@ -125,7 +125,7 @@ namespace RaldeVik.Reports
             rg2.Select();
 
             rg2.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlCenter;
-            rg2.Borders.Weight = 2d;
+            rg2.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
             rg2.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlSolid;
 
             rg2.Cells.EntireColumn.AutoFit();

@@ -1303,7 +1303,7 @@ namespace RaldeVik.Reports
             }
 
             Excel.Range range3 = worksheet.get_Range(worksheet.Cells[1, 1], worksheet.Cells[row - 1, 10]);
-            range3.Borders.Weight = 2;
+            range3.Borders.Weight = Excel.XlBorderWeight.xlThin;
             range3.Borders.LineStyle = Excel.XlLineStyle.xlContinuous;
             range3.Cells.EntireColumn.AutoFit();
             range3.EntireColumn.AutoFit();

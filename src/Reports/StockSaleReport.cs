@@ -158,8 +158,8 @@ namespace RaldeVik.Reports
             rng1.Font.Bold = true;
             rng1.Select();
             rng1.HorizontalAlignment = Excel.Constants.xlLeft;
-            rng1.Borders.Weight = 2;
-            rng1.Borders.LineStyle = 1;
+            rng1.Borders.Weight = Excel.XlBorderWeight.xlThin;
+            rng1.Borders.LineStyle = Excel.XlLineStyle.xlContinuous;
             rng1.Cells.EntireColumn.AutoFit();
 
             oSheet.Cells[row, col++] = "ORDER#";
@@ -233,15 +233,15 @@ namespace RaldeVik.Reports
             last = oSheet.get_Range(oSheet.Cells[totrow, 1], oSheet.Cells[row, 6]);
             last.Select();
             last.HorizontalAlignment = Excel.Constants.xlLeft;
-            last.Borders.Weight = 2;
-            last.Borders.LineStyle = 1;
+            last.Borders.Weight = Excel.XlBorderWeight.xlThin;
+            last.Borders.LineStyle = Excel.XlLineStyle.xlContinuous;
             last.Cells.EntireColumn.AutoFit();
            row++;
            last = oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, 2]);
             last.Select();
             last.HorizontalAlignment = Excel.Constants.xlRight;
-            last.Borders.Weight = 2;
-            last.Borders.LineStyle = 1;
+            last.Borders.Weight = Excel.XlBorderWeight.xlThin;
+            last.Borders.LineStyle = Excel.XlLineStyle.xlContinuous;
             last.Cells.EntireColumn.AutoFit();
             last.Font.Bold = true;
             last.Interior.Color = System.Drawing.Color.LightGray;
@@ -250,8 +250,8 @@ namespace RaldeVik.Reports
             last = oSheet.get_Range(oSheet.Cells[row, 3], oSheet.Cells[row, 3]);
             last.Select();
             last.HorizontalAlignment = Excel.Constants.xlLeft;
-            last.Borders.Weight = 2;
-            last.Borders.LineStyle = 1;
+            last.Borders.Weight = Excel.XlBorderWeight.xlThin;
+            last.Borders.LineStyle = Excel.XlLineStyle.xlContinuous;
             last.Cells.EntireColumn.AutoFit();
             oSheet.Cells[row, 3] = "R" + RaldeVikCache.getCache().RaldeVikWrapper.returnPriceInRands(totalsales.ToString());
 

@@ -303,9 +303,9 @@ namespace RaldeVik.Construction
             cb_brick_type.Text = stock.brick_type;
 			cb_stock_type.Text = ((StockTypeWrapper)RaldeVikCache.getCache().RaldeVikWrapper.StockTypes[stock.stock_type]).stockType.name;
             cb_labour_rate_type.Text = ((LabourRateWrapper)RaldeVikCache.getCache().RaldeVikWrapper.labourRates[stock.labour_rate_type]).labourRate.name;
-            double pricePerbrick = (double)System.Convert.ToDouble(tb_bricks_per_1000_bricks.Text);
+            double pricePerbrick = System.Convert.ToDouble(tb_bricks_per_1000_bricks.Text);
             tb_Rbrick.Text = RaldeVikCache.getCache().RaldeVikWrapper.returnPriceInRands(stock.rands_brick.ToString());
-            double brickAmo = (double)System.Convert.ToDouble(tb_Rbrick.Text);
+            double brickAmo = System.Convert.ToDouble(tb_Rbrick.Text);
             tb_Rwastage.Text = RaldeVikCache.getCache().RaldeVikWrapper.returnPriceInRands(stock.rands_wastage_amount_in_rands.ToString());
 
             tb_Rcartage.Text = RaldeVikCache.getCache().RaldeVikWrapper.returnPriceInRands(stock.rands_cartage.ToString());
@@ -509,30 +509,30 @@ namespace RaldeVik.Construction
                 if (cb_special.Checked)
                 {
                     
-                    stock.special_comm = (double)System.Convert.ToDouble(tb_comm_0.Text);
-                    stock.special_cons = (double)System.Convert.ToDouble(tb_construction.Text);
-                    stock.special_prof = (double)System.Convert.ToDouble(tb_profit_res0.Text);
-                    stock.special_over = (double)System.Convert.ToDouble(tb_over_ride_0.Text);
+                    stock.special_comm = System.Convert.ToDouble(tb_comm_0.Text);
+                    stock.special_cons = System.Convert.ToDouble(tb_construction.Text);
+                    stock.special_prof = System.Convert.ToDouble(tb_profit_res0.Text);
+                    stock.special_over = System.Convert.ToDouble(tb_over_ride_0.Text);
 
 
                 }
                 if (cbBrickOnlySpecial.Checked)
                 {
-                    stock.brick_special_price = (double)System.Convert.ToDouble(textBox2.Text);
-                    stock.brick_special_wastage = (double)System.Convert.ToDouble(textBox1.Text);
+                    stock.brick_special_price = System.Convert.ToDouble(textBox2.Text);
+                    stock.brick_special_wastage = System.Convert.ToDouble(textBox1.Text);
                 }
                 if (cb_brick_price_type.Text != "Per m2")
                 {
                     //Bricks
                     try
                     {
-                        double pricePerbrick = (double)System.Convert.ToDouble(tb_bricks_per_1000_bricks.Text);
+                        double pricePerbrick = System.Convert.ToDouble(tb_bricks_per_1000_bricks.Text);
 
-                        tb_Rbrick.Text = RaldeVikCache.getCache().RaldeVikWrapper.returnPriceInRands(( calculate.getpricePerBrick(pricePerbrick) * (double)System.Convert.ToDouble(tb_bricks_per_m2.Text)).ToString());
+                        tb_Rbrick.Text = RaldeVikCache.getCache().RaldeVikWrapper.returnPriceInRands(( calculate.getpricePerBrick(pricePerbrick) * System.Convert.ToDouble(tb_bricks_per_m2.Text)).ToString());
                         try
                         {
-                            double brickAmo = (double)System.Convert.ToDouble(tb_Rbrick.Text);
-                            tb_Rwastage.Text = RaldeVikCache.getCache().RaldeVikWrapper.returnPriceInRands(calculate.GetWastageAmountRands((double)(double)nud_wastage.Value, brickAmo).ToString());
+                            double brickAmo = System.Convert.ToDouble(tb_Rbrick.Text);
+                            tb_Rwastage.Text = RaldeVikCache.getCache().RaldeVikWrapper.returnPriceInRands(calculate.GetWastageAmountRands((double)nud_wastage.Value, brickAmo).ToString());
                         }
                         catch
                         {
@@ -558,11 +558,11 @@ namespace RaldeVik.Construction
                 stock.labour_rate_type = labourRate.id;
                 stock.price_per_1000_bricks = System.Convert.ToDouble(tb_bricks_per_1000_bricks.Text);
                 stock.print_on_list = cb_print_on_list.Checked ? 1:0;
-                stock.rands_brick = (double)System.Convert.ToDouble(tb_Rbrick.Text);
-                stock.rands_cartage = (double)System.Convert.ToDouble(tb_Rcartage.Text);
-                stock.rands_labour = (double)System.Convert.ToDouble(tb_Rlabour.Text);
-                stock.commercial_rands_labour = (double)System.Convert.ToDouble(tb_RlabourCom.Text);
-                stock.rands_wastage_amount_in_rands = (double)System.Convert.ToDouble(tb_Rwastage.Text);
+                stock.rands_brick = System.Convert.ToDouble(tb_Rbrick.Text);
+                stock.rands_cartage = System.Convert.ToDouble(tb_Rcartage.Text);
+                stock.rands_labour = System.Convert.ToDouble(tb_Rlabour.Text);
+                stock.commercial_rands_labour = System.Convert.ToDouble(tb_RlabourCom.Text);
+                stock.rands_wastage_amount_in_rands = System.Convert.ToDouble(tb_Rwastage.Text);
                 stock.size = tb_size.Text;
                 stock.special = cb_special.Checked ? 1:0;
                 stock.special_expires = dtp_offer_expires.Value.ToString("yyyy-MM-dd HH:mm:ss");
@@ -575,7 +575,7 @@ namespace RaldeVik.Construction
                 stock.wastage = (int)nud_wastage.Value;
                 stock.with_effect_from = dtp_offer_from.Value.ToString("yyyy-MM-dd HH:mm:ss");
                 stock.last_updated = DateTime.Now.ToString("yyyy-MM-dd HH");
-				stock.commercial_rands_cartage = (double)System.Convert.ToDouble(tb_Ccartage.Text);
+				stock.commercial_rands_cartage = System.Convert.ToDouble(tb_Ccartage.Text);
 				stock.date_changed = DateTime.Now.ToString("dd MMM yyyy");
 				
 				stock.stock_code = ((SupplierWrapper)RaldeVikCache.getCache().RaldeVikWrapper.suppliers[stock.supplier]).supplier.supplier_code + stock.id.ToString();
@@ -967,8 +967,8 @@ namespace RaldeVik.Construction
         {
             try
             {
-                 double brickAmo = (double)System.Convert.ToDouble(tb_Rbrick.Text);
-                tb_Rwastage.Text = RaldeVikCache.getCache().RaldeVikWrapper.returnPriceInRands(calculate.GetWastageAmountRands((double)(double)nud_wastage.Value, brickAmo).ToString());
+                 double brickAmo = System.Convert.ToDouble(tb_Rbrick.Text);
+                tb_Rwastage.Text = RaldeVikCache.getCache().RaldeVikWrapper.returnPriceInRands(calculate.GetWastageAmountRands((double)nud_wastage.Value, brickAmo).ToString());
             }
             catch
             {
@@ -986,9 +986,9 @@ namespace RaldeVik.Construction
                 //Bricks
                 tb_Rbrick.ReadOnly = true;
                 try{
-				double pricePerbrick = (double)System.Convert.ToDouble(tb_bricks_per_1000_bricks.Text);
+				double pricePerbrick = System.Convert.ToDouble(tb_bricks_per_1000_bricks.Text);
 
-                tb_Rbrick.Text = RaldeVikCache.getCache().RaldeVikWrapper.returnPriceInRands((calculate.getpricePerBrick(pricePerbrick) * (double)System.Convert.ToDouble(tb_bricks_per_m2.Text)).ToString());
+                tb_Rbrick.Text = RaldeVikCache.getCache().RaldeVikWrapper.returnPriceInRands((calculate.getpricePerBrick(pricePerbrick) * System.Convert.ToDouble(tb_bricks_per_m2.Text)).ToString());
                 }
                 catch
                 {
@@ -1364,8 +1364,8 @@ namespace RaldeVik.Construction
             {
                 try
                 {
-                    double brickAmo = (double)System.Convert.ToDouble(textBox2.Text);
-                    textBox1.Text = RaldeVikCache.getCache().RaldeVikWrapper.returnPriceInRands(calculate.GetWastageAmountRands((double)(double)nud_wastage.Value, brickAmo).ToString());
+                    double brickAmo = System.Convert.ToDouble(textBox2.Text);
+                    textBox1.Text = RaldeVikCache.getCache().RaldeVikWrapper.returnPriceInRands(calculate.GetWastageAmountRands((double)nud_wastage.Value, brickAmo).ToString());
                 }
                 catch
                 {

@@ -58,10 +58,10 @@ namespace RaldeVik.Construction
 
                 stock.price_per_1000_bricks = Convert.ToDouble(tb_bricks_per_1000_bricks.Text);
                 stock.print_on_list = (cb_print_on_list.Checked == true ? 1 : 0);
-                stock.rands_brick = (double)Convert.ToDouble(tb_Rbrick.Text);
-                stock.rands_cartage = (double)Convert.ToDouble(tb_Rcartage.Text);
-                stock.rands_labour = (double)Convert.ToDouble(tb_RlabourRes.Text);
-                stock.rands_wastage_amount_in_rands = (double)Convert.ToDouble(tb_Rwastage.Text);
+                stock.rands_brick = Convert.ToDouble(tb_Rbrick.Text);
+                stock.rands_cartage = Convert.ToDouble(tb_Rcartage.Text);
+                stock.rands_labour = Convert.ToDouble(tb_RlabourRes.Text);
+                stock.rands_wastage_amount_in_rands = Convert.ToDouble(tb_Rwastage.Text);
                 stock.size = tb_size.Text;
                 stock.special = (cb_special.Checked == true ? 1 : 0);
 
@@ -80,8 +80,8 @@ namespace RaldeVik.Construction
 
                 stock.last_updated = DateTime.Now.ToString("yyyy-MM-dd HH");
 
-                stock.commercial_rands_labour = (double)Convert.ToDouble(tb_RlabourCom.Text);
-                stock.commercial_rands_cartage = (double)Convert.ToDouble(tb_Ccartage.Text);
+                stock.commercial_rands_labour = Convert.ToDouble(tb_RlabourCom.Text);
+                stock.commercial_rands_cartage = Convert.ToDouble(tb_Ccartage.Text);
 
                 if (cb_special.Checked)
                 {

@@ -677,11 +677,10 @@ namespace RaldeVik.Orders
                 tb_comments.Text += DateTime.Now.ToString("yyyy-MM-dd HH:mm") + " - (" + RaldeVikCache.getCache().employee.employee_name + " ) :  Sale Price changed from " + lblDSalePrice.Text + "\n";
 
                 nudContractPrice.Visible = false;
-                double tempcontractprice = (double)(((double)nudContractPrice.Value / ((RaldeVikCache.getCache().RaldeVikWrapper.returnVAT(order) == 14) ? 114 : 115)) * 100);
-                double byproductItexl = (double)((double)nudContractPrice.Value - tempcontractprice);
+                double tempcontractprice = ((double)nudContractPrice.Value / ((RaldeVikCache.getCache().RaldeVikWrapper.returnVAT(order) == 14) ? 114 : 115)) * 100;
                 tempcontractprice = Math.Round(tempcontractprice, 2, MidpointRounding.AwayFromZero);
 
-                order.payment_due = (double)Convert.ToDouble((nudContractPrice.Value)) - order.payment_made - order.credit_amount;
+                order.payment_due = Convert.ToDouble((nudContractPrice.Value)) - order.payment_made - order.credit_amount;
                 lblDSalePrice.Text = RaldeVikCache.getCache().RaldeVikWrapper.returnPriceInRands(tempcontractprice.ToString());
                 lblVAT.Text = Convert.ToDouble(((double)nudContractPrice.Value) - Convert.ToDouble(lblDSalePrice.Text)).ToString();
                 lblContractPrice.Text = RaldeVikCache.getCache().RaldeVikWrapper.returnPriceInRands(Convert.ToDouble((nudContractPrice.Value)).ToString());

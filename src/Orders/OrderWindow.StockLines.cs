@@ -487,16 +487,14 @@ namespace RaldeVik.Orders
                     job.stock_to_order_price = stockSelected.price_at_0;
                     ArrayList values = priceCalculator.returnObjectsToGridForStock(stockSelected);
                     decimal squares_sold = (decimal)(pricing/stockSelected.price_at_0);
-                    job.squares_sold = Convert.ToDouble(squares_sold) + (double)((double)squares_sold / 100 * stockSelected.wastage);
+                    job.squares_sold = Convert.ToDouble(squares_sold) + (double)squares_sold / 100 * stockSelected.wastage;
                     job.sold_at = stockSelected.rands_brick;
 
                     if ((cb_street_type.Text == "Residential"))
                     {
                         try
                         {
-                            double spress = stockSelected.price_at_0;
                             double TID_DIS = quantityD;
-                            double TOT_DIS = pricing;
                             double orderprice = Convert.ToDouble(RaldeVikCache.getCache().RaldeVikWrapper.returnPriceInRands(stockSelected.price_at_0.ToString()));
                             pricing = Convert.ToDouble(RaldeVikCache.getCache().RaldeVikWrapper.returnPriceInRands(pricing.ToString()));
                           

@@ -447,20 +447,20 @@ namespace RaldeVik.Orders
                                     if (i == 0)
                                     {
                                         have_upscaled = true;
-                                        diff_in_jobs -= (double)(double)prof_change;
+                                        diff_in_jobs -= (double)prof_change;
                                         job.balanced_to_percent = 0;
                                         break;
                                     }
                                     if (i == 1)
                                     {
                                         have_upscaled = true;
-                                        diff_in_jobs -= (double)(double)prof_change;
+                                        diff_in_jobs -= (double)prof_change;
                                         job.balanced_to_percent = 5;
                                     }
                                     if (i == 2)
                                     {
                                         have_upscaled = true;
-                                        diff_in_jobs -= (double)(double)prof_change;
+                                        diff_in_jobs -= (double)prof_change;
                                         job.balanced_to_percent = 10;
                                         attempted = i;
                                     }
@@ -548,7 +548,7 @@ namespace RaldeVik.Orders
                                             if (down == 1)
                                             {
                                                 have_changed = true;
-                                                diff_in_jobs += (double)(double)diff_created;
+                                                diff_in_jobs += (double)diff_created;
                                                 job.balanced_to_percent = 5;
                                                 job.actual_profit = System.Convert.ToDouble(RaldeVikCache.getCache().RaldeVikWrapper.returnPriceInRands(returnCommFromPecent(job, 1, job.balanced_to_percent).ToString()));
                                                 job.actual_comm = System.Convert.ToDouble(RaldeVikCache.getCache().RaldeVikWrapper.returnPriceInRands(returnCommFromPecent(job, 2, job.balanced_to_percent).ToString()));
@@ -559,7 +559,7 @@ namespace RaldeVik.Orders
                                             if (down == 2)
                                             {
                                                 have_changed = true;
-                                                diff_in_jobs += (double)(double)diff_created;
+                                                diff_in_jobs += (double)diff_created;
                                                 job.balanced_to_percent = 10;
                                                 job.actual_profit = System.Convert.ToDouble(RaldeVikCache.getCache().RaldeVikWrapper.returnPriceInRands(returnCommFromPecent(job, 1, job.balanced_to_percent).ToString()));
                                                 job.actual_comm = System.Convert.ToDouble(RaldeVikCache.getCache().RaldeVikWrapper.returnPriceInRands(returnCommFromPecent(job, 2, job.balanced_to_percent).ToString()));
@@ -570,7 +570,7 @@ namespace RaldeVik.Orders
                                             if (down == 3)
                                             {
                                                 have_changed = true;
-                                                diff_in_jobs += (double)(double)diff_created;
+                                                diff_in_jobs += (double)diff_created;
                                                 job.balanced_to_percent = 15;
                                                 job.actual_profit = System.Convert.ToDouble(RaldeVikCache.getCache().RaldeVikWrapper.returnPriceInRands(returnCommFromPecent(job, 1, job.balanced_to_percent).ToString()));
                                                 job.actual_comm = System.Convert.ToDouble(RaldeVikCache.getCache().RaldeVikWrapper.returnPriceInRands(returnCommFromPecent(job, 2, job.balanced_to_percent).ToString()));

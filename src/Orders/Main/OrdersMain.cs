@@ -678,7 +678,7 @@ namespace RaldeVik.Orders {
                 OrderWrapper wrapper = (OrderWrapper)wrap.getObject();
                 int index = wrapper.order.seal;
                 foreach (JobsWrapper job in wrapper.Jobs.Values) { //loop to get stock jobs from wrapper
-                    StockWrapper stockwrapper = (StockWrapper)RaldeVikCache.getCache().RaldeVikWrapper.Stock[(object)(job.job.stock)];
+                    StockWrapper stockwrapper = (StockWrapper)RaldeVikCache.getCache().RaldeVikWrapper.Stock[job.job.stock];
                     if (stockwrapper != null) {
                         if (index == 0 && stockwrapper.stock.seal == 1) {
                             wrapper.order.seal = 1;
@@ -695,7 +695,7 @@ namespace RaldeVik.Orders {
                 OrderWrapper wrapper = (OrderWrapper)wrap.getObject();
                 int index = wrapper.order.seal;
                 foreach (JobsWrapper job in wrapper.Jobs.Values) { //loop to get stock jobs from wrapper
-                    StockWrapper stockwrapper = (StockWrapper)RaldeVikCache.getCache().RaldeVikWrapper.Stock[(object)(job.job.stock)];
+                    StockWrapper stockwrapper = (StockWrapper)RaldeVikCache.getCache().RaldeVikWrapper.Stock[job.job.stock];
                     if (stockwrapper != null) {
                         if (index == 0 && stockwrapper.stock.seal == 1) {
                             wrapper.order.seal = 1;
@@ -788,7 +788,7 @@ namespace RaldeVik.Orders {
                     index = 1;
                     if (wrapper.order.vo_price > 0) quantity = "R" + RaldeVikCache.getCache().RaldeVikWrapper.returnPriceInRands(wrapper.order.vo_price.ToString()); else quantity = "";
                 }else {
-                    RaldeVik.Qservice.Jobcard jobcard = (RaldeVik.Qservice.Jobcard)RaldeVikCache.getCache().RaldeVikWrapper.VoJobcards[(object)wrapper.order.id];
+                    RaldeVik.Qservice.Jobcard jobcard = (RaldeVik.Qservice.Jobcard)RaldeVikCache.getCache().RaldeVikWrapper.VoJobcards[wrapper.order.id];
                     if (jobcard != null) {
                         index = 1;
                         RaldeVik.Qservice.Jobcard vojobcard = (RaldeVik.Qservice.Jobcard)jobcard;
@@ -896,7 +896,7 @@ namespace RaldeVik.Orders {
                         int ID = 0;
                         int.TryParse(str, out ID);
                         if (ID > 0) {
-                            EmployeeWrapper builder = (EmployeeWrapper)RaldeVikCache.getCache().RaldeVikWrapper.Employees[(object)ID];
+                            EmployeeWrapper builder = (EmployeeWrapper)RaldeVikCache.getCache().RaldeVikWrapper.Employees[ID];
                             if (builder != null) {
                                 displayText = displayText + builder.employee.employee_name + Environment.NewLine;
                             }
@@ -924,7 +924,7 @@ namespace RaldeVik.Orders {
                 string displayText = "";
                 OrderWrapper wrapper = (OrderWrapper)wrap.getObject();
                 if (wrapper != null) {
-                    EmployeeWrapper b = (EmployeeWrapper)RaldeVikCache.getCache().RaldeVikWrapper.Employees[(object)wrapper.order.allocated_to_employee_id];
+                    EmployeeWrapper b = (EmployeeWrapper)RaldeVikCache.getCache().RaldeVikWrapper.Employees[wrapper.order.allocated_to_employee_id];
                     if (b != null) {
                         displayText =  displayText + b.employee.employee_name + Environment.NewLine;
                     }
@@ -1420,7 +1420,7 @@ namespace RaldeVik.Orders {
                         int.TryParse(str, out ID);
                         if (ID > 0)
                         {
-                            EmployeeWrapper builder = (EmployeeWrapper)RaldeVikCache.getCache().RaldeVikWrapper.Employees[(object)ID];
+                            EmployeeWrapper builder = (EmployeeWrapper)RaldeVikCache.getCache().RaldeVikWrapper.Employees[ID];
                             if (builder != null)
                             {
                                 displayText = displayText + builder.employee.employee_name + Environment.NewLine;

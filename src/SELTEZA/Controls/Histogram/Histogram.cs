@@ -252,17 +252,17 @@ namespace SELTEZA.Histogram {
             for (int i = 0; i < ticks.GetLength(0); i++) {
                 float x1 = ticks[(int)(month[0, 0]), 1];
                 float x2 = ticks[(int)(month[1, 0]), 3];
-                float x3 = ((float)x1 + (float)x2) / 2 - 15;
+                float x3 = (x1 + x2) / 2 - 15;
                 float x4 = x3 + 3;
                 float x5 = x3 + 30;
                 if (!(((int)(month[0, 0]) == 0) & ((int)month[1, 0] == 0))) {
-                    g.DrawLine(p2, x1, (float)ticks[i, 2] + 21, x1, (float)ticks[i, 2] + 28);
-                    g.DrawLine(p1, x1, (float)ticks[i, 2] + 25, x3, (float)ticks[i, 2] + 25);
+                    g.DrawLine(p2, x1, ticks[i, 2] + 21, x1, ticks[i, 2] + 28);
+                    g.DrawLine(p1, x1, ticks[i, 2] + 25, x3, ticks[i, 2] + 25);
                 }
-                g.DrawString((String)(month[0, 1]), new Font("Ariel", 8), new SolidBrush(Color.Black), x4, (float)ticks[i, 2] + 20);
+                g.DrawString((String)(month[0, 1]), new Font("Ariel", 8), new SolidBrush(Color.Black), x4, ticks[i, 2] + 20);
                 if (!(((int)(month[0, 0]) == 0) & ((int)month[1, 0] == 0))) {
-                    g.DrawLine(p1, x5, (float)ticks[i, 2] + 25, x2, (float)ticks[i, 2] + 25);
-                    g.DrawLine(p2, x2, (float)ticks[i, 2] + 21, x2, (float)ticks[i, 2] + 28);
+                    g.DrawLine(p1, x5, ticks[i, 2] + 25, x2, ticks[i, 2] + 25);
+                    g.DrawLine(p2, x2, ticks[i, 2] + 21, x2, ticks[i, 2] + 28);
                 }
                 if (month[2, 0] != null) {
                     float x6 = ticks[(int)(month[2, 0]), 1];
@@ -273,17 +273,17 @@ namespace SELTEZA.Histogram {
                     } else {
                         x2 = ticks[(int)(month[3, 0]), 3];
                     }
-                    x3 = ((float)x6 + (float)x2) / 2 - 15;
+                    x3 = (x6 + x2) / 2 - 15;
                     x4 = x3 + 3;
                     x5 = x3 + 30;
                     if (!nextMonth) {
-                        g.DrawLine(p2, x6, (float)ticks[i, 2] + 21, x6, (float)ticks[i, 2] + 28);
-                        g.DrawLine(p1, x6, (float)ticks[i, 2] + 25, x3, (float)ticks[i, 2] + 25);
-                        g.DrawString((String)(month[2, 1]), new Font("Ariel", 8), new SolidBrush(Color.Black), x4, (float)ticks[i, 2] + 20);
-                        g.DrawLine(p2, x2, (float)ticks[i, 2] + 21, x2, (float)ticks[i, 2] + 28);
-                        g.DrawLine(p1, x5, (float)ticks[i, 2] + 25, x2, (float)ticks[i, 2] + 25);
+                        g.DrawLine(p2, x6, ticks[i, 2] + 21, x6, ticks[i, 2] + 28);
+                        g.DrawLine(p1, x6, ticks[i, 2] + 25, x3, ticks[i, 2] + 25);
+                        g.DrawString((String)(month[2, 1]), new Font("Ariel", 8), new SolidBrush(Color.Black), x4, ticks[i, 2] + 20);
+                        g.DrawLine(p2, x2, ticks[i, 2] + 21, x2, ticks[i, 2] + 28);
+                        g.DrawLine(p1, x5, ticks[i, 2] + 25, x2, ticks[i, 2] + 25);
                     } else {
-                        g.DrawString((String)(month[2, 1]), new Font("Ariel", 8), new SolidBrush(Color.Black), x4, (float)ticks[i, 2] + 20);
+                        g.DrawString((String)(month[2, 1]), new Font("Ariel", 8), new SolidBrush(Color.Black), x4, ticks[i, 2] + 20);
                     }
                 }
             }

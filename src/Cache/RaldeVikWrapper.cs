@@ -153,8 +153,7 @@ namespace RaldeVik.Cache
             if (this.glob.region == "CPT")
                 this.location = "Cape Town";
 
-            int v = 102;
-            this.version = v;
+            this.version = 102;
             ArrayList queries = new ArrayList();
             String query = "";
             if (this.glob.version == 0)
@@ -730,8 +729,8 @@ namespace RaldeVik.Cache
             dispatchBeans(RaldeVikCache.getCache().connect.retrieveAll(new Stock(), " Order by `type` asc"));
             dispatchBeans(RaldeVikCache.getCache().connect.retrieveAll(new Labour_Rate(), "WHERE id > 0"));
             dispatchBeans(RaldeVikCache.getCache().connect.retrieveAll(new Stock_Type(), "WHERE id > 0"));
-            ArrayList aeg = RaldeVikCache.getCache().connect.retrieveAll(new Profit(), "");
-            foreach (Profit p in aeg)
+            ArrayList profits = RaldeVikCache.getCache().connect.retrieveAll(new Profit(), "");
+            foreach (Profit p in profits)
             {
                 profit = p;
             }
@@ -1223,8 +1222,8 @@ namespace RaldeVik.Cache
             dispatchBeans(RaldeVikCache.getCache().connect.retrieveAll(new RaldeVik.Qservice.Repair_Jobcard(), "WHERE modified > " + millis));
             dispatchBeans(RaldeVikCache.getCache().connect.retrieveAll(new RaldeVik.Qservice.Hear_about_us(), "WHERE modified > " + millis));
 
-            ArrayList aeg = RaldeVikCache.getCache().connect.retrieveAll(new Profit(), "");
-            foreach (Profit p in aeg)
+            ArrayList profits = RaldeVikCache.getCache().connect.retrieveAll(new Profit(), "");
+            foreach (Profit p in profits)
             {
                 profit = p;
             }
@@ -1558,7 +1557,7 @@ namespace RaldeVik.Cache
             try
             {
                 decimal d = Math.Round((decimal)Convert.ToDouble(value), 3, MidpointRounding.AwayFromZero);
-                double decimalPlaces = Math.Pow(10, Convert.ToDouble(2));
+                double decimalPlaces = Math.Pow(10, 2);
                 decimal tem = (decimal)Math.Ceiling(d * (decimal)decimalPlaces) / (decimal)decimalPlaces;
                 String x  = string.Format("{0:N2}", tem);
                 return x;

@@ -268,8 +268,8 @@ namespace RaldeVik.Orders
 				{
 					foreach(Jobcard jc in jobcards)
 					{
-					ArrayList iel = RaldeVikCache.getCache().connect.retrieveAll(new Jobs(), "WHERE `order` = '"+jc.id.ToString()+"' AND deleted = 'no'");
-					foreach(Jobs j in iel)
+					ArrayList cardJobs = RaldeVikCache.getCache().connect.retrieveAll(new Jobs(), "WHERE `order` = '"+jc.id.ToString()+"' AND deleted = 'no'");
+					foreach(Jobs j in cardJobs)
 					{
 
 						if(j.petrol_amount > 0 && jc.petrol_paid == 0)
@@ -450,9 +450,9 @@ namespace RaldeVik.Orders
 					saveReport = true;
 					foreach(Jobcard jc in jobcards)
 					{
-						ArrayList iel = RaldeVikCache.getCache().connect.retrieveAll(new Jobs(), "WHERE `order` = '"+jc.id.ToString()+"' AND deleted = 'no'");
+						ArrayList cardJobs = RaldeVikCache.getCache().connect.retrieveAll(new Jobs(), "WHERE `order` = '"+jc.id.ToString()+"' AND deleted = 'no'");
 						double petrol = 0;
-						foreach(Jobs j in iel)
+						foreach(Jobs j in cardJobs)
 						{
 							petrol = petrol + j.petrol_amount;
 						}
@@ -504,7 +504,7 @@ namespace RaldeVik.Orders
 
 		private void printFooter2(Excel._Worksheet oSheet, int row) 
 		{
-			double iel = this.Total - this.TotalDeductions - this.TotalAdv;
+			double netCommission = this.Total - this.TotalDeductions - this.TotalAdv;
 			double paidAmount = 0.00;
 			row++;
 			oSheet.Cells[row, 1] = "TOTAL:";
@@ -552,9 +552,9 @@ namespace RaldeVik.Orders
 
 			ComboBoxItem item =	(ComboBoxItem)comboBox1.SelectedItem;
 			
-			ArrayList iels = item != null ? RaldeVikCache.getCache().connect.retrieveAll(new General_Advance(), "WHERE employee = "+item.id+" AND advance_returned < amount") : new ArrayList();
+			ArrayList openAdvances = item != null ? RaldeVikCache.getCache().connect.retrieveAll(new General_Advance(), "WHERE employee = "+item.id+" AND advance_returned < amount") : new ArrayList();
 			double paidAmount2 = 0;
-			foreach(General_Advance ga in iels)
+			foreach(General_Advance ga in openAdvances)
 			{
 				range = oSheet.get_Range(oSheet.Cells[row, 1],oSheet.Cells[row, 4]);
 				range.Select();
@@ -629,8 +629,8 @@ namespace RaldeVik.Orders
 			oSheet.Cells[row, 4] = "PAID BACK";
 			row++;
 
-			ArrayList iels2 = item != null ? RaldeVikCache.getCache().connect.retrieveAll(new General_Advance(), "WHERE employee = "+item.id+" AND advance_returned >= amount order by id desc limit 3") : new ArrayList();
-			foreach(General_Advance ga in iels2)
+			ArrayList repaidAdvances = item != null ? RaldeVikCache.getCache().connect.retrieveAll(new General_Advance(), "WHERE employee = "+item.id+" AND advance_returned >= amount order by id desc limit 3") : new ArrayList();
+			foreach(General_Advance ga in repaidAdvances)
 			{
 				range = oSheet.get_Range(oSheet.Cells[row, 1],oSheet.Cells[row, 4]);
 				range.Select();
@@ -676,7 +676,7 @@ namespace RaldeVik.Orders
 			range.Borders.LineStyle = Microsoft.Office.Interop.Excel.Constants.xlContinuous; 
 
 			oSheet.Cells[row, 1] = "TOTAL COM";
-			oSheet.Cells[row, 2] = "R"+RaldeVikCache.getCache().RaldeVikWrapper.returnPriceInRands(iel.ToString());
+			oSheet.Cells[row, 2] = "R"+RaldeVikCache.getCache().RaldeVikWrapper.returnPriceInRands(netCommission.ToString());
 			row++;
 			
 			oSheet.Cells[row, 1] = "TOTAL GEN ADV";
@@ -692,7 +692,7 @@ namespace RaldeVik.Orders
 			row++;
 
 			oSheet.Cells[row, 1] = "GROSS COM";
-			oSheet.Cells[row, 2] = "R"+RaldeVikCache.getCache().RaldeVikWrapper.returnPriceInRands((iel-(paidAmount-paidAmount2)).ToString());
+			oSheet.Cells[row, 2] = "R"+RaldeVikCache.getCache().RaldeVikWrapper.returnPriceInRands((netCommission-(paidAmount-paidAmount2)).ToString());
 			row++;
 		}
 	}

@@ -27,11 +27,9 @@ namespace RaldeVik.Orders
             ComboBoxItem item3 = (ComboBoxItem)cbConstructionAllocated.SelectedItem;
             if (item3 != null) { order.construction_allocated_to = item3.id; }
             if (order.date_created == "") order.date_created = DateTime.Today.ToString("yyyy-MM-dd");
-            Double temp55 = construction;
-            order.total_construction = temp55;
+            order.total_construction = construction;
 
-            Double temp54 = funds;
-            order.total_funds = temp54;
+            order.total_funds = funds;
             order.construction_paid = cbConstructionPaid.Checked ? 1 : 0;
             order.funds_paid = cbFundsPaid.Checked ? 1 : 0;
             order.actual_comments = rtbActualComments.Text;
@@ -39,25 +37,25 @@ namespace RaldeVik.Orders
             order.company_metres = Convert.ToDouble(lblSalvageMetres.Text);
             order.sign_off_apporved = cbSignOffRecieved.Checked ? 1 : 0;
             order.override_paid = cbOverridePaid.Checked ? 1 : 0;
-            order.total_fu = (Double)Convert.ToDouble(lblFu.Text);
-            order.paving_com = (Double)Convert.ToDouble(lblPavingComm.Text);
-            order.extra_com = (Double)Convert.ToDouble(lblExtraComm.Text);
-            order.over_quote_com = (Double)Convert.ToDouble(lblOverQuote.Text);
-            order.total_com = (Double)Convert.ToDouble(lblTotalComm.Text);
-            order.salvage_metres = (Double)Convert.ToDouble(lblRepSMetres.Text);
-            order.actual_metres = (Double)Convert.ToDouble(lblActualMetres.Text);
-            order.difference_metres = (Double)Convert.ToDouble(lblDifference.Text);
-            if (lblDiscountGiven.Text != "NaN") order.discount = (Double)Convert.ToDouble(lblDiscountGiven.Text); else order.discount = 0;
-            order.payment_due = (Double)(Convert.ToDouble(lblContractPrice.Text) + (double)Convert.ToDouble(lblVOPrc.Text) - Convert.ToDouble(lblTotalPaid.Text) - order.credit_amount);
-            order.payment_made = (Double)Convert.ToDouble(lblTotalPaid.Text);
-            order.deposit = (Double)Convert.ToDouble(lblDepositPaid.Text);
-            order.paving_total = (Double)Convert.ToDouble(lblPavingTotal.Text);
-            order.extra_total = (Double)Convert.ToDouble(lblExtraTotal.Text);
-            order.sale_price = (Double)Convert.ToDouble(lblDSalePrice.Text);
-            order.vat = (Double)Convert.ToDouble(lblVAT.Text);
+            order.total_fu = Convert.ToDouble(lblFu.Text);
+            order.paving_com = Convert.ToDouble(lblPavingComm.Text);
+            order.extra_com = Convert.ToDouble(lblExtraComm.Text);
+            order.over_quote_com = Convert.ToDouble(lblOverQuote.Text);
+            order.total_com = Convert.ToDouble(lblTotalComm.Text);
+            order.salvage_metres = Convert.ToDouble(lblRepSMetres.Text);
+            order.actual_metres = Convert.ToDouble(lblActualMetres.Text);
+            order.difference_metres = Convert.ToDouble(lblDifference.Text);
+            if (lblDiscountGiven.Text != "NaN") order.discount = Convert.ToDouble(lblDiscountGiven.Text); else order.discount = 0;
+            order.payment_due = Convert.ToDouble(lblContractPrice.Text) + Convert.ToDouble(lblVOPrc.Text) - Convert.ToDouble(lblTotalPaid.Text) - order.credit_amount;
+            order.payment_made = Convert.ToDouble(lblTotalPaid.Text);
+            order.deposit = Convert.ToDouble(lblDepositPaid.Text);
+            order.paving_total = Convert.ToDouble(lblPavingTotal.Text);
+            order.extra_total = Convert.ToDouble(lblExtraTotal.Text);
+            order.sale_price = Convert.ToDouble(lblDSalePrice.Text);
+            order.vat = Convert.ToDouble(lblVAT.Text);
             order.contract_price = order.sale_price + order.vat;
-            order.tbo_prof = (Double)Convert.ToDouble(lblActProf.Text);
-            order.tbo = (Double)Convert.ToDouble(lblTbo.Text);
+            order.tbo_prof = Convert.ToDouble(lblActProf.Text);
+            order.tbo = Convert.ToDouble(lblTbo.Text);
 
             order.loaded_by = cbAllocatedToSalesRep.Text;
             order.area_m_to_pave = tb_ovM2toPave.Text;
@@ -101,7 +99,7 @@ namespace RaldeVik.Orders
             order.guarantee_from_date = textBox9.Text;
             order.guarantee_to_date = textBox10.Text;
             order.allocated_to = cbAllocatedToSalesRep.Text;
-            order.profit = (Double)Convert.ToDouble(lblTotalProfit.Text);
+            order.profit = Convert.ToDouble(lblTotalProfit.Text);
             if (cbBuilderInvoiced.Checked) order.builder_invoiced = 1; else order.builder_invoiced = 0;
             if (cbSalesRepInvoiced.Checked) order.sales_rep_invoiced = 1; else order.sales_rep_invoiced = 0;
             order.deleted = "no";
@@ -109,18 +107,17 @@ namespace RaldeVik.Orders
             Qservice.Jobcard orderR = (Qservice.Jobcard)RaldeVikCache.getCache().connect.save(order);
             foreach (Object o in jobs)
             {
-                Qservice.Jobs jrnDB = (Qservice.Jobs)o;
+                Qservice.Jobs job = (Qservice.Jobs)o;
                 bool doneTempAssign = false;
-                if (jrnDB.order == 0) doneTempAssign = true;
-                jrnDB.order = orderR.id;
-                jrnDB.deleted = "no";
-                if (doneTempAssign || jrnDB.id == 0) {
+                if (job.order == 0) doneTempAssign = true;
+                job.order = orderR.id;
+                job.deleted = "no";
+                if (doneTempAssign || job.id == 0) {
                     Qservice.Jobs savedJob = (Qservice.Jobs)RaldeVikCache.getCache().connect.save(o);
-                    jrnDB.id = savedJob.id;
+                    job.id = savedJob.id;
                 }
                 //add to cache
 
-                Qservice.Jobs job = jrnDB;
                 JobsWrapper retrievedJobsWrapper = (JobsWrapper)RaldeVikCache.getCache().RaldeVikWrapper.Jobs[job.id];
                 if (retrievedJobsWrapper == null)
                 {
@@ -138,16 +135,16 @@ namespace RaldeVik.Orders
             }
             else
             {
-                OrderWrapper ere = new OrderWrapper(orderR, null);
+                OrderWrapper newOrderWrapper = new OrderWrapper(orderR, null);
                 RaldeVikCache.getCache().RaldeVikWrapper.Orders.Remove(orderR.id);
                 foreach (Qservice.Jobs job in this.jobsToRemove)
                 {
-                    foreach (JobsWrapper jw in ere.Jobs.Values)
+                    foreach (JobsWrapper jw in newOrderWrapper.Jobs.Values)
                     {
-                        if (jw.job.id == job.id) { ere.Jobs.Remove(job.id); break; }
+                        if (jw.job.id == job.id) { newOrderWrapper.Jobs.Remove(job.id); break; }
                     }
                 }
-                RaldeVikCache.getCache().RaldeVikWrapper.Orders.Add(orderR.id, ere);
+                RaldeVikCache.getCache().RaldeVikWrapper.Orders.Add(orderR.id, newOrderWrapper);
             }
 
             orderWrapperPreCached = (OrderWrapper)RaldeVikCache.getCache().RaldeVikWrapper.Orders[order.id];
@@ -349,7 +346,7 @@ namespace RaldeVik.Orders
             Double load = 0;
             foreach (Qservice.Sand s in sanddb)
             {
-                amt += (Double)(s.price * s.load);
+                amt += s.price * s.load;
                 load += s.load;
             }
             oSheet.Cells[row, 1] = "SAND";
@@ -363,7 +360,7 @@ namespace RaldeVik.Orders
                  oSheet.Cells[row, 3]);
             r.Select();
             r.HorizontalAlignment = Excel.Constants.xlLeft;
-            r.Borders.Weight = 2d;
+            r.Borders.Weight = Excel.XlBorderWeight.xlThin;
             r.Borders.LineStyle = Excel.Constants.xlContinuous;
             return row;
         }
@@ -522,7 +519,7 @@ namespace RaldeVik.Orders
 
             r.Select();
             r.HorizontalAlignment = Excel.Constants.xlLeft;
-            r.Borders.Weight = 2d;
+            r.Borders.Weight = Excel.XlBorderWeight.xlThin;
             r.Borders.LineStyle = Excel.Constants.xlContinuous;
             r.Cells.EntireColumn.AutoFit();
 
@@ -563,7 +560,7 @@ namespace RaldeVik.Orders
         
             r.Select();
             r.HorizontalAlignment = Excel.Constants.xlLeft;
-            r.Borders.Weight = 2d;
+            r.Borders.Weight = Excel.XlBorderWeight.xlThin;
             r.Borders.LineStyle = Excel.Constants.xlContinuous;
 
             return row;

@@ -191,7 +191,7 @@ namespace RaldeVik.Reports
             Microsoft.Office.Interop.Excel.Range range = oSheet.get_Range(oSheet.Cells[7, 1], oSheet.Cells[row, 8]);
             range.BorderAround(Microsoft.Office.Interop.Excel.XlLineStyle.xlContinuous, Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin, Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic, 1);
             range.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-            range.Borders.Weight = 2d;
+            range.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
             range.Borders.LineStyle = Microsoft.Office.Interop.Excel.XlLineStyle.xlContinuous;
             range.Cells.EntireColumn.AutoFit();
 
@@ -213,7 +213,7 @@ namespace RaldeVik.Reports
             range.BorderAround(Microsoft.Office.Interop.Excel.XlLineStyle.xlContinuous, Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin, Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic, 1);
             range.Font.Bold = true;
             range.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-            range.Borders.Weight = 2d;
+            range.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
             range.Borders.LineStyle = Microsoft.Office.Interop.Excel.XlLineStyle.xlContinuous;
             range.Cells.EntireColumn.AutoFit();
             range.Interior.Color = RaldeVikCache.getCache().RaldeVikWrapper.Colour1;
@@ -280,7 +280,7 @@ namespace RaldeVik.Reports
                 decimal ratio = Convert.ToDecimal(leads.Count);
                 ratio = (ratio - nonLeads) / array.Count;
                 decimal ratioFormatted = Math.Round(Convert.ToDecimal(ratio), 3, MidpointRounding.AwayFromZero);
-                double temp = Math.Pow(10, Convert.ToDouble(2));
+                double temp = Math.Pow(10, 2);
                 decimal roundOff = Math.Ceiling(ratioFormatted * Convert.ToDecimal(temp)) / Convert.ToDecimal(temp);
 
                 employees.Add(employee);
@@ -343,7 +343,7 @@ namespace RaldeVik.Reports
             range = oSheet.get_Range(oSheet.Cells[startRow, 1], oSheet.Cells[row - 1, 6]);
             range.BorderAround(Microsoft.Office.Interop.Excel.XlLineStyle.xlContinuous, Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin, Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic, 1);
             range.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-            range.Borders.Weight = 2d;
+            range.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
             range.Borders.LineStyle = Microsoft.Office.Interop.Excel.XlLineStyle.xlContinuous;
             range.Cells.EntireColumn.AutoFit();
 
@@ -359,7 +359,7 @@ namespace RaldeVik.Reports
             range.BorderAround(Microsoft.Office.Interop.Excel.XlLineStyle.xlContinuous, Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin, Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic, 1);
             range.Font.Bold = true;
             range.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-            range.Borders.Weight = 2d;
+            range.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
             range.Borders.LineStyle = Microsoft.Office.Interop.Excel.XlLineStyle.xlContinuous;
             range.Cells.EntireColumn.AutoFit();
             range.Interior.Color = RaldeVikCache.getCache().RaldeVikWrapper.Colour1;
@@ -436,7 +436,7 @@ namespace RaldeVik.Reports
                     decimal ratio = Convert.ToDecimal(count);
                     ratio = (ratio - non) / count1;
                     decimal ratioFormatted = Math.Round(Convert.ToDecimal(ratio), 3, MidpointRounding.AwayFromZero);
-                    double temp = Math.Pow(10, Convert.ToDouble(2));
+                    double temp = Math.Pow(10, 2);
                     decimal roundOff = Math.Ceiling(ratioFormatted * Convert.ToDecimal(temp)) / Convert.ToDecimal(temp);
                     oSheet.Cells[row, 3] = count1 + " SOLD WITH A SALE RATIO OF : " + (count / count) + ":" + roundOff;
                 }
@@ -449,7 +449,7 @@ namespace RaldeVik.Reports
             range = oSheet.get_Range(oSheet.Cells[startRow, 1], oSheet.Cells[row, 3]);
             range.BorderAround(Microsoft.Office.Interop.Excel.XlLineStyle.xlContinuous, Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin, Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic, 1);
             range.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-            range.Borders.Weight = 2d;
+            range.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
             range.Borders.LineStyle = Microsoft.Office.Interop.Excel.XlLineStyle.xlContinuous;
             range.Cells.EntireColumn.AutoFit();
 
@@ -459,7 +459,7 @@ namespace RaldeVik.Reports
                 decimal ratio1 = Convert.ToDecimal(leadCount);
                 ratio1 = (ratio1 - nonLead) / Convert.ToDecimal(tSold);
                 decimal ratioFormatted1 = Math.Round(Convert.ToDecimal(ratio1), 3, MidpointRounding.AwayFromZero);
-                double temp1 = Math.Pow(10, Convert.ToDouble(2));
+                double temp1 = Math.Pow(10, 2);
                 decimal roundOff1 = Math.Ceiling(ratioFormatted1 * Convert.ToDecimal(temp1)) / Convert.ToDecimal(temp1);
 
                 oSheet.get_Range(oSheet.Cells[row, 1], oSheet.Cells[row, 3]).MergeCells = true;
@@ -488,7 +488,7 @@ namespace RaldeVik.Reports
             range.BorderAround(Microsoft.Office.Interop.Excel.XlLineStyle.xlContinuous, Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin, Microsoft.Office.Interop.Excel.XlColorIndex.xlColorIndexAutomatic, 1);
             range.Font.Bold = true;
             range.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlLeft;
-            range.Borders.Weight = 2d;
+            range.Borders.Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
             range.Borders.LineStyle = Microsoft.Office.Interop.Excel.XlLineStyle.xlContinuous;
             range.Cells.EntireColumn.AutoFit();
             range.Interior.Color = RaldeVikCache.getCache().RaldeVikWrapper.Colour1;

@@ -384,7 +384,7 @@ namespace RaldeVik.Reports
 			
 			range.HorizontalAlignment=Excel.Constants.xlLeft;
             
-			range.Borders.Weight=2;
+			range.Borders.Weight=Excel.XlBorderWeight.xlThin;
 			range.Borders.LineStyle=Excel.XlLineStyle.xlContinuous;
 			range.Cells.EntireColumn.AutoFit();
 
@@ -645,14 +645,14 @@ namespace RaldeVik.Reports
 			Excel.Range rang;
 			rang = oSheet.get_Range(oSheet.Cells[8,1],oSheet.Cells[row,11]);
 			rang.HorizontalAlignment=Excel.Constants.xlLeft;
-			rang.Borders.Weight=2;
+			rang.Borders.Weight=Excel.XlBorderWeight.xlThin;
 			rang.Borders.LineStyle=Excel.XlLineStyle.xlContinuous;
 			
 			row++;
 
 			rang= oSheet.get_Range(oSheet.Cells[row,1],oSheet.Cells[row + 4,2]);
 			rang.HorizontalAlignment=Excel.Constants.xlLeft;
-			rang.Borders.Weight=2;
+			rang.Borders.Weight=Excel.XlBorderWeight.xlThin;
 			rang.Borders.LineStyle=Excel.XlLineStyle.xlContinuous;
 			rang.Font.Bold = true;
 
@@ -886,7 +886,7 @@ namespace RaldeVik.Reports
 			
 			range.HorizontalAlignment=Excel.Constants.xlLeft;
             
-			range.Borders.Weight=2;
+			range.Borders.Weight=Excel.XlBorderWeight.xlThin;
 			range.Borders.LineStyle=Excel.XlLineStyle.xlContinuous;
 			range.Cells.EntireColumn.AutoFit();
 
@@ -1180,7 +1180,7 @@ namespace RaldeVik.Reports
 			Excel.Range rang;
 			rang = oSheet.get_Range(oSheet.Cells[8,1],oSheet.Cells[row,20]);
 			rang.HorizontalAlignment=Excel.Constants.xlLeft;
-			rang.Borders.Weight=2;
+			rang.Borders.Weight=Excel.XlBorderWeight.xlThin;
 			rang.Borders.LineStyle=Excel.XlLineStyle.xlContinuous;
 
 			rang = oSheet.get_Range(oSheet.Cells[row,12],oSheet.Cells[row,20]);
@@ -1190,7 +1190,7 @@ namespace RaldeVik.Reports
 
 			rang= oSheet.get_Range(oSheet.Cells[row,1],oSheet.Cells[row + 10,2]);
 			rang.HorizontalAlignment=Excel.Constants.xlLeft;
-			rang.Borders.Weight=2;
+			rang.Borders.Weight=Excel.XlBorderWeight.xlThin;
 			rang.Borders.LineStyle=Excel.XlLineStyle.xlContinuous;
 			rang.Font.Bold = true;
 

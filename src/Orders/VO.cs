@@ -489,7 +489,7 @@ namespace RaldeVik.Orders
                     }
                 }
                 int i = 0;
-                while (diff_in_jobs < 0)
+                while (diff_in_jobs < 0 && Fu > 0)
                 {
                     foreach (Vo_Job job in voJobs)
                     {
@@ -509,8 +509,7 @@ namespace RaldeVik.Orders
                                 Decimal diff_created = 0;
                                 for (int down = attempt; down < 4; down++)
                                 {
-                                    down = attempt;
-                                    if (diff_in_jobs > 0)
+                                    if (diff_in_jobs >= 0)
                                     {
                                         break;
                                     }

@@ -390,6 +390,39 @@ namespace RaldeVik.Tests
             Assert.Equal(1150, reload(card.id).vo_price);
         }
 
+        [Fact]
+        public void AVoBalanceEndsWhenItsShortfallIsMetOrNoLineCanBeDiscounted()
+        {
+            Database.login();
+            Stock cobble = paving("PAV-VO-MET");
+            OrderWindow met = open(jobcard("VoMet", 2));
+            Database.set(met, "stockSelected", cobble);
+            met.setTheQuantityAndAddStock(16, 1, 1000, 0, true, false, "");
+            met.setTheQuantityAndAddStock(1, 1, 1000, 0, true, false, "");
+            VO metVo = Database.field<VO>(met, "vo1");
+            // the first line's step to its 5 % price meets the shortfall to the cent
+            Assert.True(balances(metVo, 2288.58m));
+            Assert.Equal(5, ((Vo_Job)metVo.voJobs[0]).balanced_to_percent);
+            Assert.Equal(0, ((Vo_Job)metVo.voJobs[1]).balanced_to_percent);
+
+            OrderWindow extras = open(jobcard("VoExtras", 2));
+            Database.set(extras, "stockSelected", extra("EXT-VO"));
+            extras.setTheQuantityAndAddStock(2, 2, 60, 0, true, false, "");
+            VO extrasVo = Database.field<VO>(extras, "vo1");
+            Assert.True(balances(extrasVo, 100));
+        }
+
+        // Balances a VO at a contract price on a thread of its own, so that a balance that never ends fails the test.
+        private static bool balances(VO vo, decimal contractPrice)
+        {
+            Database.field<NumericUpDown>(vo, "nudContractPrice").Value = contractPrice;
+            Database.call(vo, "nudContractPrice_KeyDown", null, new KeyEventArgs(Keys.Return));
+            System.Threading.Thread balancing = new System.Threading.Thread(() => Database.call(vo, "btnBalanceVo_Click", null, EventArgs.Empty));
+            balancing.IsBackground = true;
+            balancing.Start();
+            return balancing.Join(20000);
+        }
+
         [Theory]
         [InlineData("btnPrint_Click", "JobCards\\Order Number ")]
         [InlineData("btnInvoiceBuilder_Click", "BuilderInvoices\\Order Number ")]

@@ -920,7 +920,7 @@ INSERT INTO `profit` (`commercial_rands_per_m2`, `residential_percent_zero`, `re
 VALUES (30, 40, 30, 20, 10, 3, 20, 4, 25, 5, 5, 5, 5, 4, 8, 10, 9, 8, 7);
 
 INSERT INTO `employee` (`employee_name`, `employee_role`, `username`, `password`, `email`, `view_financials`, `can_make_payments`, `can_view_comm`, `can_invoice`, `can_view_profit`, `can_change_dates`, `can_delete_leads`, `can_create_leads`, `can_view_order_info`, `can_work_with_stock`, `can_use_setup`, `can_edit_orders`, `can_order_stock`, `can_untick_payments`, `remove_dates`, `can_edit_extra`, `is_over_ride`, `is_construction`)
-VALUES ('Admin User', 'Admin', 'admin', 'admin', 'admin@example.com', 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, '1', '1');
+VALUES ('Admin User', 'Admin', 'admin', '7EQXLc4GL7GSYzsCY7AtJA==:8mW36+5/tBaVc1uEShvGXTHS0yrH4bwVo8OKQDww2UE=', 'admin@example.com', 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, '1', '1');
 
 INSERT INTO `area` (`id`, `name`) VALUES (1, 'JOHANNESBURG'), (2, 'PRETORIA');
 

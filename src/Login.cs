@@ -1,5 +1,5 @@
 using System;
-using System.Collections;
+using System.Security.Cryptography;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using RaldeVik.Cache;
@@ -21,16 +21,25 @@ namespace RaldeVik
                 lblMessage.Text = "Please enter your username and password.";
                 return;
             }
-            ArrayList found = RaldeVikCache.getCache().connect.retrieveAll(new Employee(), "WHERE username = '" + MySqlHelper.EscapeString(tbUsername.Text) + "' AND password = '" + MySqlHelper.EscapeString(tbPassword.Text) + "' AND deleted = 'no'");
-            if (found.Count == 0)
+            Employee employee = null;
+            foreach (Employee found in RaldeVikCache.getCache().connect.retrieveAll(new Employee(), "WHERE username = '" + MySqlHelper.EscapeString(tbUsername.Text) + "' AND deleted = 'no'"))
+                if (employee == null && matches(tbPassword.Text, found.password)) employee = found;
+            if (employee == null)
             {
                 lblMessage.Text = "The username or password is wrong.";
                 return;
             }
-            RaldeVikCache.getCache().employee = (Employee)found[0];
-            RaldeVikCache.getCache().RaldeVikWrapper = new RaldeVikWrapper((Employee)found[0]);
+            RaldeVikCache.getCache().employee = employee;
+            RaldeVikCache.getCache().RaldeVikWrapper = new RaldeVikWrapper(employee);
             this.DialogResult = DialogResult.OK;
             this.Close();
+        }
+
+        // An employee's password is kept as "salt:hash" (Base64), the hash PBKDF2 with SHA-256 of the password and the salt.
+        private static bool matches(string password, string stored)
+        {
+            string[] parts = stored.Split(':');
+            return parts.Length == 2 && Convert.ToBase64String(new Rfc2898DeriveBytes(password, Convert.FromBase64String(parts[0]), 10000, HashAlgorithmName.SHA256).GetBytes(32)) == parts[1];
         }
 
         private void btnCancel_Click(object sender, EventArgs e)

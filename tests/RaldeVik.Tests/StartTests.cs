@@ -19,6 +19,7 @@ namespace RaldeVik.Tests
             Assert.Equal(DialogResult.OK, form.DialogResult);
             RaldeVikCache cache = RaldeVikCache.getCache();
             Assert.Equal("Admin User", cache.employee.employee_name);
+            Assert.DoesNotContain("admin", cache.employee.password);    // kept as a salted hash
             Assert.Equal("JHB", cache.RaldeVikWrapper.glob.region);
             Assert.Equal(40, cache.RaldeVikWrapper.profit.residential_percent_zero);
             Assert.True(cache.RaldeVikWrapper.Employees.ContainsKey(cache.employee.id));

@@ -430,6 +430,7 @@ namespace RaldeVik.Orders
                                     temp_price = job.price_5;
                                 if (i == 3)
                                     temp_price = job.price_0;
+                                temp_price = System.Convert.ToDouble(RaldeVikCache.getCache().RaldeVikWrapper.returnPriceInRands((temp_price * job.quantity).ToString()));
                                 if (temp_price <= job.balanced_to_new_job_price + diff_in_jobs)
                                 {
                                     if ((int)job.discount == 10 && i == 2) break;
